@@ -1,0 +1,64 @@
+using UnityEngine;
+using System.Collections;
+
+/// <summary>
+/// After ten berries are eaten the bush is hidden and eating is disabled; it returns after 300
+/// seconds.
+/// </summary>
+public class BerryBushTrigger : MonoBehaviour
+{
+	private bool insideTrigger;
+    public GameObject EatBerryBush;
+    public GameObject BerryBushes;
+    public int BerrysAte;
+
+    IEnumerator AtenoughBerry()
+    {
+        // 300 seconds is five minutes before the counter resets and the bushes reappear.
+        yield return new WaitForSeconds(300);
+        BerrysAte = 0;
+        BerryBushes.SetActive(true);
+        StopCoroutine(AtenoughBerry());
+    }
+
+    void Start ()
+	{
+	}
+
+    void Update()
+    {
+        // Update keeps starting a new coroutine every frame while the count stays at 10 or more,
+        // so many timers can run until the first one resets the count.
+        if (BerrysAte >= 10)
+        {
+            EatBerryBush.GetComponent<EatBerryTrigger>().insideTrigger = false;
+            EatBerryBush.GetComponent<EatBerryTrigger>().enabled = false;
+            EatBerryBush.GetComponent<BoxCollider>().enabled = false;
+            BerryBushes.SetActive(false);
+
+            StartCoroutine(AtenoughBerry());
+        }
+    }
+
+    /// <summary>
+    /// Entering the trigger turns eating back on even while the bushes are hidden.
+    /// </summary>
+    void OnTriggerEnter (Collider other)
+	{
+		if(other.tag == "Player")
+		{
+            insideTrigger = true;
+            EatBerryBush.GetComponent<EatBerryTrigger>().enabled = true;
+            EatBerryBush.GetComponent<BoxCollider>().enabled = true;
+        }
+	}
+	void OnTriggerExit (Collider other)
+	{
+		if(other.tag == "Player")
+		{
+            insideTrigger = false;
+            EatBerryBush.GetComponent<EatBerryTrigger>().enabled = false;
+            EatBerryBush.GetComponent<BoxCollider>().enabled = false;
+        }
+	}
+}

@@ -1,0 +1,31 @@
+using UnityEngine;
+
+public class DetonateC4 : MonoBehaviour
+{
+    private GameObject go;
+    void Start()
+    {
+        
+    }
+    /// <summary>
+    /// Every object tagged C4Det must carry a StickyGrenade. Once all have exploded, every
+    /// DetButton-tagged object is removed.
+    /// </summary>
+    public void explode()
+    {
+        GameObject[] gos = GameObject.FindGameObjectsWithTag("C4Det");
+
+        foreach (GameObject v in gos)
+        {
+          v.GetComponent<StickyGrenade>().PrefabExplode();
+        }
+        DestroyAll("DetButton");
+    }
+    void DestroyAll(string DetButton)
+    {
+        GameObject[] gos = GameObject.FindGameObjectsWithTag(DetButton);
+
+        for (var i = 0; i < gos.Length; i++)
+            Destroy(gos[i]);
+    }
+}

@@ -1,0 +1,36 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Shows the hit marker on any collision and hides it after timeLeft seconds.
+/// </summary>
+public class HitMarkerTrigger : MonoBehaviour {
+	GameObject hitMarker;
+	public bool gothit;
+	public float timeLeft = 0.5f;
+
+	public HitMarkerTrigger stop;
+
+	void Start(){
+	hitMarker = GameObject.FindWithTag ("Hitmark");
+
+}
+	void Update () {
+		if (gothit == true) {
+			timeLeft -= Time.deltaTime;
+			if (timeLeft < 0) {
+				hitMarker.GetComponent<RawImage> ().enabled = false;
+				// The timer is never reset, so the marker shows once per component.
+				stop.enabled = false;
+				
+			}
+			}
+		
+	}
+
+	void OnCollisionEnter (Collision collision) {
+		
+		hitMarker.GetComponent<RawImage>().enabled = true;
+		gothit=true;
+	}
+}

@@ -1,0 +1,72 @@
+using UnityEngine;
+using GoogleMobileAds.Api;
+using System;
+
+/// <summary>
+/// Short lived loader: loads a rewarded ad on Awake and, once rewarded, signals through PlayerPrefs
+/// and destroys itself.
+/// </summary>
+public class RewardVideoSpawn : MonoBehaviour {
+
+	public int finishAd;
+
+
+	private RewardBasedVideoAd rewardBasedVideoAd;
+
+
+
+
+	void Awake()
+	{
+		rewardBasedVideoAd = RewardBasedVideoAd.Instance;
+
+		// The handler is never removed, so the singleton keeps a reference after this object is
+		// destroyed.
+		rewardBasedVideoAd.OnAdRewarded +=HandleOnAdRewarded;
+
+		LoadRewardBasedAd();
+
+	}
+
+	public void LoadRewardBasedAd()
+	{
+		string adUnitId = "ca-app-pub-XXXXXXXXXXXXXXXX/XXXXXXXXXX";
+		rewardBasedVideoAd.LoadAd(new AdRequest.Builder().Build(), adUnitId);
+
+	}
+	public void ShowRewardBasedAd()
+	{
+		// Does nothing when the ad has not finished loading yet.
+		if(rewardBasedVideoAd.IsLoaded())
+		{
+			rewardBasedVideoAd.Show();
+
+		}
+	}
+	public void HandleOnAdRewarded(object sender, Reward args)
+	{  
+		string type = args.Type;
+		double amount = args.Amount;
+
+		playerwatchedad();
+
+
+	}
+
+	/// <summary>
+	/// Setting "finishAd" to 1 is what the panel scripts poll for in Update.
+	/// </summary>
+	public void playerwatchedad()
+	{
+		finishAd = 1;
+		PlayerPrefs.SetInt("finishAd",finishAd);
+
+		Destroy(this.gameObject);
+	}
+
+	public void disable()
+	{
+		Destroy(this.gameObject);
+	}
+
+}

@@ -1,0 +1,39 @@
+using UnityEngine;
+
+public class RotateButton : MonoBehaviour
+{
+    public bool _rotateHeaterOn = false;
+    public bool _rotateHeaterOff = false;
+    // Use this for initialization
+    void Start()
+    {
+        // The object starts turned 90 degrees about Z.
+        transform.Rotate(new Vector3(0, 0, 90));
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        // On every frame a flag is true, the object turns 90 degrees about Z; if both are true,
+        // the turns cancel.
+        if (_rotateHeaterOn == true)
+        {
+            transform.Rotate(new Vector3(0, 0, -90));
+
+        }
+        if (_rotateHeaterOff == true)
+        {
+            transform.Rotate(new Vector3(0, 0, 90));
+        }
+    }
+
+    public void HeaterOn()
+    {
+        _rotateHeaterOn = true;
+    }
+
+    public void HeaterOff()
+    {
+        _rotateHeaterOff = true;
+    }
+}

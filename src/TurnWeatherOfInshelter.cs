@@ -1,0 +1,23 @@
+using UnityEngine;
+
+/// <summary>
+/// Holds no behaviour; Start and Update are empty.
+/// </summary>
+public class TurnWeatherOfInshelter : MonoBehaviour {
+
+   
+
+
+    // Use this for initialization
+    void Start () {
+		
+
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		
+	}
+
+
+}

@@ -1,0 +1,113 @@
+using UnityEngine;
+using ControlFreak2;
+using EasyBuildSystem.Scripts.Internal;
+using EasyBuildSystem.Scripts.Internal.Components.Prefab;
+
+public class UISelectionMenu : MonoBehaviour
+{
+    /// <summary>
+    /// Points to whichever UISelectionMenu ran Awake last.
+    /// </summary>
+    public static UISelectionMenu Instance;
+
+    public GameObject Entry;
+    public GameObject Panel;
+    public Transform Content;
+    public UISelectionMenuItem[] Items;
+    public KeyCode TriggerKey = KeyCode.I;
+
+    private void Awake()
+    {
+        Instance = this;
+    }
+
+    void Start()
+    {
+        Panel.SetActive(false);
+
+        // Entries follow the order of GetAllPrefabs, not Items. Each Item whose prefab Id matches
+        // adds one entry.
+        EbsPrefab[] Prefabs = EbsManager.Instance.GetAllPrefabs();
+
+        for (int i = 0; i < Prefabs.Length; i++)
+        {
+            EbsPrefab Prefab = Prefabs[i];
+
+            foreach (UISelectionMenuItem Item in Items)
+            {
+                // A null Item, or one without a Prefab, ends Start entirely, so no entries after
+                // it are built for any prefab.
+                if (Item == null)
+                {
+                    return;
+                }
+
+                if (Item.Prefab == null)
+                {
+                    return;
+                }
+
+                if (Item.Prefab.Id == Prefab.Id)
+                {
+                    // Entry must carry UISelectionMenuSlot. Passing false keeps the entry's local
+                    // layout under Content.
+                    GameObject clone = Instantiate(Entry, Content, false);
+
+
+                    clone.GetComponent<UISelectionMenuSlot>().SetUI(Item);
+
+                    // Prefab is declared inside the loop, so each listener captures its own
+                    // prefab.
+                    clone.GetComponent<UISelectionMenuSlot>().Handle.onClick.AddListener(() => { OnHandleClick(Prefab); });
+                }
+            }
+
+
+        }
+
+    }
+
+    void Update()
+    {
+        if (CF2Input.GetKeyUp(TriggerKey))
+        {
+            if (!Panel.activeSelf)
+            {
+                OpenPanel();
+            }
+            else
+            {
+                ClosePanel();
+            }
+        }
+    }
+
+    private void OnHandleClick(EbsPrefab prefab)
+    {
+    }
+
+    private void ClosePanel()
+    {
+        Panel.SetActive(false);
+
+        // Closing locks and hides the cursor again for looking around. Opening frees it for
+        // clicking entries.
+        CFCursor.lockState = CursorLockMode.Locked;
+        CFCursor.visible = false;
+    }
+
+    private void OpenPanel()
+    {
+        Panel.SetActive(true);
+
+        CFCursor.lockState = CursorLockMode.None;
+        CFCursor.visible = true;
+    }
+}
+
+[System.Serializable]
+public class UISelectionMenuItem
+{
+    public EbsPrefab Prefab;
+    public Sprite Icon;
+}
