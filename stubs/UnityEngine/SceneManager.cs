@@ -1,0 +1,95 @@
+// Engine stand-in: SceneManager. LoadScene (by name or build index) loads at the end of the
+// frame: every object not kept by DontDestroyOnLoad is destroyed, the scene becomes active and
+// sceneLoaded is raised; the start creates the scene's objects in its handler, as Unity would load
+// them from the scene file. The build order (Unity's build settings) is set by the host.
+using System;
+using System.Collections.Generic;
+
+namespace UnityEngine.SceneManagement
+{
+    public enum LoadSceneMode { Single = 0, Additive = 1 }
+
+    public struct Scene
+    {
+        internal string m_Name;
+        internal int m_BuildIndex;
+        internal bool m_Loaded;
+
+        public string name { get { return m_Name; } }
+        public int buildIndex { get { return m_BuildIndex; } }
+        public bool isLoaded { get { return m_Loaded; } }
+
+        public bool IsValid()
+        {
+            return m_Name != null;
+        }
+
+        public GameObject[] GetRootGameObjects()
+        {
+            List<GameObject> roots = new List<GameObject>();
+            foreach (GameObject go in PlayerLoop.Objects())
+                if (go.transform.parent == null && go.scene.m_Name == m_Name)
+                    roots.Add(go);
+            return roots.ToArray();
+        }
+    }
+
+    public static class SceneManager
+    {
+        static Scene s_Active;
+        static Scene? s_Pending;
+
+        /// <summary>Host side: the scenes in build order, as Unity's build settings list them.</summary>
+        public static readonly List<string> BuildSettings = new List<string>();
+
+        public static event Action<Scene, LoadSceneMode> sceneLoaded;
+
+        public static int sceneCountInBuildSettings
+        {
+            get { return BuildSettings.Count; }
+        }
+
+        public static Scene GetActiveScene()
+        {
+            return s_Active;
+        }
+
+        public static void LoadScene(string sceneName)
+        {
+            int index = BuildSettings.IndexOf(sceneName);
+            s_Pending = new Scene { m_Name = sceneName, m_BuildIndex = index, m_Loaded = true };
+            if (!PlayerLoop.InFrame)
+                FinishLoad();
+        }
+
+        public static void LoadScene(int sceneBuildIndex)
+        {
+            if (sceneBuildIndex < 0 || sceneBuildIndex >= BuildSettings.Count)
+            {
+                Debug.LogError("Cannot load scene: Invalid scene index " + sceneBuildIndex);
+                return;
+            }
+            LoadScene(BuildSettings[sceneBuildIndex]);
+        }
+
+        internal static void FinishLoad()
+        {
+            if (s_Pending == null)
+                return;
+            Scene scene = s_Pending.Value;
+            s_Pending = null;
+            PlayerLoop.UnloadScene();
+            s_Active = scene;
+            Time.LevelLoadTime = Time.time;
+            sceneLoaded?.Invoke(scene, LoadSceneMode.Single);
+        }
+
+        internal static void Reset()
+        {
+            s_Active = default(Scene);
+            s_Pending = null;
+            sceneLoaded = null;
+            BuildSettings.Clear();
+        }
+    }
+}
