@@ -621,6 +621,7 @@ namespace UnityEngine
     {
         public int detailWidth = 16;
         public int detailHeight = 16;
+        public int detailResolution = 16;
         public DetailPrototype[] detailPrototypes = new DetailPrototype[0];
 
         [NonSerialized] readonly Dictionary<int, int[,]> m_DetailLayers = new Dictionary<int, int[,]>();
