@@ -66,7 +66,7 @@ public class UNetEbsStorage : NetworkBehaviour
     [ClientRpc]
     public void RpcPrefabPlacement(int prefabId, int instanceId, Vector3 position, Quaternion rotation)
     {
-        if (!isServer)
+        if (isServer)
             return;
 
         EbsPrefab prefab = EbsManager.Instance.GetPrefab(prefabId);

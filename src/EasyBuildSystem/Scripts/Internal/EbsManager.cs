@@ -86,7 +86,7 @@ namespace EasyBuildSystem.Scripts.Internal
                 tempPrefab.transform.SetParent(parent);
             }
 
-            AllPrefabsInScene.Add(prefab);
+            AllPrefabsInScene.Add(tempPrefab);
 
             // The attachment event is raised before the general placed event, so its handlers run
             // first.
