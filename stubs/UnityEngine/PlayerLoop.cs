@@ -337,10 +337,11 @@ namespace UnityEngine
                 return;
             if (obj is GameObject go)
             {
+                // Taken off its parent first: a destroyed transform no longer Equals itself.
                 Transform parent = go.transform.parent;
-                Release(go, true);
                 if (parent != null)
                     parent.m_Children.Remove(go.transform);
+                Release(go, true);
             }
             else if (obj is Transform t)
             {
