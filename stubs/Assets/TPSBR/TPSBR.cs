@@ -1,0 +1,8 @@
+// Stand-in for the TPSBR asset: the scripts only name its namespaces.
+namespace TPSBR
+{
+}
+
+namespace TPSBR.UI
+{
+}
