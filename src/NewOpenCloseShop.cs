@@ -4,6 +4,8 @@ public class NewOpenCloseShop : MonoBehaviour
 {
     public GameObject shop;
     public int isShowAds;
+    /// <summary>Set by isplayershoppingtrigger while the player stands in the shop.</summary>
+    public bool playerinshop;
 
     // Use this for initialization
     void Start()

@@ -5,7 +5,7 @@ using GoogleMobileAds.Api;
 using ObraNor;
 
 /// <summary>
-/// Same flow as RewardVideoADMOB, but refreshes coins through PlayerData and also drives a free
+/// Same flow as RewardVideoADMOB, but refreshes coins through Shopping.CheckCoins and also drives a free
 /// coins panel.
 /// </summary>
 public class RewardVideoADMOBDAILYREWARDS : MonoBehaviour
@@ -145,7 +145,7 @@ public class RewardVideoADMOBDAILYREWARDS : MonoBehaviour
 
         ShowCoinsPanel.SetActive(true);
 
-        Shop.GetComponent<PlayerData>().CheckCoins();
+        Shop.GetComponent<Shopping>().CheckCoins();
        
 
 

@@ -19,11 +19,11 @@ public class isplayershoppingtrigger : MonoBehaviour
 
 	public void inshop()
 	{
-		Shop.GetComponent<OpenCloseShop>().playerinshop = true;
+		Shop.GetComponent<NewOpenCloseShop>().playerinshop = true;
 	}
 		public void outshop()
 	{
-		Shop.GetComponent<OpenCloseShop>().playerinshop = false;
+		Shop.GetComponent<NewOpenCloseShop>().playerinshop = false;
 	}
 
 	/// <summary>
