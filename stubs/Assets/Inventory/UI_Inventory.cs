@@ -19,9 +19,8 @@ public class UI_Inventory : MonoBehaviour
     readonly List<UI_Item> m_Items = new List<UI_Item>();
 
     /// <summary>
-    /// Takes the item in. An object that is not in play (a prefab kept under an inactive parent)
-    /// stays where it is and a copy of it is taken in. An object without UI_Item is no item and is
-    /// left alone.
+    /// Takes the item in: it leaves the world and is held under the inventory's object. An object
+    /// without UI_Item is no item and is left alone.
     /// </summary>
     public void PickupItem(GameObject item)
     {
@@ -38,11 +37,6 @@ public class UI_Inventory : MonoBehaviour
         }
         if (m_Items.Contains(held))
             return;
-        if (!item.activeInHierarchy)
-        {
-            item = Instantiate(item);
-            held = item.GetComponent<UI_Item>();
-        }
         item.SetActive(false);
         item.transform.SetParent(transform, false);
         m_Items.Add(held);
