@@ -22,12 +22,12 @@ public static class Program
         SceneManager.LoadScene("HuntingForrest");
         PlayerLoop.Run(1f);
         Console.WriteLine("-- the player presses Start");
-        Scenes.Click("StartButton");
+        Scene.Click("StartButton");
         PlayerLoop.Run(6f);
         Console.WriteLine("-- the player walks past the camp sign");
-        Scenes.Walk("CampSign", true);
+        Scene.Walk("CampSign", true);
         PlayerLoop.Run(2f);
-        Scenes.Walk("CampSign", false);
+        Scene.Walk("CampSign", false);
         PlayerLoop.Run(1f);
         Console.WriteLine("-- the game ends");
         Application.Quit();

@@ -1,64 +1,22 @@
-// The scenes' contents, as the scene files would hold them: objects, tags, components and the
-// references the Inspector sets. Prefabs sit under an inactive "Prefabs" object, so they stay out
-// of play until a script instantiates them.
-using System.Collections.Generic;
+// The game's scenes, created when SceneManager raises sceneLoaded, as Unity loads them from the
+// scene files.
 using UnityEngine;
 using UnityEngine.UI;
+using static Scene;
 
 public static class Scenes
 {
-    static readonly Dictionary<string, Button> s_Buttons = new Dictionary<string, Button>();
-
     public static void Build(string scene)
     {
-        s_Buttons.Clear();
+        Clear();
         if (scene == "HuntingForrest")
             HuntingForrest();
     }
 
-    /// <summary>The player's click on a named button.</summary>
-    public static void Click(string button)
-    {
-        s_Buttons[button].onClick.Invoke();
-    }
-
-    /// <summary>The player walking into (or out of) a trigger, as Unity's physics reports it.</summary>
-    public static void Walk(string trigger, bool enter)
-    {
-        Collider player = GameObject.FindWithTag("Player").GetComponent<Collider>();
-        GameObject.Find(trigger).SendMessage(enter ? "OnTriggerEnter" : "OnTriggerExit", player, SendMessageOptions.DontRequireReceiver);
-    }
-
-    static GameObject Make(string name, Transform parent = null)
-    {
-        GameObject go = new GameObject(name);
-        if (parent != null)
-            go.transform.SetParent(parent, false);
-        return go;
-    }
-
-    static Text Label(string name, Transform parent)
-    {
-        GameObject go = Make(name, parent);
-        go.AddComponent<RectTransform>();
-        return go.AddComponent<Text>();
-    }
-
-    static Button MakeButton(string name, Transform parent)
-    {
-        GameObject go = Make(name, parent);
-        go.AddComponent<Image>();
-        Button button = go.AddComponent<Button>();
-        s_Buttons[name] = button;
-        return button;
-    }
-
     static void HuntingForrest()
     {
-        Transform prefabs = Make("Prefabs").transform;
-        prefabs.gameObject.SetActive(false);
-        GameObject level = Make("Level", prefabs);
-        Make("Terrain", level.transform).AddComponent<Terrain>().terrainData = new TerrainData();
+        GameObject level = Prefab("Level");
+        Make<Terrain>("Terrain", level.transform).terrainData = new TerrainData();
 
         GameObject player = Make("AdvancedPlayerMobile");
         player.tag = "Player";
@@ -86,11 +44,8 @@ public static class Scenes
         enable.txt = countdown;
         enable.Starttxt = Label("Starttxt", countdown.transform);
 
-        GameStart start = Make("GameStart").AddComponent<GameStart>();
-        Button startButton = MakeButton("StartButton", canvas.transform);
-        start.startgame = startButton.gameObject;
-        startButton.onClick.AddListener(start.strtgame);
-        startButton.onClick.AddListener(enable.startplayer);
+        GameStart start = Make<GameStart>("GameStart");
+        start.startgame = Button("StartButton", canvas.transform, start.strtgame, enable.startplayer).gameObject;
 
         GameObject sign = Make("CampSign");
         sign.AddComponent<BoxCollider>().isTrigger = true;
@@ -98,11 +53,10 @@ public static class Scenes
         info.ShowInfo = "Old camp: search the crates";
         info.Hidenfo = "";
 
-        GameObject loadingCamera = Make("LoadingCamera");
-        SceneStart sceneStart = Make("SceneStart").AddComponent<SceneStart>();
+        SceneStart sceneStart = Make<SceneStart>("SceneStart");
         sceneStart.thisobj = sceneStart.gameObject;
         sceneStart.Level = level;
         sceneStart.SceneObjectsToEnable = new GameObject[0];
-        sceneStart.SceneObjectsToDisable = new[] { loadingCamera };
+        sceneStart.SceneObjectsToDisable = new[] { Make("LoadingCamera") };
     }
 }

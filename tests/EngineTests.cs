@@ -1,6 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
+using static Scene;
 
 /// <summary>The engine rules the start's jobs rest on, shown through the game's scripts.</summary>
 public class EngineTests : GameTest
