@@ -16,15 +16,15 @@ public static class Program
     {
         Text.Changed += text =>
         {
-            if (!Building)
+            if (!Scenes.Building)
                 Console.WriteLine(string.Format(CultureInfo.InvariantCulture, "[{0,7:F2}s] {1}: {2}", Time.time, text.name, text.text.Replace("\n", ", ")));
         };
         SceneManager.BuildSettings.AddRange(Scenes.All);
-        OnLoad(scene =>
+        SceneManager.sceneLoaded += (scene, mode) =>
         {
-            Console.WriteLine("== scene " + scene);
-            Scenes.Build(scene);
-        });
+            Console.WriteLine("== scene " + scene.name);
+            Scenes.Build(scene.name);
+        };
 
         SceneManager.LoadScene("LoadingScreen");
         PlayUntil("MainMenu", 30f);

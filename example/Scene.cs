@@ -12,11 +12,6 @@ public static class Scene
 {
     static readonly Dictionary<string, Button> s_Buttons = new Dictionary<string, Button>();
     static Transform s_Prefabs;
-    static Action<string> s_Build;
-    static string s_Loaded;
-
-    /// <summary>True while a scene's objects are being created: the texts set then are the scene's own.</summary>
-    public static bool Building { get; private set; }
 
     public static GameObject Make(string name, Transform parent = null)
     {
@@ -128,58 +123,17 @@ public static class Scene
         GameObject.Find(trigger).SendMessage(enter ? "OnTriggerEnter" : "OnTriggerExit", player, SendMessageOptions.DontRequireReceiver);
     }
 
-    /// <summary>
-    /// Creates each scene's objects as SceneManager loads it: build(scene name). A load finishes at
-    /// the end of a frame; the scene is built as soon as that frame is over, so that its objects,
-    /// with every reference the Inspector sets already in place, wake together at the next frame,
-    /// as the objects of a scene file do.
-    /// </summary>
-    public static void OnLoad(Action<string> build)
-    {
-        s_Build = build;
-        SceneManager.sceneLoaded += (scene, mode) => s_Loaded = scene.name;
-    }
-
     /// <summary>The game running for that many seconds, in frames of 0.02 s, until it quits.</summary>
     public static void Play(float seconds)
     {
-        BuildLoaded();
-        int frames = Mathf.RoundToInt(seconds / 0.02f);
-        for (int i = 0; i < frames && !Application.isQuitting; i++)
-        {
-            PlayerLoop.Tick(0.02f);
-            BuildLoaded();
-        }
+        PlayerLoop.Run(seconds);
     }
 
     /// <summary>The game running until that scene is loaded (at most maxSeconds).</summary>
     public static void PlayUntil(string scene, float maxSeconds)
     {
-        BuildLoaded();
-        for (int i = 0; i < Mathf.RoundToInt(maxSeconds / 0.02f) && !Application.isQuitting; i++)
-        {
-            if (SceneManager.GetActiveScene().name == scene && s_Loaded == null)
-                return;
+        for (int i = 0; i < Mathf.RoundToInt(maxSeconds / 0.02f) && SceneManager.GetActiveScene().name != scene; i++)
             PlayerLoop.Tick(0.02f);
-            BuildLoaded();
-        }
-    }
-
-    static void BuildLoaded()
-    {
-        if (s_Loaded == null || s_Build == null)
-            return;
-        string scene = s_Loaded;
-        s_Loaded = null;
-        Building = true;
-        try
-        {
-            s_Build(scene);
-        }
-        finally
-        {
-            Building = false;
-        }
     }
 
     /// <summary>Forgets the previous scene's buttons and prefabs (the scene load destroyed them).</summary>

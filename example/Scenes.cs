@@ -55,16 +55,21 @@ public static partial class Scenes
     /// <summary>The game scene being played, or null outside the game.</summary>
     public static GameScene Game { get; private set; }
 
+    /// <summary>True while a scene's objects are being created: the texts set then are the scene's own.</summary>
+    public static bool Building { get; private set; }
+
     public static void Build(string scene)
     {
         Clear();
         Game = null;
+        Building = true;
         if (scene == "LoadingScreen")
             LoadingScreen();
         else if (scene == "MainMenu")
             MainMenu();
         else if (scene == "HuntingForrest" || scene == "1_MainScene")
             Game = GameWorld();
+        Building = false;
     }
 
     /// <summary>The areas' player actions, once the player is in the game.</summary>

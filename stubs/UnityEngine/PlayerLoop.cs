@@ -36,7 +36,7 @@ namespace UnityEngine
         static readonly List<(Object obj, float due)> s_Destroys = new List<(Object, float)>();
         static float s_FixedAccumulator;
 
-        internal static bool InFrame { get; private set; }
+        internal static bool InFrame { get; set; }
 
         internal static bool Quit { get; set; }
 

@@ -381,8 +381,6 @@ namespace UnityEngine
             PlayerPrefs.Save();
         }
 
-        public static bool isQuitting { get { return PlayerLoop.Quit; } }
-
         public static void LoadLevel(string name)
         {
             SceneManagement.SceneManager.LoadScene(name);

@@ -81,7 +81,18 @@ namespace UnityEngine.SceneManagement
             PlayerLoop.UnloadScene();
             s_Active = scene;
             Time.LevelLoadTime = Time.time;
-            sceneLoaded?.Invoke(scene, LoadSceneMode.Single);
+            // The scene's objects are created with their references set, as from the scene file,
+            // and wake together once they all exist.
+            bool inFrame = PlayerLoop.InFrame;
+            PlayerLoop.InFrame = false;
+            try
+            {
+                sceneLoaded?.Invoke(scene, LoadSceneMode.Single);
+            }
+            finally
+            {
+                PlayerLoop.InFrame = inFrame;
+            }
         }
 
         internal static void Reset()
