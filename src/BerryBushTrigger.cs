@@ -27,9 +27,8 @@ public class BerryBushTrigger : MonoBehaviour
 
     void Update()
     {
-        // Update keeps starting a new coroutine every frame while the count stays at 10 or more,
-        // so many timers can run until the first one resets the count.
-        if (BerrysAte >= 10)
+        // The bushes are hidden while the timer runs, so one timer starts for ten berries.
+        if (BerrysAte >= 10 && BerryBushes.activeSelf)
         {
             EatBerryBush.GetComponent<EatBerryTrigger>().insideTrigger = false;
             EatBerryBush.GetComponent<EatBerryTrigger>().enabled = false;

@@ -68,7 +68,7 @@ public class Dehidrated : MonoBehaviour
 			DamageHandler.CurrentHealth = 0;
             AdvancedPlayerMobile.GetComponent<vp_FPPlayerDamageHandler>().Die();
             AdvancedPlayerMobile.GetComponent<PlayerVitalsExample>().enabled = false;
-			AdvancedPlayerMobile.GetComponent<Drowning>().enabled = false;
+			AdvancedPlayerMobile.GetComponent<Dehidrated>().enabled = false;
 		}
 		// for easier comparison of timestamps
 		float currentTime = Mathf.Abs(Time.time);

@@ -29,7 +29,6 @@ public class EatFishtrigger : MonoBehaviour
         {
             insideTrigger = true;
 
-            Player.GetComponent<PlayerHealth1>().Addhealthsmallfood(5);
 
 
             // Plays the sound on the first object named Apple, not on this object.

@@ -116,6 +116,6 @@ public class PlayerHealth1 : MonoBehaviour
 
     public void Addhealthsmallfood(int healthadded)
     {
-
+        AdvancedPlayerMobile.GetComponent<vp_FPPlayerDamageHandler>().CurrentHealth += healthadded;
     }
 }
