@@ -97,10 +97,13 @@ public class BasicInteraction : MonoBehaviour
                 hand.GetComponent<Image>().enabled = true;
 
                 // open decides whether this press zips the door open or closed.
-                if (Hit.collider.GetComponent<TentDoor>().open == false)
-                        
-                    if (CF2Input.GetKeyUp(InteractionKey))
-                            Hit.collider.GetComponent<TentDoor>().openzip();
+                if (CF2Input.GetKeyUp(InteractionKey))
+                {
+                    if (Hit.collider.GetComponent<TentDoor>().open == false)
+                        Hit.collider.GetComponent<TentDoor>().openzip();
+                    else
+                        Hit.collider.GetComponent<TentDoor>().closezip();
+                }
             }
             else
             {
@@ -112,11 +115,6 @@ public class BasicInteraction : MonoBehaviour
                 if (Hit.collider.GetComponent<TentDoor>() != null)
                 {
                     hand.GetComponent<Image>().enabled = true;
-
-                    if (Hit.collider.GetComponent<TentDoor>().open == true)
-
-                        if (CF2Input.GetKeyUp(InteractionKey))
-                            Hit.collider.GetComponent<TentDoor>().closezip();
                 }
                 else
                 {

@@ -301,7 +301,7 @@ public class SimpleUI : MonoBehaviour
 		}						
 		else if (TextControlSelectedPrefab.text == "Selected Prefab : Stone Window") 
 		{
-			Resources.text = "3 x Rocks";
+			Resources.text = "2 x Rocks";
 			foreach (GameObject item in BuildItemsImages) 
 			{
 				{
@@ -312,7 +312,7 @@ public class SimpleUI : MonoBehaviour
 		}						
 		else if (TextControlSelectedPrefab.text == "Selected Prefab : Stone Stair") 
 		{
-			Resources.text = "3 x Rocks";
+			Resources.text = "10 x Rocks";
 			foreach (GameObject item in BuildItemsImages) 
 			{
 				{
@@ -543,7 +543,7 @@ public class SimpleUI : MonoBehaviour
 		}			
 		else if (TextControlSelectedPrefab.text == "Selected Prefab : LongLeafBed") 
 		{
-			Resources.text = "5 x Long Leaf";
+			Resources.text = "6 x Long Leaf";
 			foreach (GameObject item in BuildItemsImages) 
 			{
 				{

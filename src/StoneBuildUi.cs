@@ -122,7 +122,7 @@ public class StoneBuildUi : MonoBehaviour {
         }
 
         if(TextControlSelectedPrefab.text == "Selected Prefab : Stone Window") {
-            Resources.text = "3 x Rocks";
+            Resources.text = "2 x Rocks";
             foreach(GameObject obj in BuildItemsImages) {
                 obj.SetActive(false);
                 BuildItemsImages[5].SetActive(true);

@@ -72,7 +72,7 @@ public class SurvivaBuildUI : MonoBehaviour {
         }
 
         if(TextControlSelectedPrefab.text == "Selected Prefab : LongLeafBed") {
-            Resources.text = "5 x Long Leaf";
+            Resources.text = "6 x Long Leaf";
             foreach(GameObject obj in BuildItemsImages) {
                 obj.SetActive(false);
                 BuildItemsImages[1].SetActive(true);

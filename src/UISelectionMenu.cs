@@ -82,8 +82,31 @@ public class UISelectionMenu : MonoBehaviour
         }
     }
 
+    /// <summary>
+    /// The clicked piece becomes the one to place, and the menu closes.
+    /// </summary>
     private void OnHandleClick(EbsPrefab prefab)
     {
+        EbsPlacement placement = FindObjectOfType<EbsPlacement>();
+
+        if (placement != null)
+        {
+            // The first-person placement selects the piece at its arrow index every frame, so its
+            // arrow steps round the collection until the clicked piece is the selected one.
+            EbsFirstPersonPlacement firstPerson = placement as EbsFirstPersonPlacement;
+
+            if (firstPerson != null)
+            {
+                for (int i = 0; i < EbsManager.Instance.Collection.Prefabs.Count && firstPerson.CurrentPrefab != prefab; i++)
+                {
+                    firstPerson.rghtarrow();
+                }
+            }
+
+            placement.SelectPrefab(prefab);
+        }
+
+        ClosePanel();
     }
 
     private void ClosePanel()

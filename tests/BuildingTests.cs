@@ -1,0 +1,639 @@
+using System;
+using System.Collections.Generic;
+using EasyBuildSystem.Scripts.Internal;
+using EasyBuildSystem.Scripts.Internal.Components.Area;
+using EasyBuildSystem.Scripts.Internal.Components.Collection;
+using EasyBuildSystem.Scripts.Internal.Components.Prefab;
+using EasyBuildSystem.Scripts.Internal.Components.Storage;
+using EasyBuildSystem.Scripts.Internal.Components.Terrain;
+using EasyBuildSystem.Scripts.Internal.Components.Utils;
+using EasyBuildSystem.Scripts.Internal.Components.Virtualizer;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+using static Scene;
+
+/// <summary>
+/// Building: the build menu and its sets, placing and removing pieces with the keys, the build
+/// panels, the selection menu, the pieces that report missions, saved buildings and the helpers.
+/// </summary>
+public class BuildingTests : GameTest
+{
+    const int Log = 12, Cloth = 13, Plank = 14, LongLeaf = 15, Rock = 33;
+
+    // Where the camera's ray meets the ground: the eye stands 1.6 up and looks 45 degrees down.
+    static readonly Vector3 Aimed = new Vector3(0f, 0f, 1.6f);
+
+    /// <summary>The first-person build scene: the player's camera with the placement, the
+    /// inventory, the missions, the message text, the build menu with its four sets and panels.</summary>
+    sealed class World
+    {
+        public EbsFirstPersonPlacement Placement;
+        public UI_Inventory Inventory;
+        public CraftingMissions Missions;
+        public BuildModeController Menu;
+        public WoodBuildUI Wood;
+        public StoneBuildUi Stone;
+        public FurnitureBuildUI Furniture;
+        public SurvivaBuildUI Survival;
+    }
+
+    /// <summary>Presses UI buttons inside a frame, as the event system does.</summary>
+    sealed class EventSystem : MonoBehaviour
+    {
+        public Action Click;
+
+        void Update()
+        {
+            Action click = Click;
+            Click = null;
+            click?.Invoke();
+        }
+    }
+
+    static void Tap(Action click)
+    {
+        EventSystem events = UnityEngine.Object.FindObjectOfType<EventSystem>() ?? Make<EventSystem>("EventSystem");
+        events.Click = click;
+        PlayerLoop.Tick(0.02f);
+    }
+
+    static void Press(KeyCode key)
+    {
+        Input.SetKey(key, true);
+        PlayerLoop.Tick(0.02f);
+        Input.SetKey(key, false);
+        PlayerLoop.Tick(0.02f);
+    }
+
+    static EbsPrefab Piece(string name, int id)
+    {
+        GameObject piece = Prefab(name);
+        piece.AddComponent<BoxCollider>();
+        EbsPrefab prefab = piece.AddComponent<EbsPrefab>();
+        prefab.Id = id;
+        prefab.Name = name;
+        return prefab;
+    }
+
+    static EbsManager Manager(GameObject go, params EbsPrefab[] pieces)
+    {
+        EbsManager manager = go.AddComponent<EbsManager>();
+        manager.Collection = ScriptableObject.CreateInstance<EbsCollection>();
+        manager.Collection.Prefabs = new List<EbsPrefab>(pieces);
+        return manager;
+    }
+
+    static GameObject ManagerPrefab(string name, params EbsPrefab[] pieces)
+    {
+        GameObject manager = Prefab(name);
+        manager.tag = "BuildManager";
+        Manager(manager, pieces);
+        return manager;
+    }
+
+    static void Give(UI_Inventory inventory, int id, int count)
+    {
+        GameObject item = Item("Item" + id, id);
+        for (int i = 0; i < count; i++)
+            inventory.PickupItem(UnityEngine.Object.Instantiate(item));
+    }
+
+    static int Placed(string name)
+    {
+        int count = 0;
+        foreach (EbsPrefab piece in UnityEngine.Object.FindObjectsOfType<EbsPrefab>())
+            if (piece.name == name)
+                count++;
+        return count;
+    }
+
+    static Camera Eye(string name, float yaw = 0f)
+    {
+        Make<BoxCollider>("Ground").size = new Vector3(100f, 0f, 100f);
+        Camera eye = Make<Camera>(name);
+        eye.gameObject.tag = "MainCamera";
+        eye.transform.position = new Vector3(0f, 1.6f, 0f);
+        eye.transform.rotation = Quaternion.Euler(45f, yaw, 0f);
+        return eye;
+    }
+
+    /// <summary>The third-person set-up: the scene's manager and the placement on the camera.</summary>
+    static EbsThirdPersonPlacement ThirdPerson(params EbsPrefab[] pieces)
+    {
+        Camera eye = Eye("Camera");
+        Manager(Make("EbsManager"), pieces);
+        return eye.gameObject.AddComponent<EbsThirdPersonPlacement>();
+    }
+
+    static CraftingMissions Missions()
+    {
+        CraftingMissions missions = Make<CraftingMissions>("MissionCanvas");
+        missions.gameObject.tag = "missioncanvas";
+        missions.MissionSucces = new GameObject[26];
+        for (int i = 0; i < missions.MissionSucces.Length; i++)
+            (missions.MissionSucces[i] = Make("MissionSuccess" + i)).SetActive(false);
+        return Wire(missions);
+    }
+
+    /// <summary>The player's camera with the placement (off until a set opens), and what its
+    /// Start looks up by tag.</summary>
+    static World Player()
+    {
+        World w = new World();
+        GameObject player = Make("AdvancedPlayerMobile");
+        player.tag = "Player";
+        player.AddComponent<UFPSControlFreak2Input>();
+        Camera eye = Eye("FPSCamera");
+        eye.transform.SetParent(player.transform, true);
+        w.Placement = eye.gameObject.AddComponent<EbsFirstPersonPlacement>();
+        w.Placement.enabled = false;
+        w.Inventory = Make<UI_Inventory>("Inventory");
+        w.Inventory.gameObject.tag = "UltimateInv";
+        w.Missions = Missions();
+        Label("MsgText").gameObject.tag = "messagetext";
+        return w;
+    }
+
+    static GameObject[] Icons(Transform panel)
+    {
+        GameObject[] icons = new GameObject[81];
+        for (int i = 0; i < icons.Length; i++)
+            icons[i] = Make("Icon" + i, panel);
+        return icons;
+    }
+
+    static T Panel<T>(World w, string name) where T : Component
+    {
+        GameObject panel = Make(name);
+        panel.tag = "EbsSelectedUIPrefab";
+        T ui = panel.AddComponent<T>();
+        typeof(T).GetField("BuildItemsImages").SetValue(ui, Icons(panel.transform));
+        typeof(T).GetField("TextControlSelectedPrefab").SetValue(ui, Label(name + "Selected", panel.transform));
+        typeof(T).GetField("thescript").SetValue(ui, w.Placement);
+        Wire(ui);
+        panel.SetActive(false);
+        return ui;
+    }
+
+    static World Build()
+    {
+        World w = Player();
+        w.Wood = Panel<WoodBuildUI>(w, "EbsUIWoodBuild");
+        w.Stone = Panel<StoneBuildUi>(w, "EbsUIStoneBuild");
+        w.Furniture = Panel<FurnitureBuildUI>(w, "EbsUIFurnitureBuild");
+        w.Survival = Panel<SurvivaBuildUI>(w, "EbsUISurvival");
+        w.Placement.SelectedPrefab = w.Wood.TextControlSelectedPrefab;
+        w.Placement.SelectedPrefabstone = w.Stone.TextControlSelectedPrefab;
+        w.Placement.SelectedPrefabfurn = w.Furniture.TextControlSelectedPrefab;
+        w.Placement.SelectedPrefabsurv = w.Survival.TextControlSelectedPrefab;
+
+        w.Menu = Make<BuildModeController>("BuildMenu");
+        w.Menu.FPSCamera = w.Placement.gameObject;
+        w.Menu.player = GameObject.FindWithTag("Player");
+        w.Menu.EbsManagerWoodBuild = ManagerPrefab("WoodManager", Piece("Wood Foundation", 1), Piece("Wood Wall", 2));
+        w.Menu.EbsManagerStoneBuild = ManagerPrefab("StoneManager", Piece("Stone Foundation", 10), Piece("Stone Window", 11));
+        w.Menu.EbsManagerFurnitureBuild = ManagerPrefab("FurnitureManager", Piece("Wood Bed", 20));
+        w.Menu.EbsManagerSurvival = ManagerPrefab("SurvivalManager", Piece("LongLeafBed", 30), Piece("Furnace", 31));
+        w.Menu.EbsUIWoodBuild = w.Wood.gameObject;
+        w.Menu.EbsUIStoneBuild = w.Stone.gameObject;
+        w.Menu.EbsUIFurnitureBuild = w.Furniture.gameObject;
+        w.Menu.EbsUISurvival = w.Survival.gameObject;
+        Wire(w.Menu);
+        w.Menu.RadiulMenu.SetActive(false);
+        w.Menu.BuilderArm.SetActive(false);
+        w.Menu.MenuButtons[0].SetActive(false);
+        return w;
+    }
+
+    /// <summary>The build button, then one of the four sets, then E to start placing.</summary>
+    static void Open(World w, Action set)
+    {
+        Tap(w.Menu.ShowBuildMenu);
+        Tap(set);
+        Press(KeyCode.E);
+    }
+
+    // Job 1: the wood set's first piece, placed with the validate key, costs 5 planks and
+    // reports the foundation mission.
+    [Fact]
+    public void ValidatePlacesTheChosenPieceWhereThePlayerLooksAndTakesItsCost()
+    {
+        World w = Build();
+        Give(w.Inventory, Plank, 6);
+        Open(w, w.Menu.showwoodbuild);
+
+        Assert.Equal("Selected Prefab : Wood Foundation", w.Wood.TextControlSelectedPrefab.text);
+        Assert.Equal("5 x Wood Plank", w.Wood.Resources.text);
+        Assert.Equal("Placement Mode : Placement", w.Wood.TextControlMode.text);
+        Assert.Equal("Validate Action : Mouse0", w.Wood.TextInformationValidatePrefab.text);
+
+        Press(KeyCode.Mouse0);
+        Assert.Equal(1, Placed("Wood Foundation"));
+        Assert.True(Vector3.Distance(Aimed, GameObject.Find("Wood Foundation").transform.position) < 0.01f);
+        Assert.Equal(1, w.Inventory.CountItem(Plank));
+        Assert.True(w.Missions.MissionSucces[9].activeSelf);
+        Assert.Equal(250, PlayerPrefs.GetInt(CraftingMissions.COINS));
+    }
+
+    // Job 1: a two-item cost with one item short places nothing and takes neither item.
+    [Fact]
+    public void TooLittleOfEitherItemPlacesNothingAndTakesNothing()
+    {
+        World w = Build();
+        Give(w.Inventory, Cloth, 20);
+        Give(w.Inventory, Plank, 19);
+        Open(w, w.Menu.showfurniturebuild);
+        Assert.Equal("20 x Cloth , 20 x Wood Plank", w.Furniture.Resources.text);
+
+        Press(KeyCode.Mouse0);
+        Assert.Equal(0, Placed("Wood Bed"));
+        Assert.Equal(20, w.Inventory.CountItem(Cloth));
+        Assert.Equal(19, w.Inventory.CountItem(Plank));
+        Assert.False(w.Missions.MissionSucces[12].activeSelf);
+
+        Give(w.Inventory, Plank, 1);
+        Press(KeyCode.Mouse0);
+        Assert.Equal(1, Placed("Wood Bed"));
+        Assert.Equal(0, w.Inventory.CountItem(Cloth) + w.Inventory.CountItem(Plank));
+        Assert.True(w.Missions.MissionSucces[12].activeSelf);
+    }
+
+    // Job 1: the arrow chooses the next piece; cancel leaves placement; R and validate remove.
+    [Fact]
+    public void ArrowChoosesThePieceCancelLeavesAndRRemovesAPlacedPiece()
+    {
+        World w = Build();
+        Give(w.Inventory, Plank, 3);
+        Open(w, w.Menu.showwoodbuild);
+        Tap(w.Placement.rghtarrow);
+        Press(KeyCode.E);
+        Assert.Equal("Selected Prefab : Wood Wall", w.Wood.TextControlSelectedPrefab.text);
+        Assert.Equal("3 x Wood Plank", w.Wood.Resources.text);
+
+        Press(KeyCode.Mouse0);
+        Assert.Equal(1, Placed("Wood Wall"));
+        Assert.Equal(0, w.Inventory.CountItem(Plank));
+        Assert.NotNull(GameObject.Find("Wood Wall (Preview)"));
+
+        Press(KeyCode.Mouse1);
+        Assert.Equal(EbsModeEnum.None, w.Placement.CurrentMode);
+        Assert.Null(GameObject.Find("Wood Wall (Preview)"));
+
+        Press(KeyCode.R);
+        Assert.Equal("Placement Mode : Destruction", w.Wood.TextControlMode.text);
+        Press(KeyCode.Mouse0);
+        Assert.Equal(0, Placed("Wood Wall"));
+    }
+
+    // Job 1: the build menu opens a set (its panel and manager), goes back and closes.
+    [Fact]
+    public void BuildMenuOpensEachSetGoesBackAndCloses()
+    {
+        World w = Build();
+        Tap(w.Menu.ShowBuildMenu);
+        Assert.True(w.Menu.RadiulMenu.activeSelf);
+        Assert.True(w.Menu.BuilderArm.activeSelf);
+
+        Tap(w.Menu.showstonebuild);
+        Assert.True(w.Stone.gameObject.activeSelf);
+        Assert.False(w.Wood.gameObject.activeSelf);
+        Assert.False(w.Menu.RadiulMenu.activeSelf);
+        Assert.True(w.Menu.MenuButtons[0].activeSelf);
+        Assert.Equal("Stone Foundation", w.Placement.CurrentPrefab.name);
+
+        Tap(w.Menu.BacktoMenuStoneBuild);
+        Assert.False(w.Stone.gameObject.activeSelf);
+        Assert.True(w.Menu.RadiulMenu.activeSelf);
+        Assert.Empty(GameObject.FindGameObjectsWithTag("BuildManager"));
+        Assert.False(w.Placement.enabled);
+
+        Tap(w.Menu.showsurvivalbuild);
+        Assert.True(w.Survival.gameObject.activeSelf);
+        Assert.Equal("LongLeafBed", w.Placement.CurrentPrefab.name);
+        Tap(w.Menu.CloseBuildMenu);
+        Assert.False(w.Survival.gameObject.activeSelf);
+        Assert.False(w.Menu.RadiulMenu.activeSelf);
+        Assert.False(w.Menu.BuilderArm.activeSelf);
+        Assert.Empty(GameObject.FindGameObjectsWithTag("BuildManager"));
+    }
+
+    // Job 1: the third-person keys: the wheel chooses, E places, R removes, cancel leaves.
+    [Fact]
+    public void ThirdPersonWheelChoosesEPlacesRRemoves()
+    {
+        EbsThirdPersonPlacement placement = ThirdPerson(Piece("Wood Foundation", 1), Piece("Wood Wall", 2));
+        PlayerLoop.Tick(0.02f);
+        Input.SetAxis("Mouse ScrollWheel", 1f);
+        PlayerLoop.Tick(0.02f);
+        Input.SetAxis("Mouse ScrollWheel", 0f);
+        Press(KeyCode.E);
+        Press(KeyCode.Mouse0);
+        Assert.Equal(1, Placed("Wood Wall"));
+        Assert.True(Vector3.Distance(Aimed, GameObject.Find("Wood Wall").transform.position) < 0.01f);
+
+        Press(KeyCode.R);
+        Press(KeyCode.Mouse0);
+        Assert.Equal(0, Placed("Wood Wall"));
+        Press(KeyCode.Mouse1);
+        Assert.Equal(EbsModeEnum.None, placement.CurrentMode);
+    }
+
+    // Job 2 (mend): the stone panel showed 3 rocks for the window that takes 2.
+    [Fact]
+    public void StonePanelShowsTheWindowsCostAsPlacementTakesIt()
+    {
+        World w = Build();
+        Give(w.Inventory, Rock, 2);
+        Open(w, w.Menu.showstonebuild);
+        Tap(w.Placement.rghtarrow);
+        Press(KeyCode.E);
+        Assert.Equal("2 x Rocks", w.Stone.Resources.text);
+
+        Press(KeyCode.Mouse0);
+        Assert.Equal(1, Placed("Stone Window"));
+        Assert.Equal(0, w.Inventory.CountItem(Rock));
+    }
+
+    // Job 2 (mend): the survival panel showed 5 long leaves for the bed that takes 6.
+    [Fact]
+    public void SurvivalPanelShowsTheLongLeafBedsCostAsPlacementTakesIt()
+    {
+        World w = Build();
+        Give(w.Inventory, LongLeaf, 6);
+        Open(w, w.Menu.showsurvivalbuild);
+        Assert.Equal("6 x Long Leaf", w.Survival.Resources.text);
+
+        Press(KeyCode.Mouse0);
+        Assert.Equal(1, Placed("LongLeafBed"));
+        Assert.Equal(0, w.Inventory.CountItem(LongLeaf));
+    }
+
+    // Job 2 (mend): SimpleUI showed 3 rocks for the stone window (2 taken) and the stone stair
+    // (10 taken), and 5 long leaves for the bed (6 taken).
+    [Fact]
+    public void SimplePanelShowsEachCostAsPlacementTakesIt()
+    {
+        World w = Player();
+        Manager(Make("EbsManager"), Piece("Stone Window", 11), Piece("Stone Stair", 12), Piece("LongLeafBed", 30));
+        SimpleUI panel = Make<SimpleUI>("SimpleUI");
+        panel.gameObject.tag = "EbsSelectedUIPrefab";
+        panel.BuildItemsImages = Icons(panel.transform);
+        Wire(panel);
+        w.Placement.SelectedPrefab = w.Placement.SelectedPrefabstone = w.Placement.SelectedPrefabfurn = w.Placement.SelectedPrefabsurv = panel.TextControlSelectedPrefab;
+        w.Placement.enabled = true;
+        Press(KeyCode.E);
+        Assert.Equal("Validate Action : Mouse0", panel.TextInformationValidatePrefab.text);
+
+        var pieces = new[] { ("Stone Window", Rock, 2, "2 x Rocks"), ("Stone Stair", Rock, 10, "10 x Rocks"), ("LongLeafBed", LongLeaf, 6, "6 x Long Leaf") };
+        foreach (var (name, item, cost, shown) in pieces)
+        {
+            Assert.Equal("Selected Prefab : " + name, panel.TextControlSelectedPrefab.text);
+            Assert.Equal(shown, panel.Resources.text);
+            Give(w.Inventory, item, cost);
+            Press(KeyCode.Mouse0);
+            Assert.Equal(1, Placed(name));
+            Assert.Equal(0, w.Inventory.CountItem(item));
+            w.Placement.rghtarrow();
+            PlayerLoop.Tick(0.02f);
+        }
+    }
+
+    // Job 3 (fill): I opens the list; a click makes the piece the one to place and closes it.
+    [Fact]
+    public void SelectionMenuClickMakesThePieceTheOneToPlace()
+    {
+        World w = Build();
+        GameObject entry = Prefab("Entry");
+        UISelectionMenuSlot slot = entry.AddComponent<UISelectionMenuSlot>();
+        slot.Title = Label("Title", entry.transform);
+        slot.Icon = Make<Image>("Icon", entry.transform);
+        slot.Handle = Button("Handle", entry.transform);
+        UISelectionMenu menu = Make<UISelectionMenu>("SelectionMenu", w.Survival.transform);
+        menu.Entry = entry;
+        menu.Panel = Make("List", menu.transform);
+        menu.Content = Make("Content", menu.Panel.transform).transform;
+        EbsPrefab furnace = w.Menu.EbsManagerSurvival.GetComponent<EbsManager>().Collection.Prefabs[1];
+        menu.Items = new[] { new UISelectionMenuItem { Prefab = furnace } };
+        Give(w.Inventory, Rock, 20);
+
+        Tap(w.Menu.ShowBuildMenu);
+        Tap(w.Menu.showsurvivalbuild);
+        PlayerLoop.Tick(0.02f);
+        Assert.False(menu.Panel.activeSelf);
+        Press(KeyCode.I);
+        Assert.True(menu.Panel.activeSelf);
+        UISelectionMenuSlot furnaceEntry = menu.Content.GetChild(0).GetComponent<UISelectionMenuSlot>();
+        Assert.Equal("Furnace", furnaceEntry.Title.text);
+
+        furnaceEntry.Handle.onClick.Invoke();
+        Assert.False(menu.Panel.activeSelf);
+        Press(KeyCode.E);
+        Assert.Equal("Selected Prefab : Furnace", w.Survival.TextControlSelectedPrefab.text);
+        Press(KeyCode.Mouse0);
+        Assert.Equal(1, Placed("Furnace"));
+        Assert.Equal(0, w.Inventory.CountItem(Rock));
+    }
+
+    // Job 4: each piece's mission check reports its mission when the piece is placed.
+    [Theory]
+    [InlineData(typeof(MissionCheckFoundationPlaced), "BuildFoundation", 9)]
+    [InlineData(typeof(MissionCheckStorageCratePlaced), "BuildStorageCrate", 10)]
+    [InlineData(typeof(MissionCheckFirePlaced), "BuildFire", 11)]
+    [InlineData(typeof(MissionCheckBedPlaced), "BuildBed", 12)]
+    [InlineData(typeof(MissionCheckFurnacePlaced), "BuildFurnace", 13)]
+    [InlineData(typeof(MissionCheckPlaceWorkbench), "BuildWorkBench", 14)]
+    [InlineData(typeof(MissionCheckPlaceSleepingBag), "BuildSleepingBag", 15)]
+    [InlineData(typeof(MissionCheckPlaceChair), "BuildChair", 16)]
+    [InlineData(typeof(MissionCheckPlaceTable), "BuildTable", 17)]
+    [InlineData(typeof(MissionCheckAnimalTrapPlaced), "BuildAnimalTrap", 18)]
+    [InlineData(typeof(MissionCheckFishTrapPlaced), "BuildFishTrap", 19)]
+    [InlineData(typeof(MissionCheckFirePlacePlaced), "BuildFirePlace", 20)]
+    [InlineData(typeof(MissionCheckTorchStandPlaced), "BuildTorchStand", 21)]
+    [InlineData(typeof(MissionCheckCeilingLightPlaced), "BuildCeilingLight", 22)]
+    public void PlacedPieceReportsItsMission(Type check, string key, int success)
+    {
+        CraftingMissions missions = Missions();
+        EbsPrefab piece = Piece("Piece", 1);
+        piece.gameObject.AddComponent(check);
+        ThirdPerson(piece);
+        PlayerLoop.Tick(0.02f);
+        Press(KeyCode.E);
+        Press(KeyCode.Mouse0);
+        PlayerLoop.Tick(0.02f);
+
+        Assert.True(missions.MissionSucces[success].activeSelf);
+        Assert.Equal(2, PlayerPrefs.GetInt(key));
+        Assert.Equal(250, PlayerPrefs.GetInt(CraftingMissions.COINS));
+    }
+
+    // Job 4: a mission done in an earlier run is not reported (nor paid) again.
+    [Fact]
+    public void MissionDoneEarlierIsNotReportedAgain()
+    {
+        PlayerPrefs.SetInt("BuildBed", 2);
+        CraftingMissions missions = Missions();
+        EbsPrefab bed = Piece("Bed", 1);
+        bed.gameObject.AddComponent<MissionCheckBedPlaced>();
+        ThirdPerson(bed);
+        PlayerLoop.Tick(0.02f);
+        Press(KeyCode.E);
+        Press(KeyCode.Mouse0);
+        PlayerLoop.Tick(0.02f);
+
+        Assert.Equal(1, Placed("Bed"));
+        Assert.False(missions.MissionSucces[12].activeSelf);
+        Assert.Equal(0, PlayerPrefs.GetInt(CraftingMissions.COINS));
+    }
+
+    // Job 4: DestroyBuilderScripts turns the placed piece into scenery that R cannot remove.
+    [Fact]
+    public void PieceMadeSceneryCannotBeRemoved()
+    {
+        EbsPrefab campfire = Piece("Campfire", 1);
+        campfire.gameObject.AddComponent<EbsPrefabDetection>();
+        campfire.gameObject.AddComponent<DestroyBuilderScripts>().Buildobj = campfire.gameObject;
+        ThirdPerson(campfire);
+        PlayerLoop.Tick(0.02f);
+        Press(KeyCode.E);
+        Press(KeyCode.Mouse0);
+        PlayerLoop.Tick(0.02f);
+        GameObject placed = GameObject.Find("Campfire");
+        Assert.NotNull(placed);
+        Assert.Null(placed.GetComponent<EbsPrefab>());
+
+        Press(KeyCode.R);
+        Press(KeyCode.Mouse0);
+        Assert.NotNull(GameObject.Find("Campfire"));
+    }
+
+    /// <summary>One run of the game: the third-person set-up with its storage; network adds
+    /// the UNet storage and handlers.</summary>
+    static EbsStorage Run(bool network)
+    {
+        ThirdPerson(Piece("Wood Foundation", 1), Piece("Wood Wall", 2));
+        GameObject go = Make("Storage");
+        EbsStorage storage = go.AddComponent<EbsStorage>();
+        if (network)
+        {
+            go.AddComponent<UNetHandlers>();
+            go.AddComponent<UNetEbsStorage>().Storage = storage;
+        }
+        PlayerLoop.Tick(0.02f);
+        return storage;
+    }
+
+    static void PlaceWallThenQuit()
+    {
+        Camera.main.transform.rotation = Quaternion.Euler(45f, 90f, 0f);
+        Input.SetAxis("Mouse ScrollWheel", 1f);
+        PlayerLoop.Tick(0.02f);
+        Input.SetAxis("Mouse ScrollWheel", 0f);
+        Press(KeyCode.E);
+        Press(KeyCode.Mouse0);
+        Assert.Equal(1, Placed("Wood Wall"));
+        Application.Quit();
+        PlayerLoop.Reset();
+        Clear();
+    }
+
+    // Job 5: the pieces placed in one run are there again in the next, where they were.
+    [Fact]
+    public void PlacedPiecesAreThereAgainInTheNextRun()
+    {
+        Run(false);
+        PlaceWallThenQuit();
+
+        Run(false);
+        Assert.Equal(1, Placed("Wood Wall"));
+        Transform wall = GameObject.Find("Wood Wall").transform;
+        Assert.True(Vector3.Distance(new Vector3(1.6f, 0f, 0f), wall.position) < 0.01f);
+        Assert.True(Quaternion.Angle(Quaternion.Euler(0f, 90f, 0f), wall.rotation) < 0.1f);
+    }
+
+    // Job 5: on the network host each loaded piece becomes a network entity, placed once.
+    [Fact]
+    public void NetworkHostRecordsEachLoadedPieceWithoutPlacingItTwice()
+    {
+        Run(true);
+        PlaceWallThenQuit();
+
+        Run(true);
+        Assert.Equal(1, Placed("Wood Wall"));
+        EntityData entity = Assert.Single(UnityEngine.Object.FindObjectOfType<UNetHandlers>().NetworkEntities);
+        Assert.Equal(2, entity.Id);
+        Assert.True(Vector3.Distance(new Vector3(1.6f, 0f, 0f), entity.Position) < 0.01f);
+    }
+
+    // Job 6: the terrain helpers keep the grass layers and put them back when the game quits.
+    [Fact]
+    public void TerrainGrassCutInPlayIsRestoredOnQuit()
+    {
+        var keepers = new List<(Terrain terrain, Action<Vector3> cut)>();
+        foreach (bool second in new[] { false, true })
+        {
+            Terrain terrain = Make<Terrain>("Terrain" + second);
+            terrain.terrainData = new TerrainData { detailPrototypes = new[] { new DetailPrototype() } };
+            int[,] grass = new int[16, 16];
+            for (int i = 0; i < grass.Length; i++)
+                grass[i / 16, i % 16] = 1;
+            terrain.terrainData.SetDetailLayer(0, 0, 0, grass);
+            if (second)
+            {
+                EbsTerrain2 keeper = Make<EbsTerrain2>("EbsTerrain2");
+                keeper.ActiveTerrain = terrain;
+                keepers.Add((terrain, p => keeper.RemoveGrassToPosition(p, 3f)));
+            }
+            else
+            {
+                EbsTerrain keeper = Make<EbsTerrain>("EbsTerrain");
+                keeper.ActiveTerrain = terrain;
+                keepers.Add((terrain, p => keeper.RemoveGrassToPosition(p, 3f)));
+            }
+        }
+        PlayerLoop.Tick(0.02f);
+
+        foreach (var (terrain, cut) in keepers)
+        {
+            cut(new Vector3(500f, 0f, 500f));
+            Assert.Equal(0, terrain.terrainData.GetDetailLayer(0, 0, 16, 16, 0)[8, 8]);
+        }
+        Application.Quit();
+        foreach (var (terrain, cut) in keepers)
+            foreach (int cell in terrain.terrainData.GetDetailLayer(0, 0, 16, 16, 0))
+                Assert.Equal(1, cell);
+    }
+
+    // Job 6: while a preview exists the areas show as see-through spheres, green where building
+    // is allowed, red where not; they have no collider, so the piece still lands on the ground.
+    [Fact]
+    public void AreasShowWhileAPreviewExists()
+    {
+        ThirdPerson(Piece("Wood Wall", 2));
+        EbsArea allowed = Make<EbsArea>("Camp");
+        allowed.transform.position = Aimed;
+        allowed.Radius = 4f;
+        EbsArea forbidden = Make<EbsArea>("Road");
+        forbidden.transform.position = new Vector3(20f, 0f, 20f);
+        forbidden.AllowPlacement = false;
+        EbsSceneVirtualizer virtualizer = Make<EbsSceneVirtualizer>("Virtualizer");
+        virtualizer.VirtualizeOnStart = false;
+        virtualizer.PreviewMaterial = new Material((Shader)null);
+        virtualizer.gameObject.AddComponent<EbsPreviewVirtualizer>();
+        PlayerLoop.Tick(0.02f);
+        Assert.Equal(0, allowed.transform.childCount);
+
+        Press(KeyCode.E);
+        Transform sphere = allowed.transform.GetChild(0);
+        Assert.Equal(new Color(0, 255f, 0, 0.5f), sphere.GetComponent<Renderer>().materials[0].color);
+        Assert.Equal(new Color(255f, 0, 0, 0.5f), forbidden.transform.GetChild(0).GetComponent<Renderer>().materials[0].color);
+        Assert.Equal(new Vector3(4f, 4f, 4f), sphere.localScale);
+
+        Press(KeyCode.Mouse0);
+        Assert.True(Vector3.Distance(Aimed, GameObject.Find("Wood Wall").transform.position) < 0.01f);
+
+        Press(KeyCode.Mouse1);
+        Assert.Equal(0, allowed.transform.childCount);
+        Assert.Equal(0, forbidden.transform.childCount);
+    }
+}
