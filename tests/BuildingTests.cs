@@ -559,7 +559,7 @@ public class BuildingTests : GameTest
         PlaceWallThenQuit();
 
         Run(true);
-        Assert.Equal(1, Placed("Wood Wall"));
+        Assert.Equal(2, Assert.Single(UnityEngine.Object.FindObjectsOfType<EbsPrefab>()).Id);
         EntityData entity = Assert.Single(UnityEngine.Object.FindObjectOfType<UNetHandlers>().NetworkEntities);
         Assert.Equal(2, entity.Id);
         Assert.True(Vector3.Distance(new Vector3(1.6f, 0f, 0f), entity.Position) < 0.01f);
