@@ -188,7 +188,8 @@ namespace UnityEngine
         /// <summary>
         /// Brings a component's lifecycle in line with its object's activity and its enabled flag:
         /// Awake once the object is active, OnEnable/OnDisable as it goes live or stops, Start queued.
-        /// Between frames (the host building a scene) waking waits for the next frame.
+        /// A component that has never woken, created between frames (the host building a scene),
+        /// waits for the next frame, so that its references can be set first.
         /// </summary>
         internal static void Refresh(Component c, bool now)
         {
@@ -197,7 +198,7 @@ namespace UnityEngine
             GameObject go = c.gameObject;
             bool active = go.activeInHierarchy;
             bool live = active && b.enabled;
-            if (!InFrame && !now && (active && !b.m_Awoken || live && !b.m_EnableNotified))
+            if (!InFrame && !now && !b.m_Awoken && active)
             {
                 if (!s_Pending.Contains(c))
                     s_Pending.Add(c);
