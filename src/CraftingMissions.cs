@@ -112,12 +112,12 @@ public class CraftingMissions : MonoBehaviour
 	}
 
 	/// <summary>
-	/// A stored NOADS value of 1 suppresses the ad. Any other value, including a missing key (0),
-	/// shows it.
+	/// A stored "isShowAds" value of 1 (the ad removal) suppresses the ad. Any other value,
+	/// including a missing key (0), shows it.
 	/// </summary>
 	public void ShowAdmobAd ()
 	{
-		NOADS = PlayerPrefs.GetInt ("NOADS");					
+		NOADS = PlayerPrefs.GetInt ("isShowAds");					
 		if (NOADS == 1) {
 		} else {
 			AppAdvisory.Ads.AdsManager.instance.ShowInterstitial ();			
@@ -127,7 +127,7 @@ public class CraftingMissions : MonoBehaviour
 
 	public void ShowChartboostAd ()
 	{
-		NOADS = PlayerPrefs.GetInt ("NOADS");					
+		NOADS = PlayerPrefs.GetInt ("isShowAds");					
 		if (NOADS == 1) {
 		} else {
 			Chartboost.showInterstitial (CBLocation.Default);			
@@ -136,7 +136,7 @@ public class CraftingMissions : MonoBehaviour
 
 	public void ShowApplovinAd ()
 	{
-		NOADS = PlayerPrefs.GetInt ("NOADS");					
+		NOADS = PlayerPrefs.GetInt ("isShowAds");					
 		if (NOADS == 1) {
 		} else {
 			AppLovin.ShowInterstitial ();
