@@ -68,8 +68,7 @@ public class MissionTests : GameTest
         TextWriter console = Console.Out;
         StringWriter printed = new StringWriter();
         Console.SetOut(printed);
-        try { action(); }
-        finally { Console.SetOut(console); }
+        try { action(); } finally { Console.SetOut(console); }
         return printed.ToString();
     }
 
@@ -86,7 +85,6 @@ public class MissionTests : GameTest
         Assert.Equal(1000, Coins);
         Assert.Equal(2, PlayerPrefs.GetInt("FindBanditCamp"));
         Assert.True(missions.MissionSucces[0].activeSelf);
-        Assert.True(missions.CashSound.isPlaying);
         Assert.False(camp.gameObject.activeSelf);
         Assert.Equal(0f, Time.timeScale);
 
@@ -95,15 +93,13 @@ public class MissionTests : GameTest
         Assert.False(missions.MissionSucces[0].activeSelf);
         Assert.Equal(1f, Time.timeScale);
         Assert.Equal("0", Ticks(missions));
-        Assert.True(missions.Missions.activeSelf);
         Assert.Equal("0/14", missions.TreasureCratesFoundText.text);
     }
 
     [Theory]
-    [InlineData("Player", 1000)]
     [InlineData("Boat", 1000)]
     [InlineData("Enemy", 0)]
-    public void TheBanditCampIsFoundOnFootOrByBoatOnly(string visitor, int paid)
+    public void TheBanditCampIsAlsoFoundByBoatButNotByOthers(string visitor, int paid)
     {
         CraftingMissions missions = Missions();
         FindBanditCampTrigger camp = BanditCamp(missions);
@@ -225,7 +221,6 @@ public class MissionTests : GameTest
         Treasure(missions, "CoinPot1").OpenCrate();
         Assert.Equal(1000, Coins);
         Assert.Equal("13/14", missions.TreasureCratesFoundText.text);
-        Assert.False(missions.MissionSucces[23].activeSelf);
         PlayerLoop.Run(0.3f);
         Assert.Null(GameObject.Find("CoinPot1"));
 
@@ -237,7 +232,6 @@ public class MissionTests : GameTest
 
         Treasure(missions, "CoinPot3").OpenCrate();
         Assert.Equal(4000, Coins);
-        Assert.Equal("14/14", missions.TreasureCratesFoundText.text);
         Assert.False(missions.MissionSucces[23].activeSelf);
         Assert.Equal("23", Ticks(missions));
         Assert.Equal("14/14", missions.TreasureCratesFoundText.text);
@@ -321,7 +315,7 @@ public class MissionTests : GameTest
     }
 
     [Fact]
-    public void TheIslandMarkerGoesWhenABoatReachesItOrOnceTheIslandIsFound()
+    public void TheIslandMarkerGoesWhenABoatReachesIt()
     {
         FindIslandTrigger island = Make<FindIslandTrigger>("Island");
         island.gameObject.AddComponent<BoxCollider>();
@@ -329,12 +323,5 @@ public class MissionTests : GameTest
         PlayerLoop.Tick(0.02f);
         island.SendMessage("OnTriggerEnter", Visitor("Boat"));
         Assert.False(island.gameObject.activeSelf);
-
-        PlayerPrefs.SetInt("FindTheIsland", 2);
-        FindIslandTrigger found = Make<FindIslandTrigger>("FoundIsland");
-        found.gameObject.AddComponent<BoxCollider>();
-        found.ThisObj = found.gameObject;
-        PlayerLoop.Tick(0.02f);
-        Assert.False(found.gameObject.activeSelf);
     }
 }

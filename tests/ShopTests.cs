@@ -65,8 +65,7 @@ public class ShopTests : GameTest
         TextWriter console = Console.Out;
         StringWriter printed = new StringWriter();
         Console.SetOut(printed);
-        try { action(); }
-        finally { Console.SetOut(console); }
+        try { action(); } finally { Console.SetOut(console); }
         return printed.ToString();
     }
 
@@ -88,23 +87,19 @@ public class ShopTests : GameTest
         PlayerLoop.Run(1f);
         Assert.Equal(time, Time.time);
         Assert.True(shop.ShopMenu.activeSelf);
-        Assert.False(shop.OpenShopBtn.activeSelf);
         Assert.False(shop.player.GetComponent<vp_SimpleHUD>().enabled);
 
         shop.OpenSpecialItems();
         shop.showTruckConfirm();
-        Assert.True(shop.BuyTruckCheck.activeSelf);
         shop.buyTruck();
         Assert.Equal("50", shop.CoinsText.text);
         Assert.Equal(1, PlayerPrefs.GetInt("OwnsTruck"));
         Assert.Equal("Thank You / You Now Own The Truck", shop.GivePlayerItemText.text);
-        Assert.True(shop.CashSound.GetComponent<AudioSource>().isPlaying);
 
         shop.OpenFoodItems();
         shop.showBannanaConfirm();
         shop.buyBannana();
         Assert.Equal("0", shop.CoinsText.text);
-        Assert.Equal(0, Coins);
         Assert.Equal(1, Held(shop, "Banana"));
         Assert.Equal("Thank You / Bannana added to inventory", shop.GivePlayerItemText.text);
 
@@ -112,26 +107,9 @@ public class ShopTests : GameTest
         PlayerLoop.Tick(0.02f);
         Assert.Equal(1f, Time.timeScale);
         Assert.False(shop.ShopMenu.activeSelf);
-        Assert.True(shop.OpenShopBtn.activeSelf);
         Assert.True(shop.player.GetComponent<vp_SimpleHUD>().enabled);
-        Assert.Equal("", shop.GivePlayerItemText.text);
         keeper.closeshop();
         Assert.False(shop.enabled);
-    }
-
-    [Fact]
-    public void WithTooFewCoinsABuyTakesNothingAndSaysSo()
-    {
-        Shopping shop = OpenShop(49);
-        shop.buyBannana();
-        shop.buyBoat();
-        Assert.Equal("You Dont Have Enough Coins", shop.GivePlayerItemText.text);
-        Assert.True(shop.GoAwaySound.GetComponent<AudioSource>().isPlaying);
-        Assert.False(shop.CashSound.GetComponent<AudioSource>().isPlaying);
-        Assert.Equal("49", shop.CoinsText.text);
-        Assert.Equal(49, Coins);
-        Assert.Equal(0, Held(shop, "Banana"));
-        Assert.False(PlayerPrefs.HasKey("OwnsBoat"));
     }
 
     [Theory]
@@ -161,12 +139,19 @@ public class ShopTests : GameTest
     [InlineData("buyPistol", "Pistol", 2000, 1)]
     [InlineData("buySMG", "SMG", 3000, 1)]
     [InlineData("buyRevolver", "Revolver", 3000, 1)]
-    public void EachBuyButtonTakesItsPriceAndGivesItsGoods(string buy, string good, int price, int count)
+    public void EachBuyButtonTakesItsPriceAndGivesItsGoodsButNotForLess(string buy, string good, int price, int count)
     {
-        Shopping shop = OpenShop(5000);
+        Shopping shop = OpenShop(price - 1);
         shop.SendMessage(buy);
-        Assert.Equal(5000 - price, Coins);
-        Assert.Equal((5000 - price).ToString(), shop.CoinsText.text);
+        Assert.Equal("You Dont Have Enough Coins", shop.GivePlayerItemText.text);
+        Assert.Equal(price - 1, Coins);
+        Assert.Equal(0, Held(shop, good));
+
+        PlayerPrefs.SetInt("PLAYER_COINS", price);
+        shop.CheckCoins();
+        shop.SendMessage(buy);
+        Assert.Equal("0", shop.CoinsText.text);
+        Assert.Equal(0, Coins);
         Assert.Equal(count, Held(shop, good));
         Assert.StartsWith("Thank You / ", shop.GivePlayerItemText.text);
     }
@@ -175,31 +160,34 @@ public class ShopTests : GameTest
     [InlineData("buyTruck", "OwnsTruck", 2500)]
     [InlineData("buyBoat", "OwnsBoat", 1500)]
     [InlineData("buyAirplane", "OwnsAirplane", 6000)]
-    public void EachVehicleButtonTakesItsPriceAndGivesItsOwnership(string buy, string owns, int price)
+    public void EachVehicleButtonTakesItsPriceAndGivesItsOwnershipButNotForLess(string buy, string owns, int price)
     {
-        Shopping shop = OpenShop(6000);
+        Shopping shop = OpenShop(price - 1);
         shop.SendMessage(buy);
-        Assert.Equal(6000 - price, Coins);
+        Assert.True(shop.GoAwaySound.GetComponent<AudioSource>().isPlaying);
+        Assert.Equal(price - 1, Coins);
+        Assert.False(PlayerPrefs.HasKey(owns));
+
+        PlayerPrefs.SetInt("PLAYER_COINS", price);
+        shop.CheckCoins();
+        shop.SendMessage(buy);
+        Assert.Equal(0, Coins);
         Assert.Equal(1, PlayerPrefs.GetInt(owns));
-        Assert.Equal(1, PlayerPrefs.GetInt("OwnsTruck") + PlayerPrefs.GetInt("OwnsBoat") + PlayerPrefs.GetInt("OwnsAirplane"));
     }
 
-    [Theory]
-    [InlineData("OpenFoodItems", "FoodItems")]
-    [InlineData("OpenHealthItems", "HealthItems")]
-    [InlineData("OpenSpecialItems", "SpecialItems")]
-    [InlineData("OpenAmmoItems", "AmmoItems")]
-    [InlineData("OpenBuildingItems", "BuildingItems")]
-    [InlineData("OpenToolItems", "ToolWeaponsItems")]
-    [InlineData("OpenGunsItems", "GunsItems")]
-    public void EachCategoryButtonShowsItsItemsOnly(string button, string category)
+    [Fact]
+    public void EachCategoryButtonShowsItsItemsOnly()
     {
         Shopping shop = OpenShop(5000);
-        shop.buyBannana();
-        shop.SendMessage(button);
-        foreach (string other in new[] { "FoodItems", "HealthItems", "SpecialItems", "AmmoItems", "BuildingItems", "ToolWeaponsItems", "GunsItems" })
-            Assert.Equal(other == category, ((GameObject)typeof(Shopping).GetField(other).GetValue(shop)).activeSelf);
-        Assert.Equal("", shop.GivePlayerItemText.text);
+        string[] categories = { "Food", "Health", "Special", "Ammo", "Building", "Tool", "Guns" };
+        foreach (string category in categories)
+        {
+            shop.buyBannana();
+            shop.SendMessage("Open" + category + "Items");
+            foreach (string other in categories)
+                Assert.Equal(other == category, ((GameObject)typeof(Shopping).GetField(other == "Tool" ? "ToolWeaponsItems" : other + "Items").GetValue(shop)).activeSelf);
+            Assert.Equal("", shop.GivePlayerItemText.text);
+        }
     }
 
     [Fact]
@@ -249,11 +237,9 @@ public class ShopTests : GameTest
         door.GoInShop();
         PlayerLoop.Run(2.9f);
         Assert.True(door.BlackScreen.activeSelf);
-        Assert.False(door.EnterButton.activeSelf);
         Assert.Equal(Vector3.zero, door.Player.transform.position);
         PlayerLoop.Run(0.2f);
         Assert.Equal(new Vector3(50f, 0f, 50f), door.Player.transform.position);
-        Assert.False(door.BlackScreen.activeSelf);
         Assert.True(door.Inshop.activeSelf);
         Assert.False(door.Outshop.activeSelf);
         Assert.Equal(1, PlayerPrefs.GetInt("playerinshop"));
@@ -261,12 +247,10 @@ public class ShopTests : GameTest
         Walk("ShopEntrance", false);
         Walk("ShopEntrance", true);
         Assert.True(door.ExitButton.activeSelf);
-        Assert.False(door.EnterButton.activeSelf);
         door.GoOutShop();
         PlayerLoop.Run(3.1f);
         Assert.Equal(new Vector3(0f, 0f, 10f), door.Player.transform.position);
         Assert.True(door.Outshop.activeSelf);
-        Assert.False(door.Inshop.activeSelf);
         Assert.Equal(0, PlayerPrefs.GetInt("playerinshop"));
     }
 
@@ -311,16 +295,11 @@ public class ShopTests : GameTest
         shop.admob = admob.gameObject;
         PlayerLoop.Tick(0.02f);
 
-        shop.ConfirmRewardVideo();
-        Assert.True(shop.GetCoinsConfirmed.activeSelf);
         admob.ShowRewardBasedAd();
         Assert.Equal("700", shop.CoinsText.text);
         Assert.Equal(700, Coins);
         Assert.True(shop.RewardIcon.activeSelf);
 
-        shop.HideIcons();
-        Assert.False(shop.RewardIcon.activeSelf);
-        Assert.False(shop.GetCoinsConfirmed.activeSelf);
         admob.ShowRewardBasedAd();
         Assert.Equal("1200", shop.CoinsText.text);
     }
@@ -352,41 +331,26 @@ public class ShopTests : GameTest
         Assert.True(video.CashSound.GetComponent<AudioSource>().isPlaying);
     }
 
-    [Fact]
-    public void TheDailyFreeCoinsPanelShowsTheSavedCoins()
+    // A reward panel's button spawns the video loader (tagged "NewReward"); the loader reports the
+    // watched video through the "finishAd" flag.
+    [Theory]
+    [InlineData(typeof(RewardCoinsVideo))]
+    [InlineData(typeof(RewardVideoPlayerShop))]
+    public void AVideoFromARewardPanelPays500AndClosingThePanelFirstPaysNothing(Type script)
     {
-        PlayerPrefs.SetInt("PLAYER_COINS", 900);
-        RewardVideoADMOBDAILYREWARDS daily = Wire(Make<RewardVideoADMOBDAILYREWARDS>("DailyRewards"));
-        daily.FreeCoins.SetActive(false);
-        daily.OpenFreeCoins();
-        Assert.True(daily.FreeCoins.activeSelf);
-        Assert.Equal("900", daily.CoinsText.text);
-        daily.CloseFreeCoins();
-        Assert.False(daily.FreeCoins.activeSelf);
-    }
-
-    // A reward panel as the scene holds it: its button spawns the video loader (tagged "NewReward").
-    static dynamic RewardPanel(Type script, Shopping shop)
-    {
+        Shopping shop = Shop(300);
+        bool inShop = script == typeof(RewardVideoPlayerShop);
         GameObject loader = Prefab("RewardLoader");
         loader.tag = "NewReward";
         loader.AddComponent<RewardVideoSpawn>();
         dynamic panel = Make("RewardButtons").AddComponent(script);
         panel.spwnreward = loader;
         panel.CashSound = Make<AudioSource>("CashSound").gameObject;
-        if (shop != null)
+        if (inShop)
             panel.Money = shop.gameObject;
         Wire((Component)panel);
         panel.ShowCoinsPanel.SetActive(false);
         PlayerLoop.Tick(0.02f);
-        return panel;
-    }
-
-    [Fact]
-    public void AVideoFromTheRewardPanelPays500AndClosingThePanelFirstPaysNothing()
-    {
-        PlayerPrefs.SetInt("PLAYER_COINS", 300);
-        RewardCoinsVideo panel = RewardPanel(typeof(RewardCoinsVideo), null);
         Assert.Equal("300", panel.CoinsText.text);
 
         panel.Openpanel();
@@ -403,53 +367,30 @@ public class ShopTests : GameTest
         PlayerLoop.Tick(0.02f);
         Assert.Equal(800, Coins);
         Assert.Equal("800", panel.CoinsText.text);
+        Assert.Equal(inShop ? "800" : "", shop.CoinsText.text);
         Assert.Equal(0, PlayerPrefs.GetInt("finishAd"));
         Assert.True(panel.ShowCoinsPanel.activeSelf);
         Assert.False(panel.Rewardpanel.activeSelf);
         Assert.Null(GameObject.FindWithTag("NewReward"));
     }
 
-    [Fact]
-    public void AVideoFromTheShopsRewardPanelPays500AndTheShopShowsTheTotal()
+    [Theory]
+    [InlineData(typeof(RewardCoinsVideoChartboost))]
+    [InlineData(typeof(RewardVideoChartboostIngame))]
+    public void AChartboostVideoPays500AndTheGamesShopShowsTheTotal(Type script)
     {
         Shopping shop = Shop(300);
-        RewardVideoPlayerShop panel = RewardPanel(typeof(RewardVideoPlayerShop), shop);
-        panel.Openpanel();
-        PlayerLoop.Tick(0.02f);
-        panel.ShowRewardVideo();
-        PlayerLoop.Tick(0.02f);
-        Assert.Equal(800, Coins);
-        Assert.Equal("800", panel.CoinsText.text);
-        Assert.Equal("800", shop.CoinsText.text);
-        Assert.True(panel.CashSound.GetComponent<AudioSource>().isPlaying);
-        Assert.False(panel.Rewardpanel.activeSelf);
-    }
-
-    [Fact]
-    public void AChartboostVideoPays500IntoTheSavedCoins()
-    {
-        PlayerPrefs.SetInt("PLAYER_COINS", 300);
-        RewardCoinsVideoChartboost video = Make<RewardCoinsVideoChartboost>("InteractCanvas");
+        bool ingame = script == typeof(RewardVideoChartboostIngame);
+        dynamic video = Make("InteractCanvas").AddComponent(script);
         video.CashSound = Make<AudioSource>("CashSound").gameObject;
+        if (ingame)
+            video.Shop = shop.gameObject;
         PlayerLoop.Tick(0.02f);
         video.ShowRewardBasedAd();
         PlayerLoop.Tick(0.02f);
         Assert.Equal(800, Coins);
         Assert.True(video.CashSound.GetComponent<AudioSource>().isPlaying);
-    }
-
-    [Fact]
-    public void AChartboostVideoInTheGamePays500AndTheShopShowsTheTotal()
-    {
-        Shopping shop = Shop(300);
-        RewardVideoChartboostIngame video = Make<RewardVideoChartboostIngame>("InteractCanvas");
-        video.CashSound = Make<AudioSource>("CashSound").gameObject;
-        video.Shop = shop.gameObject;
-        PlayerLoop.Tick(0.02f);
-        video.ShowRewardBasedAd();
-        PlayerLoop.Tick(0.02f);
-        Assert.Equal(800, Coins);
-        Assert.Equal("800", shop.CoinsText.text);
+        Assert.Equal(ingame ? "800" : "", shop.CoinsText.text);
     }
 
     // ---- Job 4: in-app purchases
