@@ -227,7 +227,7 @@ public class CraftingAndHealthMsgs : MonoBehaviour
 
 
         PlayerMessages.GetComponent<Image>().enabled = true;
-        MsgText.text = "Picked up 2 x Bottle Bomb, 5 x Metal, 2 x C4";
+        MsgText.text = "Picked up 2 x Bottle Bomb, 8 x Metal, 2 x C4";
         StartCoroutine(StopItemPickupsMsgs());
 
 

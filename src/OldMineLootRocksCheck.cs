@@ -630,8 +630,7 @@ public class OldMineLootRocksCheck : MonoBehaviour
             Crateloot0 = 1;
             PlayerPrefs.SetInt("Crateloot0", Crateloot0);
             Loot[9].SetActive(false);
-            // The crate reuses the first barrel's message.
-            GameCanvas.GetComponent<CraftingAndHealthMsgs>().Barrel0Loot();    
+            GameCanvas.GetComponent<CraftingAndHealthMsgs>().Cauldronloot0();    
             LootName = string.Empty;
             Searching = false;
         }
