@@ -63,9 +63,9 @@ public class HasSavedaGameCheck : MonoBehaviour {
         PlayerPrefs.DeleteKey("rTruckY");
         PlayerPrefs.DeleteKey("rTruckZ");
 
-        PlayerPrefs.DeleteKey("PlayerX");
-		PlayerPrefs.DeleteKey("PlayerY");
-		PlayerPrefs.DeleteKey("PlayerZ");
+        PlayerPrefs.DeleteKey("AdvancedPlayerMobileX");
+		PlayerPrefs.DeleteKey("AdvancedPlayerMobileY");
+		PlayerPrefs.DeleteKey("AdvancedPlayerMobileZ");
 
         PlayerPrefs.DeleteKey("ffood");
 		PlayerPrefs.DeleteKey("water");
