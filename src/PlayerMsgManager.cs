@@ -34,16 +34,19 @@ public class PlayerMsgManager : MonoBehaviour
 		// Update is called once per frame
 		void Update ()
 	{
-			// This starts a new coroutine every frame for as long as the flag stays set. That
-			// continues until the first one finishes after 7 seconds and clears the flag, so many
-			// delayed hides overlap.
+			// A shown message starts one hide timer and clears its flag; a newer message restarts
+			// the timer, so each message shows for its full time.
 			if (gotmsg == true)
 			{
-					StartCoroutine(Delaymsg());
+					gotmsg = false;
+					StopCoroutine("Delaymsg");
+					StartCoroutine("Delaymsg");
 			}
 			if (gotmsgspyderdead == true)
 			{
-					StartCoroutine(Delaymsg1());
+					gotmsgspyderdead = false;
+					StopCoroutine("Delaymsg1");
+					StartCoroutine("Delaymsg1");
 			}
 
 		}

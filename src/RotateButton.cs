@@ -14,16 +14,17 @@ public class RotateButton : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // On every frame a flag is true, the object turns 90 degrees about Z; if both are true,
+        // A set flag turns the object 90 degrees about Z once and is cleared; if both are set,
         // the turns cancel.
         if (_rotateHeaterOn == true)
         {
             transform.Rotate(new Vector3(0, 0, -90));
-
+            _rotateHeaterOn = false;
         }
         if (_rotateHeaterOff == true)
         {
             transform.Rotate(new Vector3(0, 0, 90));
+            _rotateHeaterOff = false;
         }
     }
 
