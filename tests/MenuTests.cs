@@ -260,7 +260,9 @@ public class MenuTests : GameTest
         Assert.Equal("StatsMenu", Active);
         Load("MainMenu");
         Find<LevelManagerandRateGame>().QuitGame();
-        Assert.True(Application.isQuitting);
+        float quitAt = Time.time;
+        PlayerLoop.Run(1f);
+        Assert.Equal(quitAt, Time.time);
     }
 
     [Fact]
