@@ -60,7 +60,7 @@ public class SparkFire : MonoBehaviour
 
             GameObject Ashpile = Instantiate(bowdrill) as GameObject;
 
-            UltimateInventoryPro.GetComponent<UI_Inventory>().PickupItem(bowdrill);
+            UltimateInventoryPro.GetComponent<UI_Inventory>().PickupItem(Ashpile);
             UltimateInventoryPro.GetComponent<UI_Inventory>().UpdateInventoryUI();
 
         }
