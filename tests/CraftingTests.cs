@@ -75,6 +75,11 @@ public class CraftingTests : GameTest
 
     static void Enter(Component trigger, Component other)
     {
+        Enter(trigger.gameObject, other);
+    }
+
+    static void Enter(GameObject trigger, Component other)
+    {
         trigger.SendMessage("OnTriggerEnter", other.GetComponent<Collider>());
     }
 
@@ -200,5 +205,223 @@ public class CraftingTests : GameTest
         Assert.True(fpsCamera.enabled);
         Assert.False(spark.ignitefireman.activeSelf);
         Assert.False(spark.gameObject.activeSelf);
+    }
+
+    // --- 2. Cooking on the fire ---
+
+    [Fact]
+    public void CraftedCampfireHoldsMeatFishAndPotOnTheirSpits()
+    {
+        World();
+        CampfireItemPlacementTrigger place = Wire(Make<CampfireItemPlacementTrigger>("CraftedCampFire"));
+        Collider meat = Thrown("Rawmeat"), fish = Thrown("RawFish"), pot = Thrown("MetalPot");
+        place.CkPos2.transform.position = new Vector3(0f, 1f, 0f);
+
+        foreach (Collider item in new[] { meat, fish, pot })
+            Enter(place, item);
+
+        Assert.Same(place.CkPos1.transform, meat.transform.parent);
+        Assert.Same(place.CkPos2.transform, fish.transform.parent);
+        Assert.Same(place.CkPos4.transform, pot.transform.parent);
+        Assert.Equal(new Vector3(0f, 1f, 0f), fish.transform.position);
+        Assert.True(meat.GetComponent<Rigidbody>().isKinematic && pot.GetComponent<Rigidbody>().isKinematic);
+    }
+
+    [Fact]
+    public void RawMeatOnTheLitFireCooksInFortySeconds()
+    {
+        World();
+        GameObject fire = DynamicFire(true);
+        Collider meat = Thrown("Rawmeat");
+        IsFoodOnTheCampfire food = meat.gameObject.AddComponent<IsFoodOnTheCampfire>();
+        food.CookedMsg = "Meat Cooked";
+        food.CookedMeat = Make("CookedMeat", meat.transform);
+        food.CookingFlames = Make("CookingFlames", meat.transform);
+        food.CookedMeat.SetActive(false);
+        food.CookingFlames.SetActive(false);
+        PlayerLoop.Tick(0.02f);
+
+        Enter(fire, meat);
+        Assert.Same(fire.GetComponent<CookingTrigger>().CkPos1.transform, meat.transform.parent);
+        Assert.True(meat.GetComponent<Rigidbody>().isKinematic);
+
+        PlayerLoop.Run(20.1f);
+        Assert.True(food.CookingFlames.activeSelf);
+        PlayerLoop.Run(17f);
+        Assert.Equal("Meat Cooked", m_Hud.MsgText.text);
+        Assert.False(food.CookedMeat.activeSelf);
+        GameObject cooked = food.CookedMeat;
+        PlayerLoop.Run(3f);
+        Assert.True(meat == null);
+        Assert.True(cooked.activeInHierarchy);
+    }
+
+    [Fact]
+    public void RawFishOnTheLitFireCooksInTwentyNineSecondsAndReportsTheFishMission()
+    {
+        World();
+        CraftingMissions missions = Missions();
+        GameObject fire = DynamicFire(true);
+        Collider fish = Thrown("RawFish");
+        IsFishonCampfire food = fish.gameObject.AddComponent<IsFishonCampfire>();
+        food.CookedMsg = "Fish Cooked";
+        food.CookedFish = Make("CookedFish", fish.transform);
+        food.CookedFish.AddComponent<FishCooked>();
+        food.CookingFlames = Make("CookingFlames", fish.transform);
+        food.CookedFish.SetActive(false);
+        food.CookingFlames.SetActive(false);
+        PlayerLoop.Tick(0.02f);
+
+        Enter(fire, fish);
+        Assert.Same(fire.GetComponent<CookingTriggerFish>().CkPos2.transform, fish.transform.parent);
+
+        PlayerLoop.Run(16.1f);
+        Assert.True(food.CookingFlames.activeSelf);
+        PlayerLoop.Run(10f);
+        Assert.Equal("Fish Cooked", m_Hud.MsgText.text);
+        GameObject cooked = food.CookedFish;
+        PlayerLoop.Run(3f);
+        Assert.True(fish == null);
+        Assert.True(cooked.activeInHierarchy);
+
+        PlayerLoop.Tick(0.02f);
+        Assert.Equal(2, PlayerPrefs.GetInt("CookFish"));
+        Assert.True(missions.MissionSucces[5].activeSelf);
+    }
+
+    // --- 3. Boiling water ---
+
+    // A dirty bottle that boils into the purified bottle it holds (which reports the mission).
+    static IsBottleInfire DirtyBottle()
+    {
+        IsBottleInfire bottle = Thrown("Dirtybtl").gameObject.AddComponent<IsBottleInfire>();
+        bottle.CookedMsg = "Water Purified";
+        bottle.PurifiedWaterBottle = Make("PurifiedWater", bottle.transform);
+        bottle.PurifiedWaterBottle.AddComponent<BoiledWater>();
+        bottle.PurifiedWaterBottle.SetActive(false);
+        return bottle;
+    }
+
+    [Fact]
+    public void DirtyBottleInThePotOnTheFireBoilsIntoPurifiedWater()
+    {
+        World();
+        CraftingMissions missions = Missions();
+        GameObject fire = DynamicFire(true);
+        BoilWaterTrigger boil = fire.GetComponent<BoilWaterTrigger>();
+        Collider pot = Thrown("MetalPot");
+        IsBottleInfire bottle = DirtyBottle();
+        PlayerLoop.Tick(0.02f);
+        Assert.False(boil.enabled);
+
+        Enter(fire, pot);
+        PlayerLoop.Tick(0.02f);
+        Assert.Same(fire.GetComponent<CookingPotTrigger>().CkPos4.transform, pot.transform.parent);
+        Assert.True(boil.enabled && boil.FireHasPot);
+
+        Enter(fire, bottle);
+        Assert.Same(boil.CkPos3.transform, bottle.transform.parent);
+        GameObject purified = bottle.PurifiedWaterBottle;
+        PlayerLoop.Run(27.1f);
+        Assert.Equal("Water Purified", m_Hud.MsgText.text);
+        Assert.False(purified.activeSelf);
+        PlayerLoop.Run(3f);
+        Assert.True(bottle == null);
+        Assert.True(purified.activeInHierarchy);
+
+        PlayerLoop.Tick(0.02f);
+        Assert.Equal(2, PlayerPrefs.GetInt("BoilWater"));
+        Assert.True(missions.MissionSucces[6].activeSelf);
+    }
+
+    [Fact]
+    public void TakingThePotOffTheFireStopsBottlesGoingIn()
+    {
+        World();
+        GameObject fire = DynamicFire(true);
+        CookingPotTrigger potTrigger = fire.GetComponent<CookingPotTrigger>();
+        BoilWaterTrigger boil = fire.GetComponent<BoilWaterTrigger>();
+        Collider pot = Thrown("MetalPot");
+        potTrigger.pot = pot.gameObject;
+        TakePotTrigger take = Make<TakePotTrigger>("TakePotTrigger");
+        take.DynamicCampFire = fire;
+        take.ShowInfo = "Take the pot";
+        take.Hidenfo = "";
+        IsBottleInfire bottle = DirtyBottle();
+        PlayerLoop.Tick(0.02f);
+
+        // A bottle before the pot is ignored.
+        Enter(fire, bottle);
+        Assert.Null(bottle.transform.parent);
+
+        Enter(fire, pot);
+        PlayerLoop.Tick(0.02f);
+        Walk("TakePotTrigger", true);
+        Assert.Equal("Take the pot", m_Hud.MsgText.text);
+        Input.SetKey(KeyCode.E, true);
+        PlayerLoop.Tick(0.02f);
+        PlayerLoop.Tick(0.02f);
+
+        Assert.False(pot.gameObject.activeSelf);
+        Assert.Null(pot.transform.parent);
+        Assert.False(boil.enabled || boil.FireHasPot);
+        Enter(fire, bottle);
+        Assert.Null(bottle.transform.parent);
+        // The pot taken off on purpose is not snapped back on.
+        Enter(fire, pot);
+        Assert.Null(pot.transform.parent);
+        Walk("TakePotTrigger", false);
+        Assert.Equal("", m_Hud.MsgText.text);
+    }
+
+    // --- 4. The fire burns down ---
+
+    [Fact]
+    public void FireBurnsItsLogsDownThenLeavesAshAndGoesOut()
+    {
+        World();
+        GameObject fire = DynamicFire(true);
+        FireBurning burning = fire.GetComponent<FireBurning>();
+        burning.FireWoodLit = 110f;
+        m_Hud.GetComponent<CookingSmeltingInfo>().FireReadyForCooking = true;
+        burning.Ashpile.SetActive(false);
+        PlayerLoop.Tick(0.02f);
+        PlayerLoop.Tick(0.02f);
+
+        Assert.Equal("Time Left:110", burning.FireWoodLitText.text);
+        Assert.True(burning.FireEffects.activeSelf);
+        Assert.True(burning.burntlog7.activeSelf && !burning.normallog7.activeSelf);
+        Assert.True(burning.normallog8.activeSelf && !burning.burntlog8.activeSelf);
+
+        PlayerLoop.Run(15f);
+        Assert.Equal("Time Left:95", burning.FireWoodLitText.text);
+        Assert.True(burning.burntlog8.activeSelf && !burning.normallog8.activeSelf);
+        Assert.True(burning.normallog9.activeSelf);
+
+        PlayerLoop.Run(100f);
+        Assert.True(burning.Ashpile.activeSelf && burning.BurntWood2.activeSelf);
+        Assert.False(burning.FireEffects.activeSelf || burning.FireWood.activeSelf || burning.BurntWood.activeSelf);
+        Assert.False(fire.GetComponent<PlayerVitalsFire>().enabled || fire.GetComponent<CookingTrigger>().enabled
+            || fire.GetComponent<BoilWaterTrigger>().enabled || burning.enabled);
+        Assert.False(m_Hud.GetComponent<CookingSmeltingInfo>().FireReadyForCooking);
+        Assert.True(burning.CraftedCampfire.GetComponent<vp_Remover>().enabled);
+        GameObject crafted = burning.CraftedCampfire;
+        PlayerLoop.Run(10.1f);
+        Assert.True(crafted == null);
+    }
+
+    [Fact]
+    public void PlacedCampfireInteractionTogglesItsFire()
+    {
+        SimpleCampfire campfire = Make<SimpleCampfire>("Campfire");
+        campfire.FireLight = campfire.gameObject.AddComponent<Light>();
+        campfire.FireAudioSource = campfire.gameObject.AddComponent<AudioSource>();
+        campfire.FireParticles = new[] { Make<ParticleSystem>("Flames") };
+        campfire.FireParticles[0].Play();
+
+        campfire.Interaction();
+        Assert.False(campfire.FireLight.enabled || campfire.FireAudioSource.enabled || campfire.FireParticles[0].isPlaying);
+        campfire.Interaction();
+        Assert.True(campfire.FireLight.enabled && campfire.FireAudioSource.enabled && campfire.FireParticles[0].isPlaying);
     }
 }
