@@ -424,4 +424,192 @@ public class CraftingTests : GameTest
         campfire.Interaction();
         Assert.True(campfire.FireLight.enabled && campfire.FireAudioSource.enabled && campfire.FireParticles[0].isPlaying);
     }
+
+    // --- 5. The campfire panel ---
+
+    // The campfire's trigger with its panel: slot buttons (hidden until used), the log and charcoal
+    // models and buttons, the item prefabs it hands back, and the dynamic fire it lights.
+    CampFireCookingInventory CampfirePanel()
+    {
+        CampFireCookingInventory camp = Make<CampFireCookingInventory>("CampfireTrigger");
+        camp.gameObject.AddComponent<AudioSource>();
+        camp.DynamicCampFire = DynamicFire(false);
+        camp.RawMeatButtons = Hidden("RawMeat", 6, true);
+        camp.CookedMeatButtons = Hidden("CookedMeat", 6, true);
+        camp.MeatOnfireModels = Hidden("MeatModel", 6);
+        camp.RawFishButtons = Hidden("RawFish", 4, true);
+        camp.CookedFishButtons = Hidden("CookedFish", 4, true);
+        camp.FishOnfireModels = Hidden("FishModel", 4);
+        camp.DirtyWaterButtons = Hidden("DirtyWater", 4, true);
+        camp.CleanWaterButtons = Hidden("CleanWater", 4, true);
+        camp.WaterOnfireModels = Hidden("WaterModel", 4);
+        camp.Logs = Hidden("LogModel", 9);
+        foreach (GameObject log in camp.Logs)
+            log.SetActive(true);
+        camp.BurntLogs = Hidden("BurntLog", 9);
+        camp.CharcoalButtons = Hidden("Charcoal", 9, true);
+        camp.LogsButtons = new[] { Button("LogsButton").gameObject };
+        camp.rMeat = Item("Raw Meat", RawMeatId);
+        camp.Meat = Item("Cooked Meat", CookedMeatId);
+        camp.rFish = Item("Raw Fish", RawFishId);
+        camp.Fish = Item("Cooked Fish", CookedFishId);
+        camp.dWater = Item("Dirty Water", DirtyWaterId);
+        camp.Water = Item("Clean Water", CleanWaterId);
+        camp.Log = Item("Log", LogId);
+        camp.Charcoal = Item("Charcoal", CharcoalId);
+        Wire(camp);
+        foreach (GameObject hidden in new[] { camp.openbtn, camp.CampfireIvnentoryPanel, camp.FireEffects, camp.NoWoodTXT })
+            hidden.SetActive(false);
+        return camp;
+    }
+
+    [Fact]
+    public void CampfirePanelCooksMeatWhileLitAndHandsItBackCooked()
+    {
+        World();
+        PlayerVitalsExample vitals = Vitals();
+        CampFireCookingInventory camp = CampfirePanel();
+        PlayerLoop.Tick(0.02f);
+
+        Walk("CampfireTrigger", true);
+        Assert.True(camp.openbtn.activeSelf);
+        camp.OpenFireInv();
+        Assert.True(camp.CampfireIvnentoryPanel.activeSelf);
+        Collider meat = Thrown("Rawmeat");
+        Enter(camp, meat);
+        Assert.True(Pressable(camp.RawMeatButtons[0]) && camp.MeatOnfireModels[0].activeSelf);
+        PlayerLoop.Run(5f);
+        Assert.Equal("", camp.MeatSlot0txt.text);
+
+        camp.IgniteFire();
+        Assert.True(camp.FireEffects.activeSelf);
+        Assert.Equal("CampFire", camp.DynamicCampFire.tag);
+        Assert.True(camp.DynamicCampFire.GetComponent<BoxCollider>().enabled);
+        Assert.True(vitals.isAtFire);
+        Assert.Equal("20", camp.MeatSlot0txt.text);
+        Assert.False(Pressable(camp.RawMeatButtons[0]));
+        PlayerLoop.Run(10.5f);
+        Assert.Equal("10", camp.MeatSlot0txt.text);
+        PlayerLoop.Run(11f);
+        Assert.False(camp.RawMeatButtons[0].activeSelf);
+        Assert.True(Pressable(camp.CookedMeatButtons[0]));
+
+        camp.TakeMeat0();
+        Assert.Equal(1, m_Inventory.CountItem(CookedMeatId));
+        Assert.False(camp.CookedMeatButtons[0].activeSelf || camp.MeatOnfireModels[0].activeSelf);
+        camp.CloseFireInv();
+        PlayerLoop.Tick(0.02f);
+        Assert.True(meat == null);
+        Assert.False(camp.CampfireIvnentoryPanel.activeSelf);
+    }
+
+    [Fact]
+    public void PuttingTheCampfireOutLeavesMeatRawAndRelightingStartsItOver()
+    {
+        World();
+        PlayerLoop.Tick(0.02f);
+        PlayerVitalsExample vitals = Vitals();
+        CampFireCookingInventory camp = CampfirePanel();
+        PlayerLoop.Tick(0.02f);
+
+        camp.IgniteFire();
+        Enter(camp, Thrown("Rawmeat"));
+        PlayerLoop.Run(5.5f);
+        Assert.Equal("15", camp.MeatSlot0txt.text);
+        camp.ExtinguishFire();
+        Assert.False(camp.FireEffects.activeSelf || vitals.isAtFire);
+        PlayerLoop.Run(1.5f);
+        Assert.Equal("", camp.MeatSlot0txt.text);
+        Assert.True(Pressable(camp.RawMeatButtons[0]));
+
+        camp.IgniteFire();
+        Assert.Equal("20", camp.MeatSlot0txt.text);
+        camp.ExtinguishFire();
+        PlayerLoop.Run(30f);
+        Assert.False(camp.CookedMeatButtons[0].activeSelf);
+        camp.GiveRawMeat0();
+        Assert.Equal(1, m_Inventory.CountItem(RawMeatId));
+        Assert.False(camp.RawMeatButtons[0].activeSelf);
+    }
+
+    [Fact]
+    public void CampfirePanelFishAndWaterSlotsCookAndReportTheirMissions()
+    {
+        World();
+        CraftingMissions missions = Missions();
+        Vitals();
+        CampFireCookingInventory camp = CampfirePanel();
+        PlayerLoop.Tick(0.02f);
+
+        Enter(camp, Thrown("RawFish"));
+        Enter(camp, Thrown("Dirtybtl"));
+        Assert.True(camp.RawFishButtons[0].activeSelf && camp.DirtyWaterButtons[0].activeSelf);
+        camp.IgniteFire();
+        Assert.Equal("10", camp.FishSlot0txt.text);
+        Assert.Equal("20", camp.WaterSlot0txt.text);
+        PlayerLoop.Run(11.5f);
+        Assert.True(camp.CookedFishButtons[0].activeSelf);
+        Assert.Equal(2, PlayerPrefs.GetInt("CookFish"));
+        Assert.True(missions.MissionSucces[5].activeSelf);
+
+        missions.Close();
+        PlayerLoop.Run(10.5f);
+        Assert.True(camp.CleanWaterButtons[0].activeSelf);
+        Assert.Equal(2, PlayerPrefs.GetInt("BoilWater"));
+        missions.Close();
+        camp.TakeFish0();
+        camp.TakeCleanWater0();
+        Assert.Equal(1, m_Inventory.CountItem(CookedFishId));
+        Assert.Equal(1, m_Inventory.CountItem(CleanWaterId));
+    }
+
+    [Fact]
+    public void CampfireMeatSlotsHoldSixAndTheSeventhGoesBackRaw()
+    {
+        World();
+        CampFireCookingInventory camp = CampfirePanel();
+        PlayerLoop.Tick(0.02f);
+
+        for (int i = 0; i < 7; i++)
+            Enter(camp, Thrown("Rawmeat"));
+
+        Assert.All(camp.RawMeatButtons, button => Assert.True(button.activeSelf));
+        Assert.Equal(1, m_Inventory.CountItem(RawMeatId));
+    }
+
+    [Fact]
+    public void CampfireLogsBurnIntoCharcoalThenTheFireGoesOutUntilALogIsAdded()
+    {
+        World();
+        PlayerVitalsExample vitals = Vitals();
+        CampFireCookingInventory camp = CampfirePanel();
+        PlayerLoop.Tick(0.02f);
+
+        camp.IgniteFire();
+        // The fire still has wood: a log thrown in comes back to the inventory.
+        Enter(camp, Thrown("logs"));
+        Assert.Equal(1, m_Inventory.CountItem(LogId));
+        PlayerLoop.Run(50.1f);
+        Assert.False(camp.Logs[0].activeSelf);
+        Assert.True(camp.BurntLogs[0].activeSelf && camp.CharcoalButtons[0].activeSelf);
+        Assert.True(camp.Logs[1].activeSelf);
+        camp.TakeCharCoal0();
+        Assert.Equal(5, m_Inventory.CountItem(CharcoalId));
+        Assert.False(camp.CharcoalButtons[0].activeSelf);
+
+        PlayerLoop.Run(351f);
+        Assert.True(camp.CharcoalButtons[7].activeSelf);
+        Assert.True(camp.NoWoodTXT.activeSelf);
+        Assert.False(camp.Firelit || camp.FireEffects.activeSelf || vitals.isAtFire || camp.LogsButtons[0].activeSelf);
+        camp.IgniteFire();
+        Assert.False(camp.Firelit);
+
+        Enter(camp, Thrown("logs"));
+        Assert.Equal(1, m_Inventory.CountItem(LogId));
+        Assert.False(camp.NoWoodTXT.activeSelf);
+        Assert.True(camp.Logs[7].activeSelf && camp.LogsButtons[0].activeSelf);
+        Assert.True(camp.GetComponent<AudioSource>().isPlaying);
+        camp.IgniteFire();
+        Assert.True(camp.FireEffects.activeSelf);
+    }
 }
