@@ -612,4 +612,309 @@ public class CraftingTests : GameTest
         camp.IgniteFire();
         Assert.True(camp.FireEffects.activeSelf);
     }
+
+    // --- 6. The furnaces ---
+
+    // The stone furnace's trigger with its panel: ore and product slot buttons, charcoal buttons,
+    // the item prefabs it hands back, and the fire object it lights.
+    NewFurnace FurnacePanel()
+    {
+        NewFurnace furnace = Make<NewFurnace>("FurnaceTrigger");
+        furnace.gameObject.AddComponent<AudioSource>();
+        furnace.DynamicCampFire = DynamicFire(false);
+        furnace.MetalOreButtons = Hidden("MetalOre", 6, true);
+        furnace.MetalButtons = Hidden("Metal", 6, true);
+        furnace.SulfurOreButtons = Hidden("SulfurOre", 6, true);
+        furnace.SulfurButtons = Hidden("Sulfur", 6, true);
+        furnace.CharcoalButtons = Hidden("Charcoal", 9, true);
+        furnace.LogsButtons = new[] { Button("LogsButton").gameObject };
+        furnace.Metalore = Item("Metal Ore", OreId);
+        furnace.Metal = Item("Metal", MetalId);
+        furnace.SulfurOre = Item("Sulfur Ore", SulfurOreId);
+        furnace.Sulfur = Item("Sulfur", SulfurId);
+        furnace.Log = Item("Log", LogId);
+        furnace.Charcoal = Item("Charcoal", CharcoalId);
+        furnace.Rocksound = Make<AudioSource>("Rocksound").gameObject;
+        Wire(furnace);
+        foreach (GameObject hidden in new[] { furnace.openbtn, furnace.FurnaceIvnentoryPanel, furnace.FireEffects, furnace.NoWoodTXT })
+            hidden.SetActive(false);
+        return furnace;
+    }
+
+    [Fact]
+    public void FurnacePanelSmeltsOreWhileLitAndHandsTheBarsBack()
+    {
+        World();
+        PlayerVitalsExample vitals = Vitals();
+        NewFurnace furnace = FurnacePanel();
+        PlayerLoop.Tick(0.02f);
+
+        Walk("FurnaceTrigger", true);
+        Assert.True(furnace.openbtn.activeSelf);
+        furnace.OpenFireInv();
+        Enter(furnace, Thrown("metalore"));
+        Enter(furnace, Thrown("sulfurore"));
+        Assert.True(furnace.Rocksound.GetComponent<AudioSource>().isPlaying);
+        Assert.True(Pressable(furnace.MetalOreButtons[0]) && Pressable(furnace.SulfurOreButtons[0]));
+        PlayerLoop.Run(5f);
+        Assert.Equal("", furnace.MetalSlot0txt.text);
+
+        furnace.IgniteFire();
+        Assert.True(furnace.FireEffects.activeSelf && vitals.isAtFire);
+        Assert.Equal("20", furnace.MetalSlot0txt.text);
+        Assert.Equal("20", furnace.SulfurSlot0txt.text);
+        Assert.False(Pressable(furnace.MetalOreButtons[0]));
+        PlayerLoop.Run(21.5f);
+        Assert.False(furnace.MetalOreButtons[0].activeSelf || furnace.SulfurOreButtons[0].activeSelf);
+        Assert.True(furnace.MetalButtons[0].activeSelf && furnace.SulfurButtons[0].activeSelf);
+
+        furnace.TakeMetal0();
+        furnace.TakeSulfur0();
+        Assert.Equal(1, m_Inventory.CountItem(MetalId));
+        Assert.Equal(1, m_Inventory.CountItem(SulfurId));
+        Assert.False(furnace.MetalButtons[0].activeSelf || furnace.SulfurButtons[0].activeSelf);
+        Walk("FurnaceTrigger", false);
+        Assert.False(furnace.openbtn.activeSelf || furnace.FurnaceIvnentoryPanel.activeSelf);
+    }
+
+    [Fact]
+    public void FurnacePutOutLeavesOreRawAndFullSlotsSendOreBack()
+    {
+        World();
+        Vitals();
+        NewFurnace furnace = FurnacePanel();
+        PlayerLoop.Tick(0.02f);
+
+        furnace.IgniteFire();
+        Enter(furnace, Thrown("metalore"));
+        PlayerLoop.Run(3.5f);
+        furnace.ExtinguishFire();
+        Assert.False(furnace.FireEffects.activeSelf);
+        PlayerLoop.Run(1.5f);
+        Assert.Equal("", furnace.MetalSlot0txt.text);
+        Assert.True(Pressable(furnace.MetalOreButtons[0]));
+        PlayerLoop.Run(20f);
+        Assert.False(furnace.MetalButtons[0].activeSelf);
+        furnace.GiveRawMetal0();
+        Assert.Equal(1, m_Inventory.CountItem(OreId));
+        Assert.False(furnace.MetalOreButtons[0].activeSelf);
+
+        for (int i = 0; i < 7; i++)
+            Enter(furnace, Thrown("metalore"));
+        Assert.Equal(2, m_Inventory.CountItem(OreId));
+    }
+
+    [Fact]
+    public void FurnaceBurnsOutAfterEightStagesOfCharcoalAndALogRelightsIt()
+    {
+        World();
+        PlayerVitalsExample vitals = Vitals();
+        NewFurnace furnace = FurnacePanel();
+        PlayerLoop.Tick(0.02f);
+
+        furnace.IgniteFire();
+        Enter(furnace, Thrown("logs"));
+        Assert.Equal(1, m_Inventory.CountItem(LogId));
+        PlayerLoop.Run(50.1f);
+        Assert.True(furnace.CharcoalButtons[0].activeSelf && !furnace.CharcoalButtons[1].activeSelf);
+        furnace.TakeCharCoal0();
+        Assert.Equal(5, m_Inventory.CountItem(CharcoalId));
+
+        PlayerLoop.Run(351f);
+        Assert.True(furnace.CharcoalButtons[7].activeSelf && furnace.NoWoodTXT.activeSelf);
+        Assert.False(furnace.Furnacelit || furnace.FireEffects.activeSelf || vitals.isAtFire);
+        furnace.IgniteFire();
+        Assert.False(furnace.Furnacelit);
+
+        Enter(furnace, Thrown("logs"));
+        Assert.Equal(1, m_Inventory.CountItem(LogId));
+        Assert.True(furnace.LogsButtons[0].activeSelf && !furnace.NoWoodTXT.activeSelf);
+        furnace.IgniteFire();
+        Assert.True(furnace.FireEffects.activeSelf);
+    }
+
+    // The old furnace: its spark trigger on the same object, smelted bars handed out by spawners.
+    Furnace OldFurnace()
+    {
+        Furnace furnace = Make<Furnace>("Furnace");
+        furnace.gameObject.AddComponent<BoxCollider>();
+        FurnaceSparkTrigger spark = furnace.gameObject.AddComponent<FurnaceSparkTrigger>();
+        spark.SmeltFurnace = furnace.gameObject;
+        Wire(spark);
+        furnace.Smeltfurnace = furnace.gameObject;
+        EnemySpawner metal = Make<EnemySpawner>("MetalSpawn");
+        metal.Prefab = Item("Metal", MetalId);
+        metal.transform.position = new Vector3(3f, 1f, 0f);
+        furnace.MetalSpawn = metal.gameObject;
+        furnace.SulfurSpawn = Make<EnemySpawner>("SulfurSpawn").gameObject;
+        furnace.woodsound = Make<AudioSource>("woodsound").gameObject;
+        furnace.RockSound = Make<AudioSource>("RockSound").gameObject;
+        furnace.furnacedooropen = Make<AudioSource>("furnacedooropen").gameObject;
+        furnace.furnacedoorclose = Make<AudioSource>("furnacedoorclose").gameObject;
+        furnace.Blacksmith = Make<Animation>("Blacksmith").gameObject;
+        Wire(furnace);
+        foreach (GameObject hidden in new[] { furnace.MetalSpawn, furnace.SulfurSpawn, furnace.CharcoalSpawn, furnace.coalslit })
+            hidden.SetActive(false);
+        return furnace;
+    }
+
+    [Fact]
+    public void OreDroppedInTheFurnaceIsCountedAndTimed()
+    {
+        World();
+        Furnace furnace = OldFurnace();
+        AddOreTrigger chute = Make<AddOreTrigger>("OreChute");
+        chute.SmeltFurnace = furnace.gameObject;
+        Collider ore = Binnable("metalore"), sulfur = Binnable("sulfurore"), more = Binnable("metalore");
+        PlayerLoop.Tick(0.02f);
+
+        Enter(chute, ore);
+        Enter(chute, sulfur);
+        Enter(chute, more);
+        Assert.Equal("2", furnace.MetalOretxt.text);
+        Assert.Equal("60%", furnace.MetalOreTimertxt.text);
+        Assert.Equal("1", furnace.Sulfurtxt.text);
+        Assert.Equal("25%", furnace.SulfurTimertxt.text);
+        Assert.Equal(2, furnace.MetalSpawn.GetComponent<EnemySpawner>().MaxObject);
+        Assert.Equal("DeadAnimals", ore.transform.parent.name);
+        Assert.False(ore.gameObject.activeSelf || sulfur.gameObject.activeSelf);
+    }
+
+    [Fact]
+    public void FurnaceButtonsShowOnlyWhileThePlayerIsBesideIt()
+    {
+        World();
+        ButtonTrigger near = Make<ButtonTrigger>("FurnaceButtons");
+        near.SmeltFurnace = Make<BoxCollider>("Furnace").gameObject;
+        near.SmeltFurnace.GetComponent<BoxCollider>().enabled = false;
+        near.btns = Hidden("FurnaceButton", 2);
+        near.panels = Hidden("FurnacePanel", 1);
+
+        Walk("FurnaceButtons", true);
+        Assert.True(near.SmeltFurnace.GetComponent<BoxCollider>().enabled);
+        Assert.All(near.btns, button => Assert.True(button.activeSelf));
+        near.panels[0].SetActive(true);
+        Walk("FurnaceButtons", false);
+        Assert.False(near.SmeltFurnace.GetComponent<BoxCollider>().enabled);
+        Assert.False(near.btns[0].activeSelf || near.btns[1].activeSelf || near.panels[0].activeSelf);
+    }
+
+    [Fact]
+    public void FullFurnaceLitByTheBowDrillSmeltsOreAndHandsOutTheBar()
+    {
+        World();
+        Furnace furnace = OldFurnace();
+        AddOreTrigger chute = Make<AddOreTrigger>("OreChute");
+        chute.SmeltFurnace = furnace.gameObject;
+        Collider ore = Binnable("metalore");
+        Collider[] logs = new Collider[5];
+        for (int i = 0; i < logs.Length; i++)
+            logs[i] = Binnable("logs");
+        PlayerLoop.Tick(0.02f);
+
+        for (int i = 0; i < 4; i++)
+            Enter(furnace, logs[i]);
+        Enter(furnace, Thrown("BowDrill"));
+        PlayerLoop.Tick(0.02f);
+        Assert.Equal("4/5", furnace.Logstxt.text);
+        Assert.False(furnace.coalslit.activeSelf);
+
+        Enter(furnace, logs[4]);
+        Enter(chute, ore);
+        PlayerLoop.Run(5f);
+        Assert.Equal("5/5", furnace.Logstxt.text);
+        Assert.Equal("1000%", furnace.FireWoodLitText.text);
+        Assert.Equal("30%", furnace.MetalOreTimertxt.text);
+        Assert.True(furnace.wood.activeSelf);
+
+        Enter(furnace, Thrown("BowDrill"));
+        PlayerLoop.Tick(0.02f);
+        Assert.True(furnace.coalslit.activeSelf);
+        Assert.False(furnace.wood.activeSelf);
+        PlayerLoop.Run(31f);
+        GameObject bar = GameObject.Find("Metal(Clone)");
+        Assert.NotNull(bar);
+        Assert.Equal(new Vector3(3f, 1f, 0f), bar.transform.position);
+        Assert.Equal("0", furnace.MetalOretxt.text);
+        Assert.False(furnace.MetalSpawn.activeSelf);
+        Assert.Equal("969%", furnace.FireWoodLitText.text);
+    }
+
+    [Fact]
+    public void FurnaceFuelTriggerTakesOneBowDrillAndLightsTheFullFurnaceThenTheWoodPileRefuelsIt()
+    {
+        World();
+        Furnace furnace = OldFurnace();
+        GameObject bowDrill = Item("BowDrill", BowDrillId);
+        FurnaceFuelTrigger hatch = Make<FurnaceFuelTrigger>("FuelHatch");
+        hatch.SmeltFurnace = furnace.gameObject;
+        hatch.bowdrill = bowDrill;
+        Wire(hatch);
+        PlayerLoop.Tick(0.02f);
+
+        for (int i = 0; i < 6; i++)
+            Enter(furnace, Binnable("logs"));
+        Assert.Equal("2", furnace.WoodPiletxt.text);
+        Collider drill = Thrown("BowDrill", "BowDrill", BowDrillId), second = Thrown("BowDrill", "BowDrill", BowDrillId);
+        Enter(hatch, drill);
+        Enter(hatch, second);
+        PlayerLoop.Tick(0.02f);
+        PlayerLoop.Tick(0.02f);
+        Assert.Equal("1/1", furnace.BowDrilltxt.text);
+        Assert.Equal("5/5", furnace.Logstxt.text);
+        Assert.True(furnace.coalslit.activeSelf);
+        Assert.Same(hatch.Binit.transform, drill.transform.parent);
+        Assert.Null(second.transform.parent);
+        Assert.Equal(1, m_Inventory.CountItem(BowDrillId));
+        // The copy is what the inventory took: the prefab stays a prefab, no stray copy lies about.
+        Assert.Equal("Prefabs", bowDrill.transform.parent.name);
+        Assert.Null(GameObject.Find("BowDrill(Clone)"));
+
+        PlayerLoop.Run(200.5f);
+        Assert.True(furnace.CharcoalSpawn.activeSelf);
+        Assert.Equal("4/5", furnace.Logstxt.text);
+        furnace.addtoFurnace();
+        PlayerLoop.Tick(0.02f);
+        Assert.Equal("1", furnace.WoodPiletxt.text);
+        Assert.Equal("5/5", furnace.Logstxt.text);
+        PlayerLoop.Run(4f);
+        Assert.False(furnace.CharcoalSpawn.activeSelf);
+    }
+
+    [Fact]
+    public void FurnaceDoorAndInfoButtons()
+    {
+        World();
+        Camera fpsCamera = Make<Camera>("FPSCamera");
+        Make<Camera>("WeaponCamera");
+        Furnace furnace = OldFurnace();
+        FurnaceSparkTrigger spark = furnace.GetComponent<FurnaceSparkTrigger>();
+        spark.FurnaceCamera.SetActive(false);
+        furnace.FurnaceInfo.SetActive(false);
+        PlayerLoop.Tick(0.02f);
+
+        furnace.opendoor();
+        spark.opendoor();
+        Assert.Equal("FURNACEDOOR", furnace.Blacksmith.GetComponent<Animation>().playing);
+        Assert.True(furnace.furnacedooropen.GetComponent<AudioSource>().isPlaying);
+        Assert.True(spark.FurnaceCamera.activeSelf);
+        Assert.False(fpsCamera.enabled);
+        furnace.furnacedooropen.GetComponent<AudioSource>().Stop();
+        furnace.opendoor();
+        Assert.False(furnace.furnacedooropen.GetComponent<AudioSource>().isPlaying);
+        furnace.closedoor();
+        spark.closedoor();
+        Assert.Equal("FURNACEDOORCLOSE", furnace.Blacksmith.GetComponent<Animation>().playing);
+        Assert.True(fpsCamera.enabled);
+        Assert.False(spark.FurnaceCamera.activeSelf);
+
+        furnace.showFurnaceInfo();
+        Assert.True(furnace.FurnaceInfo.activeSelf);
+        furnace.closeFurnaceInfo();
+        Assert.False(furnace.FurnaceInfo.activeSelf);
+        furnace.hideinfo();
+        Assert.False(furnace.FireWoodLitText.enabled || furnace.Logstxt.enabled);
+        furnace.showinfo();
+        Assert.True(furnace.FireWoodLitText.enabled && furnace.WoodPiletxt.enabled);
+    }
 }
