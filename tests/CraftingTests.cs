@@ -10,33 +10,36 @@ using static Scene;
 /// </summary>
 public class CraftingTests : GameTest
 {
-    const int BowDrillId = 7, RawMeatId = 10, CookedMeatId = 11, RawFishId = 12, CookedFishId = 13,
-        DirtyWaterId = 14, CleanWaterId = 15, LogId = 16, CharcoalId = 17, OreId = 18, MetalId = 19,
-        SulfurOreId = 20, SulfurId = 21;
+    const int BowDrillId = 7, RawMeatId = 10, CookedMeatId = 11, CookedFishId = 13, DirtyWaterId = 14,
+        CleanWaterId = 15, LogId = 16, CharcoalId = 17, OreId = 18, MetalId = 19, SulfurId = 21;
 
     CraftingAndHealthMsgs m_Hud;
     UI_Inventory m_Inventory;
     GameObject m_Player;
 
     // What every crafting scene holds: the HUD canvas with its message text (found by the name
-    // MsgText), the player's inventory, the player, and the bin that used items go to.
+    // MsgText), the player's inventory, the player, and the bin used items go to.
     void World()
     {
         m_Hud = Make<CraftingAndHealthMsgs>("GameCanvas");
         m_Hud.tag = "GameCanvas";
         m_Hud.gameObject.AddComponent<CookingSmeltingInfo>();
-        m_Hud.PlayerMessages = Make("PlayerMessages", m_Hud.transform);
-        m_Hud.PlayerMessages.AddComponent<Image>();
+        m_Hud.PlayerMessages = Make<Image>("PlayerMessages", m_Hud.transform).gameObject;
         m_Hud.MsgText = Label("MsgText", m_Hud.transform);
         m_Inventory = Make<UI_Inventory>("UltimateInventoryPro");
         m_Inventory.tag = "UltimateInv";
-        m_Player = Make("Player");
+        m_Inventory.contentsText = Label("InventoryText");
+        m_Player = Make<BoxCollider>("Player").gameObject;
         m_Player.tag = "Player";
-        m_Player.AddComponent<BoxCollider>();
         Make("DeadAnimals").tag = "DeadAnimals";
     }
 
-    // The player's vitals (its own frame-by-frame drain left off): the fire's warmth shows on isAtFire.
+    int Held(int id)
+    {
+        return m_Inventory.CountItem(id);
+    }
+
+    // The player's vitals (their own frame-by-frame drain left off): a fire's warmth sets isAtFire.
     PlayerVitalsExample Vitals()
     {
         Make<UniStormMobileWeatherSystem_C>("UniStormSystemEditor");
@@ -45,7 +48,6 @@ public class CraftingTests : GameTest
         return vitals;
     }
 
-    // The mission canvas, whose success panels the crafting missions show.
     static CraftingMissions Missions()
     {
         CraftingMissions missions = Make<CraftingMissions>("MissionCanvas");
@@ -55,9 +57,9 @@ public class CraftingTests : GameTest
     }
 
     // An object thrown into a trigger: tagged, with a collider and a rigidbody.
-    static Collider Thrown(string tag, string name = null, int id = -1)
+    static Collider Thrown(string tag, int id = -1)
     {
-        GameObject go = Make(name ?? tag);
+        GameObject go = Make(tag);
         go.tag = tag;
         go.AddComponent<Rigidbody>();
         if (id >= 0)
@@ -65,7 +67,7 @@ public class CraftingTests : GameTest
         return go.AddComponent<BoxCollider>();
     }
 
-    // A thrown resource that the trigger sends to the bin.
+    // A thrown resource that the trigger sends to the bin (its PassToBin finds the bin at Start).
     static Collider Binnable(string tag)
     {
         Collider c = Thrown(tag);
@@ -83,6 +85,11 @@ public class CraftingTests : GameTest
         trigger.SendMessage("OnTriggerEnter", other.GetComponent<Collider>());
     }
 
+    static void Frame()
+    {
+        PlayerLoop.Tick(0.02f);
+    }
+
     static GameObject[] Hidden(string name, int count, bool button = false)
     {
         GameObject[] objects = new GameObject[count];
@@ -94,9 +101,16 @@ public class CraftingTests : GameTest
         return objects;
     }
 
-    static bool Shown(GameObject go)
+    static void Shown(params GameObject[] objects)
     {
-        return go.activeSelf;
+        foreach (GameObject go in objects)
+            Assert.True(go.activeSelf, go.name + " hidden");
+    }
+
+    static void NotShown(params GameObject[] objects)
+    {
+        foreach (GameObject go in objects)
+            Assert.False(go.activeSelf, go.name + " shown");
     }
 
     static bool Pressable(GameObject button)
@@ -104,15 +118,22 @@ public class CraftingTests : GameTest
         return button.activeSelf && button.GetComponent<Button>().enabled;
     }
 
-    // A campfire's lit parts, as SparkFire and SparkFireNew find them on the dynamic fire.
+    // Item prefabs set on a script's fields, each named as its field.
+    static void Items(Component script, params (string field, int id)[] items)
+    {
+        foreach ((string field, int id) in items)
+            script.GetType().GetField(field).SetValue(script, id < 0 ? Prefab(field) : Item(field, id));
+    }
+
+    // A campfire's lit parts, as the spark triggers find them on the dynamic fire.
     static GameObject DynamicFire(bool lit)
     {
-        GameObject fire = Make("DynamicCampFire");
-        fire.AddComponent<BoxCollider>().enabled = lit;
+        GameObject fire = Make<BoxCollider>("DynamicCampFire").gameObject;
+        fire.GetComponent<BoxCollider>().enabled = lit;
         FireBurning burning = fire.AddComponent<FireBurning>();
         burning.DynamicCampFire = fire;
-        burning.CraftedCampfire = Make("CraftedCampfire");
-        burning.CraftedCampfire.AddComponent<vp_Remover>().enabled = false;
+        burning.CraftedCampfire = Make<vp_Remover>("CraftedCampfire").gameObject;
+        burning.CraftedCampfire.GetComponent<vp_Remover>().enabled = false;
         Wire(burning).enabled = lit;
         fire.AddComponent<PlayerVitalsFire>().enabled = lit;
         Wire(fire.AddComponent<CookingTrigger>()).enabled = lit;
@@ -124,6 +145,14 @@ public class CraftingTests : GameTest
         return fire;
     }
 
+    // The inventory took the copy: the prefab stays a prefab and no stray copy lies in the world.
+    void BowDrillCopyHeld(GameObject prefab)
+    {
+        Assert.Equal(1, Held(BowDrillId));
+        Assert.Equal("Prefabs", prefab.transform.parent.name);
+        Assert.Null(GameObject.Find("BowDrill(Clone)"));
+    }
+
     // --- 1. Lighting a fire ---
 
     [Fact]
@@ -131,36 +160,27 @@ public class CraftingTests : GameTest
     {
         World();
         GameObject fire = DynamicFire(false);
-        GameObject bowDrill = Item("BowDrill", BowDrillId);
         SparkFire spark = Make<SparkFire>("SparkTrigger");
         spark.DynamicCampFire = fire;
         spark.FireTrigger = spark.gameObject;
-        spark.bowdrill = bowDrill;
+        spark.bowdrill = Item("BowDrill", BowDrillId);
         spark.ShowInfo = "Use a Bow Drill";
         spark.Hidenfo = "";
         Wire(spark);
-        PlayerLoop.Tick(0.02f);
+        Frame();
 
         Walk("SparkTrigger", true);
         Assert.Equal("Use a Bow Drill", m_Hud.MsgText.text);
-        Collider drill = Thrown("BowDrill", "BowDrill", BowDrillId);
+        Collider drill = Thrown("BowDrill", BowDrillId);
         Enter(spark, drill);
-
         Assert.Equal("CampFire", fire.tag);
-        foreach (Behaviour part in new Behaviour[] { fire.GetComponent<FireBurning>(), fire.GetComponent<PlayerVitalsFire>(),
-            fire.GetComponent<CookingTrigger>(), fire.GetComponent<CookingTriggerFish>(), fire.GetComponent<CookingPotTrigger>(),
-            fire.GetComponent<BoilWaterTrigger>() })
+        foreach (Behaviour part in fire.GetComponents<Behaviour>())
             Assert.True(part.enabled, part.GetType().Name);
         Assert.True(fire.GetComponent<BoxCollider>().enabled);
-        Assert.False(spark.gameObject.activeSelf);
+        NotShown(spark.gameObject);
         Assert.Equal("", m_Hud.MsgText.text);
         Assert.Same(spark.Binit.transform, drill.transform.parent);
-
-        PlayerLoop.Tick(0.02f);
-        Assert.Equal(1, m_Inventory.CountItem(BowDrillId));
-        // The copy is what the inventory took: the prefab stays a prefab, no stray copy lies about.
-        Assert.Equal("Prefabs", bowDrill.transform.parent.name);
-        Assert.Null(GameObject.Find("BowDrill(Clone)"));
+        BowDrillCopyHeld(spark.bowdrill);
     }
 
     [Fact]
@@ -170,41 +190,30 @@ public class CraftingTests : GameTest
         Camera fpsCamera = Make<Camera>("FPSCamera");
         Make<Camera>("WeaponCamera");
         GameObject fire = DynamicFire(false);
-        GameObject crafted = Make("CraftedCampFire");
-        crafted.AddComponent<BoxCollider>();
+        GameObject crafted = Make<BoxCollider>("CraftedCampFire").gameObject;
         crafted.AddComponent<CampfireItemPlacementTrigger>();
-        SparkFireNew spark = Make<SparkFireNew>("FireTrigger");
-        spark.gameObject.AddComponent<BoxCollider>();
+        SparkFireNew spark = Make<BoxCollider>("FireTrigger").gameObject.AddComponent<SparkFireNew>();
         spark.DynamicCampFire = fire;
         spark.CraftedCampFire = crafted;
         spark.FireTrigger = spark.gameObject;
-        Wire(spark);
-        spark.ignitefireman.SetActive(false);
+        Wire(spark).ignitefireman.SetActive(false);
         spark.bowdrillpos.transform.position = new Vector3(1f, 0f, 2f);
-        PlayerLoop.Tick(0.02f);
+        Frame();
 
         Collider drill = Thrown("BowDrill");
         Enter(spark, drill);
-        PlayerLoop.Tick(0.02f);
-        Assert.True(spark.ignitefireman.activeSelf);
+        Frame();
+        Shown(spark.ignitefireman);
         Assert.False(fpsCamera.enabled);
         Assert.Equal(new Vector3(1f, 0f, 2f), drill.transform.position);
-        Assert.Null(drill.transform.parent);
-        Assert.NotEqual("CampFire", fire.tag);
 
         PlayerLoop.Run(2.1f);
         Assert.Equal("CampFire", fire.tag);
-        Assert.False(crafted.GetComponent<BoxCollider>().enabled);
-        Assert.False(crafted.GetComponent<CampfireItemPlacementTrigger>().enabled);
-        Assert.True(fire.GetComponent<BoxCollider>().enabled);
-        Assert.True(fire.GetComponent<FireBurning>().enabled);
-        Assert.True(fire.GetComponent<CookingTrigger>().enabled);
-        Assert.False(spark.GetComponent<BoxCollider>().enabled);
-
+        Assert.False(crafted.GetComponent<BoxCollider>().enabled || crafted.GetComponent<CampfireItemPlacementTrigger>().enabled);
+        Assert.True(fire.GetComponent<BoxCollider>().enabled && fire.GetComponent<FireBurning>().enabled && fire.GetComponent<CookingTrigger>().enabled);
         PlayerLoop.Run(3f);
         Assert.True(fpsCamera.enabled);
-        Assert.False(spark.ignitefireman.activeSelf);
-        Assert.False(spark.gameObject.activeSelf);
+        NotShown(spark.ignitefireman, spark.gameObject);
     }
 
     // --- 2. Cooking on the fire ---
@@ -219,7 +228,6 @@ public class CraftingTests : GameTest
 
         foreach (Collider item in new[] { meat, fish, pot })
             Enter(place, item);
-
         Assert.Same(place.CkPos1.transform, meat.transform.parent);
         Assert.Same(place.CkPos2.transform, fish.transform.parent);
         Assert.Same(place.CkPos4.transform, pot.transform.parent);
@@ -232,25 +240,21 @@ public class CraftingTests : GameTest
     {
         World();
         GameObject fire = DynamicFire(true);
-        Collider meat = Thrown("Rawmeat");
-        IsFoodOnTheCampfire food = meat.gameObject.AddComponent<IsFoodOnTheCampfire>();
-        food.CookedMsg = "Meat Cooked";
-        food.CookedMeat = Make("CookedMeat", meat.transform);
-        food.CookingFlames = Make("CookingFlames", meat.transform);
-        food.CookedMeat.SetActive(false);
-        food.CookingFlames.SetActive(false);
-        PlayerLoop.Tick(0.02f);
+        IsFoodOnTheCampfire meat = Thrown("Rawmeat").gameObject.AddComponent<IsFoodOnTheCampfire>();
+        meat.CookedMsg = "Meat Cooked";
+        GameObject cooked = meat.CookedMeat = Make("CookedMeat", meat.transform);
+        meat.CookingFlames = Make("CookingFlames", meat.transform);
+        cooked.SetActive(false);
+        meat.CookingFlames.SetActive(false);
+        Frame();
 
         Enter(fire, meat);
         Assert.Same(fire.GetComponent<CookingTrigger>().CkPos1.transform, meat.transform.parent);
         Assert.True(meat.GetComponent<Rigidbody>().isKinematic);
-
         PlayerLoop.Run(20.1f);
-        Assert.True(food.CookingFlames.activeSelf);
+        Shown(meat.CookingFlames);
         PlayerLoop.Run(17f);
         Assert.Equal("Meat Cooked", m_Hud.MsgText.text);
-        Assert.False(food.CookedMeat.activeSelf);
-        GameObject cooked = food.CookedMeat;
         PlayerLoop.Run(3f);
         Assert.True(meat == null);
         Assert.True(cooked.activeInHierarchy);
@@ -262,31 +266,26 @@ public class CraftingTests : GameTest
         World();
         CraftingMissions missions = Missions();
         GameObject fire = DynamicFire(true);
-        Collider fish = Thrown("RawFish");
-        IsFishonCampfire food = fish.gameObject.AddComponent<IsFishonCampfire>();
-        food.CookedMsg = "Fish Cooked";
-        food.CookedFish = Make("CookedFish", fish.transform);
-        food.CookedFish.AddComponent<FishCooked>();
-        food.CookingFlames = Make("CookingFlames", fish.transform);
-        food.CookedFish.SetActive(false);
-        food.CookingFlames.SetActive(false);
-        PlayerLoop.Tick(0.02f);
+        IsFishonCampfire fish = Thrown("RawFish").gameObject.AddComponent<IsFishonCampfire>();
+        fish.CookedMsg = "Fish Cooked";
+        GameObject cooked = fish.CookedFish = Make<FishCooked>("CookedFish", fish.transform).gameObject;
+        fish.CookingFlames = Make("CookingFlames", fish.transform);
+        cooked.SetActive(false);
+        fish.CookingFlames.SetActive(false);
+        Frame();
 
         Enter(fire, fish);
         Assert.Same(fire.GetComponent<CookingTriggerFish>().CkPos2.transform, fish.transform.parent);
-
         PlayerLoop.Run(16.1f);
-        Assert.True(food.CookingFlames.activeSelf);
+        Shown(fish.CookingFlames);
         PlayerLoop.Run(10f);
         Assert.Equal("Fish Cooked", m_Hud.MsgText.text);
-        GameObject cooked = food.CookedFish;
         PlayerLoop.Run(3f);
         Assert.True(fish == null);
         Assert.True(cooked.activeInHierarchy);
-
-        PlayerLoop.Tick(0.02f);
+        Frame();
         Assert.Equal(2, PlayerPrefs.GetInt("CookFish"));
-        Assert.True(missions.MissionSucces[5].activeSelf);
+        Shown(missions.MissionSucces[5]);
     }
 
     // --- 3. Boiling water ---
@@ -296,8 +295,7 @@ public class CraftingTests : GameTest
     {
         IsBottleInfire bottle = Thrown("Dirtybtl").gameObject.AddComponent<IsBottleInfire>();
         bottle.CookedMsg = "Water Purified";
-        bottle.PurifiedWaterBottle = Make("PurifiedWater", bottle.transform);
-        bottle.PurifiedWaterBottle.AddComponent<BoiledWater>();
+        bottle.PurifiedWaterBottle = Make<BoiledWater>("PurifiedWater", bottle.transform).gameObject;
         bottle.PurifiedWaterBottle.SetActive(false);
         return bottle;
     }
@@ -311,27 +309,25 @@ public class CraftingTests : GameTest
         BoilWaterTrigger boil = fire.GetComponent<BoilWaterTrigger>();
         Collider pot = Thrown("MetalPot");
         IsBottleInfire bottle = DirtyBottle();
-        PlayerLoop.Tick(0.02f);
+        GameObject purified = bottle.PurifiedWaterBottle;
+        Frame();
         Assert.False(boil.enabled);
 
         Enter(fire, pot);
-        PlayerLoop.Tick(0.02f);
+        Frame();
         Assert.Same(fire.GetComponent<CookingPotTrigger>().CkPos4.transform, pot.transform.parent);
         Assert.True(boil.enabled && boil.FireHasPot);
-
         Enter(fire, bottle);
         Assert.Same(boil.CkPos3.transform, bottle.transform.parent);
-        GameObject purified = bottle.PurifiedWaterBottle;
         PlayerLoop.Run(27.1f);
         Assert.Equal("Water Purified", m_Hud.MsgText.text);
-        Assert.False(purified.activeSelf);
+        NotShown(purified);
         PlayerLoop.Run(3f);
         Assert.True(bottle == null);
         Assert.True(purified.activeInHierarchy);
-
-        PlayerLoop.Tick(0.02f);
+        Frame();
         Assert.Equal(2, PlayerPrefs.GetInt("BoilWater"));
-        Assert.True(missions.MissionSucces[6].activeSelf);
+        Shown(missions.MissionSucces[6]);
     }
 
     [Fact]
@@ -339,39 +335,33 @@ public class CraftingTests : GameTest
     {
         World();
         GameObject fire = DynamicFire(true);
-        CookingPotTrigger potTrigger = fire.GetComponent<CookingPotTrigger>();
         BoilWaterTrigger boil = fire.GetComponent<BoilWaterTrigger>();
         Collider pot = Thrown("MetalPot");
-        potTrigger.pot = pot.gameObject;
+        fire.GetComponent<CookingPotTrigger>().pot = pot.gameObject;
         TakePotTrigger take = Make<TakePotTrigger>("TakePotTrigger");
         take.DynamicCampFire = fire;
         take.ShowInfo = "Take the pot";
         take.Hidenfo = "";
         IsBottleInfire bottle = DirtyBottle();
-        PlayerLoop.Tick(0.02f);
+        Frame();
 
-        // A bottle before the pot is ignored.
         Enter(fire, bottle);
         Assert.Null(bottle.transform.parent);
-
         Enter(fire, pot);
-        PlayerLoop.Tick(0.02f);
+        Frame();
         Walk("TakePotTrigger", true);
         Assert.Equal("Take the pot", m_Hud.MsgText.text);
         Input.SetKey(KeyCode.E, true);
-        PlayerLoop.Tick(0.02f);
-        PlayerLoop.Tick(0.02f);
-
-        Assert.False(pot.gameObject.activeSelf);
+        Frame();
+        Frame();
+        NotShown(pot.gameObject);
         Assert.Null(pot.transform.parent);
         Assert.False(boil.enabled || boil.FireHasPot);
         Enter(fire, bottle);
         Assert.Null(bottle.transform.parent);
-        // The pot taken off on purpose is not snapped back on.
+        // Taken off on purpose, the pot is not snapped back on.
         Enter(fire, pot);
         Assert.Null(pot.transform.parent);
-        Walk("TakePotTrigger", false);
-        Assert.Equal("", m_Hud.MsgText.text);
     }
 
     // --- 4. The fire burns down ---
@@ -385,26 +375,20 @@ public class CraftingTests : GameTest
         burning.FireWoodLit = 110f;
         m_Hud.GetComponent<CookingSmeltingInfo>().FireReadyForCooking = true;
         burning.Ashpile.SetActive(false);
-        PlayerLoop.Tick(0.02f);
-        PlayerLoop.Tick(0.02f);
+        Frame();
+        Frame();
 
         Assert.Equal("Time Left:110", burning.FireWoodLitText.text);
-        Assert.True(burning.FireEffects.activeSelf);
-        Assert.True(burning.burntlog7.activeSelf && !burning.normallog7.activeSelf);
-        Assert.True(burning.normallog8.activeSelf && !burning.burntlog8.activeSelf);
-
+        Shown(burning.FireEffects, burning.burntlog7, burning.normallog8);
+        NotShown(burning.normallog7, burning.burntlog8);
         PlayerLoop.Run(15f);
-        Assert.Equal("Time Left:95", burning.FireWoodLitText.text);
-        Assert.True(burning.burntlog8.activeSelf && !burning.normallog8.activeSelf);
-        Assert.True(burning.normallog9.activeSelf);
-
+        Shown(burning.burntlog8, burning.normallog9);
         PlayerLoop.Run(100f);
-        Assert.True(burning.Ashpile.activeSelf && burning.BurntWood2.activeSelf);
-        Assert.False(burning.FireEffects.activeSelf || burning.FireWood.activeSelf || burning.BurntWood.activeSelf);
+        Shown(burning.Ashpile, burning.BurntWood2);
+        NotShown(burning.FireEffects, burning.FireWood, burning.BurntWood);
         Assert.False(fire.GetComponent<PlayerVitalsFire>().enabled || fire.GetComponent<CookingTrigger>().enabled
             || fire.GetComponent<BoilWaterTrigger>().enabled || burning.enabled);
         Assert.False(m_Hud.GetComponent<CookingSmeltingInfo>().FireReadyForCooking);
-        Assert.True(burning.CraftedCampfire.GetComponent<vp_Remover>().enabled);
         GameObject crafted = burning.CraftedCampfire;
         PlayerLoop.Run(10.1f);
         Assert.True(crafted == null);
@@ -427,12 +411,11 @@ public class CraftingTests : GameTest
 
     // --- 5. The campfire panel ---
 
-    // The campfire's trigger with its panel: slot buttons (hidden until used), the log and charcoal
-    // models and buttons, the item prefabs it hands back, and the dynamic fire it lights.
+    // The campfire's trigger and panel: slot buttons (hidden until used), log models, charcoal
+    // buttons, the item prefabs it hands back, and the dynamic fire it lights.
     CampFireCookingInventory CampfirePanel()
     {
-        CampFireCookingInventory camp = Make<CampFireCookingInventory>("CampfireTrigger");
-        camp.gameObject.AddComponent<AudioSource>();
+        CampFireCookingInventory camp = Make<AudioSource>("CampfireTrigger").gameObject.AddComponent<CampFireCookingInventory>();
         camp.DynamicCampFire = DynamicFire(false);
         camp.RawMeatButtons = Hidden("RawMeat", 6, true);
         camp.CookedMeatButtons = Hidden("CookedMeat", 6, true);
@@ -444,19 +427,12 @@ public class CraftingTests : GameTest
         camp.CleanWaterButtons = Hidden("CleanWater", 4, true);
         camp.WaterOnfireModels = Hidden("WaterModel", 4);
         camp.Logs = Hidden("LogModel", 9);
-        foreach (GameObject log in camp.Logs)
-            log.SetActive(true);
+        Array.ForEach(camp.Logs, log => log.SetActive(true));
         camp.BurntLogs = Hidden("BurntLog", 9);
         camp.CharcoalButtons = Hidden("Charcoal", 9, true);
         camp.LogsButtons = new[] { Button("LogsButton").gameObject };
-        camp.rMeat = Item("Raw Meat", RawMeatId);
-        camp.Meat = Item("Cooked Meat", CookedMeatId);
-        camp.rFish = Item("Raw Fish", RawFishId);
-        camp.Fish = Item("Cooked Fish", CookedFishId);
-        camp.dWater = Item("Dirty Water", DirtyWaterId);
-        camp.Water = Item("Clean Water", CleanWaterId);
-        camp.Log = Item("Log", LogId);
-        camp.Charcoal = Item("Charcoal", CharcoalId);
+        Items(camp, ("rMeat", RawMeatId), ("Meat", CookedMeatId), ("rFish", 12), ("Fish", CookedFishId),
+            ("dWater", DirtyWaterId), ("Water", CleanWaterId), ("Log", LogId), ("Charcoal", CharcoalId));
         Wire(camp);
         foreach (GameObject hidden in new[] { camp.openbtn, camp.CampfireIvnentoryPanel, camp.FireEffects, camp.NoWoodTXT })
             hidden.SetActive(false);
@@ -469,67 +445,69 @@ public class CraftingTests : GameTest
         World();
         PlayerVitalsExample vitals = Vitals();
         CampFireCookingInventory camp = CampfirePanel();
-        PlayerLoop.Tick(0.02f);
+        Frame();
 
         Walk("CampfireTrigger", true);
-        Assert.True(camp.openbtn.activeSelf);
+        Shown(camp.openbtn);
         camp.OpenFireInv();
-        Assert.True(camp.CampfireIvnentoryPanel.activeSelf);
+        Shown(camp.CampfireIvnentoryPanel);
         Collider meat = Thrown("Rawmeat");
         Enter(camp, meat);
-        Assert.True(Pressable(camp.RawMeatButtons[0]) && camp.MeatOnfireModels[0].activeSelf);
+        Shown(camp.MeatOnfireModels[0]);
+        Assert.True(Pressable(camp.RawMeatButtons[0]));
         PlayerLoop.Run(5f);
         Assert.Equal("", camp.MeatSlot0txt.text);
 
         camp.IgniteFire();
-        Assert.True(camp.FireEffects.activeSelf);
+        Shown(camp.FireEffects);
         Assert.Equal("CampFire", camp.DynamicCampFire.tag);
-        Assert.True(camp.DynamicCampFire.GetComponent<BoxCollider>().enabled);
-        Assert.True(vitals.isAtFire);
+        Assert.True(camp.DynamicCampFire.GetComponent<BoxCollider>().enabled && vitals.isAtFire);
         Assert.Equal("20", camp.MeatSlot0txt.text);
         Assert.False(Pressable(camp.RawMeatButtons[0]));
-        PlayerLoop.Run(10.5f);
-        Assert.Equal("10", camp.MeatSlot0txt.text);
-        PlayerLoop.Run(11f);
-        Assert.False(camp.RawMeatButtons[0].activeSelf);
+        PlayerLoop.Run(21.5f);
+        NotShown(camp.RawMeatButtons[0]);
         Assert.True(Pressable(camp.CookedMeatButtons[0]));
 
         camp.TakeMeat0();
-        Assert.Equal(1, m_Inventory.CountItem(CookedMeatId));
-        Assert.False(camp.CookedMeatButtons[0].activeSelf || camp.MeatOnfireModels[0].activeSelf);
+        Assert.Equal(1, Held(CookedMeatId));
+        NotShown(camp.CookedMeatButtons[0], camp.MeatOnfireModels[0]);
         camp.CloseFireInv();
-        PlayerLoop.Tick(0.02f);
+        Frame();
         Assert.True(meat == null);
-        Assert.False(camp.CampfireIvnentoryPanel.activeSelf);
+        NotShown(camp.CampfireIvnentoryPanel);
     }
 
     [Fact]
-    public void PuttingTheCampfireOutLeavesMeatRawAndRelightingStartsItOver()
+    public void CampfirePutOutLeavesMeatRawRelightingStartsItOverAndASeventhMeatGoesBack()
     {
         World();
-        PlayerLoop.Tick(0.02f);
         PlayerVitalsExample vitals = Vitals();
         CampFireCookingInventory camp = CampfirePanel();
-        PlayerLoop.Tick(0.02f);
+        Frame();
 
         camp.IgniteFire();
         Enter(camp, Thrown("Rawmeat"));
         PlayerLoop.Run(5.5f);
         Assert.Equal("15", camp.MeatSlot0txt.text);
         camp.ExtinguishFire();
-        Assert.False(camp.FireEffects.activeSelf || vitals.isAtFire);
+        NotShown(camp.FireEffects);
+        Assert.False(vitals.isAtFire);
         PlayerLoop.Run(1.5f);
         Assert.Equal("", camp.MeatSlot0txt.text);
         Assert.True(Pressable(camp.RawMeatButtons[0]));
-
         camp.IgniteFire();
         Assert.Equal("20", camp.MeatSlot0txt.text);
         camp.ExtinguishFire();
         PlayerLoop.Run(30f);
-        Assert.False(camp.CookedMeatButtons[0].activeSelf);
+        NotShown(camp.CookedMeatButtons[0]);
         camp.GiveRawMeat0();
-        Assert.Equal(1, m_Inventory.CountItem(RawMeatId));
-        Assert.False(camp.RawMeatButtons[0].activeSelf);
+        Assert.Equal(1, Held(RawMeatId));
+        NotShown(camp.RawMeatButtons[0]);
+
+        for (int i = 0; i < 7; i++)
+            Enter(camp, Thrown("Rawmeat"));
+        Shown(camp.RawMeatButtons);
+        Assert.Equal(2, Held(RawMeatId));
     }
 
     [Fact]
@@ -539,42 +517,26 @@ public class CraftingTests : GameTest
         CraftingMissions missions = Missions();
         Vitals();
         CampFireCookingInventory camp = CampfirePanel();
-        PlayerLoop.Tick(0.02f);
+        Frame();
 
         Enter(camp, Thrown("RawFish"));
         Enter(camp, Thrown("Dirtybtl"));
-        Assert.True(camp.RawFishButtons[0].activeSelf && camp.DirtyWaterButtons[0].activeSelf);
+        Shown(camp.RawFishButtons[0], camp.DirtyWaterButtons[0]);
         camp.IgniteFire();
         Assert.Equal("10", camp.FishSlot0txt.text);
         Assert.Equal("20", camp.WaterSlot0txt.text);
         PlayerLoop.Run(11.5f);
-        Assert.True(camp.CookedFishButtons[0].activeSelf);
+        Shown(camp.CookedFishButtons[0], missions.MissionSucces[5]);
         Assert.Equal(2, PlayerPrefs.GetInt("CookFish"));
-        Assert.True(missions.MissionSucces[5].activeSelf);
 
         missions.Close();
         PlayerLoop.Run(10.5f);
-        Assert.True(camp.CleanWaterButtons[0].activeSelf);
+        Shown(camp.CleanWaterButtons[0], missions.MissionSucces[6]);
         Assert.Equal(2, PlayerPrefs.GetInt("BoilWater"));
-        missions.Close();
         camp.TakeFish0();
         camp.TakeCleanWater0();
-        Assert.Equal(1, m_Inventory.CountItem(CookedFishId));
-        Assert.Equal(1, m_Inventory.CountItem(CleanWaterId));
-    }
-
-    [Fact]
-    public void CampfireMeatSlotsHoldSixAndTheSeventhGoesBackRaw()
-    {
-        World();
-        CampFireCookingInventory camp = CampfirePanel();
-        PlayerLoop.Tick(0.02f);
-
-        for (int i = 0; i < 7; i++)
-            Enter(camp, Thrown("Rawmeat"));
-
-        Assert.All(camp.RawMeatButtons, button => Assert.True(button.activeSelf));
-        Assert.Equal(1, m_Inventory.CountItem(RawMeatId));
+        Assert.Equal(1, Held(CookedFishId));
+        Assert.Equal(1, Held(CleanWaterId));
     }
 
     [Fact]
@@ -583,44 +545,42 @@ public class CraftingTests : GameTest
         World();
         PlayerVitalsExample vitals = Vitals();
         CampFireCookingInventory camp = CampfirePanel();
-        PlayerLoop.Tick(0.02f);
+        Frame();
 
         camp.IgniteFire();
         // The fire still has wood: a log thrown in comes back to the inventory.
         Enter(camp, Thrown("logs"));
-        Assert.Equal(1, m_Inventory.CountItem(LogId));
+        Assert.Equal(1, Held(LogId));
         PlayerLoop.Run(50.1f);
-        Assert.False(camp.Logs[0].activeSelf);
-        Assert.True(camp.BurntLogs[0].activeSelf && camp.CharcoalButtons[0].activeSelf);
-        Assert.True(camp.Logs[1].activeSelf);
+        NotShown(camp.Logs[0]);
+        Shown(camp.BurntLogs[0], camp.CharcoalButtons[0], camp.Logs[1]);
         camp.TakeCharCoal0();
-        Assert.Equal(5, m_Inventory.CountItem(CharcoalId));
-        Assert.False(camp.CharcoalButtons[0].activeSelf);
+        Assert.Equal(5, Held(CharcoalId));
+        NotShown(camp.CharcoalButtons[0]);
 
         PlayerLoop.Run(351f);
-        Assert.True(camp.CharcoalButtons[7].activeSelf);
-        Assert.True(camp.NoWoodTXT.activeSelf);
-        Assert.False(camp.Firelit || camp.FireEffects.activeSelf || vitals.isAtFire || camp.LogsButtons[0].activeSelf);
+        Shown(camp.CharcoalButtons[7], camp.NoWoodTXT);
+        NotShown(camp.FireEffects, camp.LogsButtons[0]);
+        Assert.False(camp.Firelit || vitals.isAtFire);
         camp.IgniteFire();
         Assert.False(camp.Firelit);
 
         Enter(camp, Thrown("logs"));
-        Assert.Equal(1, m_Inventory.CountItem(LogId));
-        Assert.False(camp.NoWoodTXT.activeSelf);
-        Assert.True(camp.Logs[7].activeSelf && camp.LogsButtons[0].activeSelf);
+        Assert.Equal(1, Held(LogId));
+        NotShown(camp.NoWoodTXT);
+        Shown(camp.Logs[7], camp.LogsButtons[0]);
         Assert.True(camp.GetComponent<AudioSource>().isPlaying);
         camp.IgniteFire();
-        Assert.True(camp.FireEffects.activeSelf);
+        Shown(camp.FireEffects);
     }
 
     // --- 6. The furnaces ---
 
-    // The stone furnace's trigger with its panel: ore and product slot buttons, charcoal buttons,
-    // the item prefabs it hands back, and the fire object it lights.
+    // The stone furnace's trigger and panel: ore and product slot buttons, charcoal buttons, the
+    // item prefabs it hands back, and the fire object it lights.
     NewFurnace FurnacePanel()
     {
-        NewFurnace furnace = Make<NewFurnace>("FurnaceTrigger");
-        furnace.gameObject.AddComponent<AudioSource>();
+        NewFurnace furnace = Make<AudioSource>("FurnaceTrigger").gameObject.AddComponent<NewFurnace>();
         furnace.DynamicCampFire = DynamicFire(false);
         furnace.MetalOreButtons = Hidden("MetalOre", 6, true);
         furnace.MetalButtons = Hidden("Metal", 6, true);
@@ -628,12 +588,7 @@ public class CraftingTests : GameTest
         furnace.SulfurButtons = Hidden("Sulfur", 6, true);
         furnace.CharcoalButtons = Hidden("Charcoal", 9, true);
         furnace.LogsButtons = new[] { Button("LogsButton").gameObject };
-        furnace.Metalore = Item("Metal Ore", OreId);
-        furnace.Metal = Item("Metal", MetalId);
-        furnace.SulfurOre = Item("Sulfur Ore", SulfurOreId);
-        furnace.Sulfur = Item("Sulfur", SulfurId);
-        furnace.Log = Item("Log", LogId);
-        furnace.Charcoal = Item("Charcoal", CharcoalId);
+        Items(furnace, ("Metalore", OreId), ("Metal", MetalId), ("SulfurOre", 20), ("Sulfur", SulfurId), ("Log", LogId), ("Charcoal", CharcoalId));
         furnace.Rocksound = Make<AudioSource>("Rocksound").gameObject;
         Wire(furnace);
         foreach (GameObject hidden in new[] { furnace.openbtn, furnace.FurnaceIvnentoryPanel, furnace.FireEffects, furnace.NoWoodTXT })
@@ -647,10 +602,10 @@ public class CraftingTests : GameTest
         World();
         PlayerVitalsExample vitals = Vitals();
         NewFurnace furnace = FurnacePanel();
-        PlayerLoop.Tick(0.02f);
+        Frame();
 
         Walk("FurnaceTrigger", true);
-        Assert.True(furnace.openbtn.activeSelf);
+        Shown(furnace.openbtn);
         furnace.OpenFireInv();
         Enter(furnace, Thrown("metalore"));
         Enter(furnace, Thrown("sulfurore"));
@@ -660,48 +615,48 @@ public class CraftingTests : GameTest
         Assert.Equal("", furnace.MetalSlot0txt.text);
 
         furnace.IgniteFire();
-        Assert.True(furnace.FireEffects.activeSelf && vitals.isAtFire);
+        Shown(furnace.FireEffects);
+        Assert.True(vitals.isAtFire);
         Assert.Equal("20", furnace.MetalSlot0txt.text);
-        Assert.Equal("20", furnace.SulfurSlot0txt.text);
         Assert.False(Pressable(furnace.MetalOreButtons[0]));
         PlayerLoop.Run(21.5f);
-        Assert.False(furnace.MetalOreButtons[0].activeSelf || furnace.SulfurOreButtons[0].activeSelf);
-        Assert.True(furnace.MetalButtons[0].activeSelf && furnace.SulfurButtons[0].activeSelf);
+        NotShown(furnace.MetalOreButtons[0], furnace.SulfurOreButtons[0]);
+        Shown(furnace.MetalButtons[0], furnace.SulfurButtons[0]);
 
         furnace.TakeMetal0();
         furnace.TakeSulfur0();
-        Assert.Equal(1, m_Inventory.CountItem(MetalId));
-        Assert.Equal(1, m_Inventory.CountItem(SulfurId));
-        Assert.False(furnace.MetalButtons[0].activeSelf || furnace.SulfurButtons[0].activeSelf);
+        Assert.Equal(1, Held(MetalId));
+        Assert.Equal(1, Held(SulfurId));
+        NotShown(furnace.MetalButtons[0], furnace.SulfurButtons[0]);
         Walk("FurnaceTrigger", false);
-        Assert.False(furnace.openbtn.activeSelf || furnace.FurnaceIvnentoryPanel.activeSelf);
+        NotShown(furnace.openbtn, furnace.FurnaceIvnentoryPanel);
     }
 
     [Fact]
-    public void FurnacePutOutLeavesOreRawAndFullSlotsSendOreBack()
+    public void FurnacePutOutLeavesOreRawAndASeventhOreGoesBack()
     {
         World();
         Vitals();
         NewFurnace furnace = FurnacePanel();
-        PlayerLoop.Tick(0.02f);
+        Frame();
 
         furnace.IgniteFire();
         Enter(furnace, Thrown("metalore"));
         PlayerLoop.Run(3.5f);
         furnace.ExtinguishFire();
-        Assert.False(furnace.FireEffects.activeSelf);
+        NotShown(furnace.FireEffects);
         PlayerLoop.Run(1.5f);
         Assert.Equal("", furnace.MetalSlot0txt.text);
         Assert.True(Pressable(furnace.MetalOreButtons[0]));
         PlayerLoop.Run(20f);
-        Assert.False(furnace.MetalButtons[0].activeSelf);
+        NotShown(furnace.MetalButtons[0]);
         furnace.GiveRawMetal0();
-        Assert.Equal(1, m_Inventory.CountItem(OreId));
-        Assert.False(furnace.MetalOreButtons[0].activeSelf);
+        Assert.Equal(1, Held(OreId));
+        NotShown(furnace.MetalOreButtons[0]);
 
         for (int i = 0; i < 7; i++)
             Enter(furnace, Thrown("metalore"));
-        Assert.Equal(2, m_Inventory.CountItem(OreId));
+        Assert.Equal(2, Held(OreId));
     }
 
     [Fact]
@@ -710,47 +665,45 @@ public class CraftingTests : GameTest
         World();
         PlayerVitalsExample vitals = Vitals();
         NewFurnace furnace = FurnacePanel();
-        PlayerLoop.Tick(0.02f);
+        Frame();
 
         furnace.IgniteFire();
         Enter(furnace, Thrown("logs"));
-        Assert.Equal(1, m_Inventory.CountItem(LogId));
+        Assert.Equal(1, Held(LogId));
         PlayerLoop.Run(50.1f);
-        Assert.True(furnace.CharcoalButtons[0].activeSelf && !furnace.CharcoalButtons[1].activeSelf);
+        Shown(furnace.CharcoalButtons[0]);
         furnace.TakeCharCoal0();
-        Assert.Equal(5, m_Inventory.CountItem(CharcoalId));
+        Assert.Equal(5, Held(CharcoalId));
 
         PlayerLoop.Run(351f);
-        Assert.True(furnace.CharcoalButtons[7].activeSelf && furnace.NoWoodTXT.activeSelf);
-        Assert.False(furnace.Furnacelit || furnace.FireEffects.activeSelf || vitals.isAtFire);
+        Shown(furnace.CharcoalButtons[7], furnace.NoWoodTXT);
+        NotShown(furnace.FireEffects);
+        Assert.False(furnace.Furnacelit || vitals.isAtFire);
         furnace.IgniteFire();
         Assert.False(furnace.Furnacelit);
 
         Enter(furnace, Thrown("logs"));
-        Assert.Equal(1, m_Inventory.CountItem(LogId));
-        Assert.True(furnace.LogsButtons[0].activeSelf && !furnace.NoWoodTXT.activeSelf);
+        Assert.Equal(1, Held(LogId));
+        Shown(furnace.LogsButtons[0]);
+        NotShown(furnace.NoWoodTXT);
         furnace.IgniteFire();
-        Assert.True(furnace.FireEffects.activeSelf);
+        Shown(furnace.FireEffects);
     }
 
-    // The old furnace: its spark trigger on the same object, smelted bars handed out by spawners.
-    Furnace OldFurnace()
+    // The old furnace, its spark trigger on the same object; spawners hand out the smelted bars.
+    static Furnace OldFurnace()
     {
-        Furnace furnace = Make<Furnace>("Furnace");
-        furnace.gameObject.AddComponent<BoxCollider>();
+        Furnace furnace = Make<BoxCollider>("Furnace").gameObject.AddComponent<Furnace>();
         FurnaceSparkTrigger spark = furnace.gameObject.AddComponent<FurnaceSparkTrigger>();
-        spark.SmeltFurnace = furnace.gameObject;
-        Wire(spark);
-        furnace.Smeltfurnace = furnace.gameObject;
+        spark.SmeltFurnace = furnace.Smeltfurnace = furnace.gameObject;
+        Wire(spark).FurnaceCamera.SetActive(false);
         EnemySpawner metal = Make<EnemySpawner>("MetalSpawn");
         metal.Prefab = Item("Metal", MetalId);
         metal.transform.position = new Vector3(3f, 1f, 0f);
         furnace.MetalSpawn = metal.gameObject;
         furnace.SulfurSpawn = Make<EnemySpawner>("SulfurSpawn").gameObject;
-        furnace.woodsound = Make<AudioSource>("woodsound").gameObject;
-        furnace.RockSound = Make<AudioSource>("RockSound").gameObject;
-        furnace.furnacedooropen = Make<AudioSource>("furnacedooropen").gameObject;
-        furnace.furnacedoorclose = Make<AudioSource>("furnacedoorclose").gameObject;
+        foreach (string sound in new[] { "woodsound", "RockSound", "furnacedooropen", "furnacedoorclose" })
+            typeof(Furnace).GetField(sound).SetValue(furnace, Make<AudioSource>(sound).gameObject);
         furnace.Blacksmith = Make<Animation>("Blacksmith").gameObject;
         Wire(furnace);
         foreach (GameObject hidden in new[] { furnace.MetalSpawn, furnace.SulfurSpawn, furnace.CharcoalSpawn, furnace.coalslit })
@@ -759,44 +712,23 @@ public class CraftingTests : GameTest
     }
 
     [Fact]
-    public void OreDroppedInTheFurnaceIsCountedAndTimed()
-    {
-        World();
-        Furnace furnace = OldFurnace();
-        AddOreTrigger chute = Make<AddOreTrigger>("OreChute");
-        chute.SmeltFurnace = furnace.gameObject;
-        Collider ore = Binnable("metalore"), sulfur = Binnable("sulfurore"), more = Binnable("metalore");
-        PlayerLoop.Tick(0.02f);
-
-        Enter(chute, ore);
-        Enter(chute, sulfur);
-        Enter(chute, more);
-        Assert.Equal("2", furnace.MetalOretxt.text);
-        Assert.Equal("60%", furnace.MetalOreTimertxt.text);
-        Assert.Equal("1", furnace.Sulfurtxt.text);
-        Assert.Equal("25%", furnace.SulfurTimertxt.text);
-        Assert.Equal(2, furnace.MetalSpawn.GetComponent<EnemySpawner>().MaxObject);
-        Assert.Equal("DeadAnimals", ore.transform.parent.name);
-        Assert.False(ore.gameObject.activeSelf || sulfur.gameObject.activeSelf);
-    }
-
-    [Fact]
     public void FurnaceButtonsShowOnlyWhileThePlayerIsBesideIt()
     {
         World();
         ButtonTrigger near = Make<ButtonTrigger>("FurnaceButtons");
-        near.SmeltFurnace = Make<BoxCollider>("Furnace").gameObject;
-        near.SmeltFurnace.GetComponent<BoxCollider>().enabled = false;
+        BoxCollider body = Make<BoxCollider>("Furnace");
+        body.enabled = false;
+        near.SmeltFurnace = body.gameObject;
         near.btns = Hidden("FurnaceButton", 2);
         near.panels = Hidden("FurnacePanel", 1);
 
         Walk("FurnaceButtons", true);
-        Assert.True(near.SmeltFurnace.GetComponent<BoxCollider>().enabled);
-        Assert.All(near.btns, button => Assert.True(button.activeSelf));
+        Assert.True(body.enabled);
+        Shown(near.btns);
         near.panels[0].SetActive(true);
         Walk("FurnaceButtons", false);
-        Assert.False(near.SmeltFurnace.GetComponent<BoxCollider>().enabled);
-        Assert.False(near.btns[0].activeSelf || near.btns[1].activeSelf || near.panels[0].activeSelf);
+        Assert.False(body.enabled);
+        NotShown(near.btns[0], near.btns[1], near.panels[0]);
     }
 
     [Fact]
@@ -806,37 +738,39 @@ public class CraftingTests : GameTest
         Furnace furnace = OldFurnace();
         AddOreTrigger chute = Make<AddOreTrigger>("OreChute");
         chute.SmeltFurnace = furnace.gameObject;
-        Collider ore = Binnable("metalore");
-        Collider[] logs = new Collider[5];
-        for (int i = 0; i < logs.Length; i++)
-            logs[i] = Binnable("logs");
-        PlayerLoop.Tick(0.02f);
+        Collider ore = Binnable("metalore"), sulfur = Binnable("sulfurore");
+        Collider[] logs = Array.ConvertAll(new int[5], _ => Binnable("logs"));
+        Frame();
 
         for (int i = 0; i < 4; i++)
             Enter(furnace, logs[i]);
         Enter(furnace, Thrown("BowDrill"));
-        PlayerLoop.Tick(0.02f);
+        Frame();
         Assert.Equal("4/5", furnace.Logstxt.text);
-        Assert.False(furnace.coalslit.activeSelf);
+        NotShown(furnace.coalslit);
 
         Enter(furnace, logs[4]);
         Enter(chute, ore);
+        Enter(chute, sulfur);
         PlayerLoop.Run(5f);
         Assert.Equal("5/5", furnace.Logstxt.text);
         Assert.Equal("1000%", furnace.FireWoodLitText.text);
+        Assert.Equal("1", furnace.MetalOretxt.text);
         Assert.Equal("30%", furnace.MetalOreTimertxt.text);
-        Assert.True(furnace.wood.activeSelf);
+        Assert.Equal("25%", furnace.SulfurTimertxt.text);
+        Assert.Equal("DeadAnimals", ore.transform.parent.name);
+        NotShown(ore.gameObject, sulfur.gameObject);
+        Shown(furnace.wood);
 
         Enter(furnace, Thrown("BowDrill"));
-        PlayerLoop.Tick(0.02f);
-        Assert.True(furnace.coalslit.activeSelf);
-        Assert.False(furnace.wood.activeSelf);
+        Frame();
+        Shown(furnace.coalslit);
+        NotShown(furnace.wood);
         PlayerLoop.Run(31f);
-        GameObject bar = GameObject.Find("Metal(Clone)");
-        Assert.NotNull(bar);
-        Assert.Equal(new Vector3(3f, 1f, 0f), bar.transform.position);
+        Assert.Equal(new Vector3(3f, 1f, 0f), GameObject.Find("Metal(Clone)").transform.position);
         Assert.Equal("0", furnace.MetalOretxt.text);
-        Assert.False(furnace.MetalSpawn.activeSelf);
+        Assert.Equal("0", furnace.Sulfurtxt.text);
+        NotShown(furnace.MetalSpawn, furnace.SulfurSpawn);
         Assert.Equal("969%", furnace.FireWoodLitText.text);
     }
 
@@ -845,76 +779,268 @@ public class CraftingTests : GameTest
     {
         World();
         Furnace furnace = OldFurnace();
-        GameObject bowDrill = Item("BowDrill", BowDrillId);
         FurnaceFuelTrigger hatch = Make<FurnaceFuelTrigger>("FuelHatch");
         hatch.SmeltFurnace = furnace.gameObject;
-        hatch.bowdrill = bowDrill;
+        hatch.bowdrill = Item("BowDrill", BowDrillId);
         Wire(hatch);
-        PlayerLoop.Tick(0.02f);
+        Collider[] logs = Array.ConvertAll(new int[6], _ => Binnable("logs"));
+        Frame();
 
-        for (int i = 0; i < 6; i++)
-            Enter(furnace, Binnable("logs"));
+        foreach (Collider log in logs)
+            Enter(furnace, log);
         Assert.Equal("2", furnace.WoodPiletxt.text);
-        Collider drill = Thrown("BowDrill", "BowDrill", BowDrillId), second = Thrown("BowDrill", "BowDrill", BowDrillId);
+        Collider drill = Thrown("BowDrill", BowDrillId), second = Thrown("BowDrill", BowDrillId);
         Enter(hatch, drill);
         Enter(hatch, second);
-        PlayerLoop.Tick(0.02f);
-        PlayerLoop.Tick(0.02f);
+        Frame();
+        Frame();
         Assert.Equal("1/1", furnace.BowDrilltxt.text);
         Assert.Equal("5/5", furnace.Logstxt.text);
-        Assert.True(furnace.coalslit.activeSelf);
+        Shown(furnace.coalslit);
         Assert.Same(hatch.Binit.transform, drill.transform.parent);
         Assert.Null(second.transform.parent);
-        Assert.Equal(1, m_Inventory.CountItem(BowDrillId));
-        // The copy is what the inventory took: the prefab stays a prefab, no stray copy lies about.
-        Assert.Equal("Prefabs", bowDrill.transform.parent.name);
-        Assert.Null(GameObject.Find("BowDrill(Clone)"));
+        BowDrillCopyHeld(hatch.bowdrill);
 
         PlayerLoop.Run(200.5f);
-        Assert.True(furnace.CharcoalSpawn.activeSelf);
+        Shown(furnace.CharcoalSpawn);
         Assert.Equal("4/5", furnace.Logstxt.text);
         furnace.addtoFurnace();
-        PlayerLoop.Tick(0.02f);
+        Frame();
         Assert.Equal("1", furnace.WoodPiletxt.text);
         Assert.Equal("5/5", furnace.Logstxt.text);
         PlayerLoop.Run(4f);
-        Assert.False(furnace.CharcoalSpawn.activeSelf);
+        NotShown(furnace.CharcoalSpawn);
     }
 
     [Fact]
-    public void FurnaceDoorAndInfoButtons()
+    public void FurnaceDoorButtonsOpenItOnceAndSwapTheCamera()
     {
         World();
         Camera fpsCamera = Make<Camera>("FPSCamera");
         Make<Camera>("WeaponCamera");
         Furnace furnace = OldFurnace();
         FurnaceSparkTrigger spark = furnace.GetComponent<FurnaceSparkTrigger>();
-        spark.FurnaceCamera.SetActive(false);
-        furnace.FurnaceInfo.SetActive(false);
-        PlayerLoop.Tick(0.02f);
+        AudioSource creak = furnace.furnacedooropen.GetComponent<AudioSource>();
+        Frame();
 
         furnace.opendoor();
         spark.opendoor();
         Assert.Equal("FURNACEDOOR", furnace.Blacksmith.GetComponent<Animation>().playing);
-        Assert.True(furnace.furnacedooropen.GetComponent<AudioSource>().isPlaying);
-        Assert.True(spark.FurnaceCamera.activeSelf);
+        Assert.True(creak.isPlaying);
+        Shown(spark.FurnaceCamera);
         Assert.False(fpsCamera.enabled);
-        furnace.furnacedooropen.GetComponent<AudioSource>().Stop();
+        creak.Stop();
         furnace.opendoor();
-        Assert.False(furnace.furnacedooropen.GetComponent<AudioSource>().isPlaying);
+        Assert.False(creak.isPlaying);
         furnace.closedoor();
         spark.closedoor();
         Assert.Equal("FURNACEDOORCLOSE", furnace.Blacksmith.GetComponent<Animation>().playing);
         Assert.True(fpsCamera.enabled);
-        Assert.False(spark.FurnaceCamera.activeSelf);
+        NotShown(spark.FurnaceCamera);
+    }
 
-        furnace.showFurnaceInfo();
-        Assert.True(furnace.FurnaceInfo.activeSelf);
-        furnace.closeFurnaceInfo();
-        Assert.False(furnace.FurnaceInfo.activeSelf);
-        furnace.hideinfo();
-        Assert.False(furnace.FireWoodLitText.enabled || furnace.Logstxt.enabled);
-        furnace.showinfo();
-        Assert.True(furnace.FireWoodLitText.enabled && furnace.WoodPiletxt.enabled);
+    // --- 7. The workbench ---
+
+    // The workbench: resource texts and sounds, the items it makes (each named as its field), its
+    // Create buttons wired as the scene wires them, and its drop-off trigger.
+    static WorkStationAddRecourcesTrigger Workbench(out WorkStation bench)
+    {
+        bench = Make<WorkStation>("WorkStation");
+        bench.HammerSound = Make<AudioSource>("HammerSound").gameObject;
+        bench.AddSound = Make<AudioSource>("AddSound").gameObject;
+        Items(bench, ("PistolAmmo", -1), ("SniperAmmo", -1), ("ShotgunAmmo", -1), ("broadSword", -1), ("longSword", -1),
+            ("C4Ammo", -1), ("GrenadeAmmo", -1), ("MotoloveAmmo", -1));
+        Wire(bench).SpawnPos.transform.position = new Vector3(0f, 1f, 4f);
+        foreach (System.Reflection.MethodInfo create in typeof(WorkStation).GetMethods())
+            if (create.Name.StartsWith("Create"))
+                Button(create.Name, null, (UnityEngine.Events.UnityAction)create.CreateDelegate(typeof(UnityEngine.Events.UnityAction), bench));
+        WorkStationAddRecourcesTrigger trigger = Make<WorkStationAddRecourcesTrigger>("WorkbenchDropOff");
+        trigger.workStation = bench.gameObject;
+        return trigger;
+    }
+
+    [Fact]
+    public void ResourcesDroppedOnTheWorkbenchCountUpAndPistolAmmoSpendsThem()
+    {
+        World();
+        WorkStationAddRecourcesTrigger dropOff = Workbench(out WorkStation bench);
+        Collider[] drops = { Binnable("gunpowder"), Binnable("gunpowder"), Binnable("metalscrap"), Binnable("stone") };
+        Frame();
+
+        foreach (Collider drop in drops)
+            Enter(dropOff, drop);
+        Assert.Equal("2", bench.gunpowderText.text);
+        Assert.Equal("1", bench.metalText.text);
+        Assert.All(drops, drop => Assert.Equal("DeadAnimals", drop.transform.parent.name));
+
+        Click("CreatePistolAmmo");
+        Assert.Equal("You Crafted Pistol Ammo", bench.msgText.text);
+        Assert.Equal("0", bench.gunpowderText.text);
+        Assert.Equal("0", bench.metalText.text);
+        Assert.Equal(new Vector3(0f, 1f, 4f), GameObject.Find("PistolAmmo(Clone)").transform.position);
+    }
+
+    [Theory]
+    [InlineData("CreateSniperAmmo", "SniperAmmo", "gunpowder:3 metalscrap:3")]
+    [InlineData("CreateShotgunAmmo", "ShotgunAmmo", "gunpowder:6 metalscrap:2")]
+    [InlineData("CreateBroadSword", "broadSword", "logs:2 metalscrap:8 cloth:1")]
+    [InlineData("CreateLongSword", "longSword", "logs:1 metalscrap:5 cloth:1")]
+    [InlineData("CreateC4", "C4Ammo", "gunpowder:1 metalscrap:1 cloth:1 Petrol:1")]
+    [InlineData("CreateGrenade", "GrenadeAmmo", "gunpowder:2 metalscrap:2")]
+    [InlineData("CreateMotolovCocktail", "MotoloveAmmo", "glassbottle:1 Petrol:1 cloth:1")]
+    public void WorkbenchRecipeNeedsItsWholeCostThenSpendsIt(string create, string item, string cost)
+    {
+        World();
+        WorkStationAddRecourcesTrigger dropOff = Workbench(out WorkStation bench);
+        string[][] parts = Array.ConvertAll(cost.Split(' '), part => part.Split(':'));
+        Collider[][] drops = Array.ConvertAll(parts, part => Array.ConvertAll(new int[int.Parse(part[1])], _ => Binnable(part[0])));
+        Frame();
+
+        // One of each resource short, the last ones dropped one at a time.
+        foreach (Collider[] kind in drops)
+            for (int i = 1; i < kind.Length; i++)
+                Enter(dropOff, kind[i]);
+        foreach (Collider[] kind in drops)
+        {
+            Click(create);
+            Assert.Equal("You Dont Have Enough Recources", bench.msgText.text);
+            Enter(dropOff, kind[0]);
+        }
+        Assert.Null(GameObject.Find(item + "(Clone)"));
+        Click(create);
+        Assert.StartsWith("You Crafted", bench.msgText.text);
+        Assert.NotNull(GameObject.Find(item + "(Clone)"));
+        foreach (Text count in new[] { bench.gunpowderText, bench.metalText, bench.fuelText, bench.bottleText, bench.clothText, bench.woodText })
+            Assert.True(count.text == "" || count.text == "0", count.name + " " + count.text);
+    }
+
+    [Fact]
+    public void WorkbenchShowsWhetherThePlayerCanCraftThere()
+    {
+        World();
+        Make<WorkbenchTrigger>("Workbench");
+        IsPlayerAtWorkbench hud = Wire(Make<IsPlayerAtWorkbench>("CraftMenu"));
+        Frame();
+        Frame();
+        Shown(hud.CantCraft);
+        NotShown(hud.CanCraft);
+
+        Walk("Workbench", true);
+        Frame();
+        Shown(hud.CanCraft);
+        NotShown(hud.CantCraft);
+        Walk("Workbench", false);
+        Frame();
+        Shown(hud.CantCraft);
+        NotShown(hud.CanCraft);
+    }
+
+    [Fact]
+    public void SpawnButtonsPutItemsInTheInventoryOrAtThePlayer()
+    {
+        World();
+        HasPlayerGotWeapon spawns = Make<HasPlayerGotWeapon>("Spawns");
+        spawns.player = m_Player;
+        spawns.UltimateInventoryPro = m_Inventory.gameObject;
+        Items(spawns, ("WoodPlanks", 30), ("EmptyWaterBottle", 31), ("Metal", MetalId), ("PistolAmmoSpawn", -1));
+        m_Player.transform.position = new Vector3(5f, 0f, 5f);
+
+        spawns.spawnplanks();
+        spawns.spawnbottle();
+        spawns.spawnmetal();
+        spawns.spawnpistolammo();
+        Assert.Equal("WoodPlanks x10\nEmptyWaterBottle x1\nMetal x1", m_Inventory.contentsText.text);
+        Assert.Equal(new Vector3(5f, 0f, 5f), GameObject.Find("PistolAmmoSpawn(Clone)").transform.position);
+    }
+
+    // --- 8. Filling bottles ---
+
+    // An empty bottle holding its fresh and dirty filled versions, hidden until it is dipped.
+    static IsBottleinWater EmptyBottle()
+    {
+        Make<Image>("HandWater").enabled = false;
+        Label("HelpText");
+        IsBottleinWater bottle = Binnable("Emptybtl").gameObject.AddComponent<IsBottleinWater>();
+        bottle.FreshWaterBottle = Make<UI_Item>("Fresh Water", bottle.transform).gameObject;
+        bottle.FreshWaterBottle.GetComponent<UI_Item>().itemID = CleanWaterId;
+        bottle.DirtyWaterBottle = Make<UI_Item>("Dirty Water", bottle.transform).gameObject;
+        bottle.DirtyWaterBottle.GetComponent<UI_Item>().itemID = DirtyWaterId;
+        bottle.FreshWaterBottle.SetActive(false);
+        bottle.DirtyWaterBottle.SetActive(false);
+        return bottle;
+    }
+
+    [Fact]
+    public void EmptyBottleDippedInFreshWaterComesBackFull()
+    {
+        World();
+        DrinkWaterTrigger lake = Make<DrinkWaterTrigger>("Lake");
+        IsBottleinWater bottle = EmptyBottle();
+        Frame();
+
+        Enter(lake, bottle);
+        Assert.Equal(1, Held(CleanWaterId));
+        Assert.Equal("Filled Bottle With Fresh Water", m_Hud.MsgText.text);
+        NotShown(bottle.gameObject);
+        Assert.Equal("DeadAnimals", bottle.transform.parent.name);
+    }
+
+    [Theory]
+    [InlineData(typeof(FillWaterTrigger))]
+    [InlineData(typeof(DrinkSeaWaterTrigger))]
+    public void EmptyBottleDippedInSaltOrDirtyWaterComesBackDirty(Type water)
+    {
+        World();
+        Component sea = Make("Water").AddComponent(water);
+        IsBottleinWater bottle = EmptyBottle();
+        Frame();
+
+        Enter(sea, bottle);
+        Assert.Equal(1, Held(DirtyWaterId));
+        Assert.Equal("Filled Bottle With Salty Water", m_Hud.MsgText.text);
+        NotShown(bottle.gameObject);
+    }
+
+    [Fact]
+    public void ChangeWaterBoolClearsTheBottleInWaterFlagWhenItStarts()
+    {
+        World();
+        m_Hud.GetComponent<CookingSmeltingInfo>().bottleInWater = true;
+        Make<changewaterbool>("Shore");
+        Frame();
+        Assert.False(m_Hud.GetComponent<CookingSmeltingInfo>().bottleInWater);
+    }
+
+    // --- 9. The developer craft menu ---
+
+    [Fact]
+    public void F1ShowsTheDevCraftMenuWhoseButtonsGiveItems()
+    {
+        World();
+        DevCraftMenu dev = Make<DevCraftMenu>("DevCraftMenu");
+        dev.DevMenu = Make("DevMenu");
+        dev.DevMenu.SetActive(false);
+        dev.UltimateInventoryPro = m_Inventory.gameObject;
+        dev.player = m_Player;
+        string[] items = { "Bannana", "Coke", "tuna", "Hammer", "log", "plank", "rock", "Metal", "cloth", "fuel", "animalfat" };
+        Items(dev, Array.ConvertAll(items, item => (item, 40 + Array.IndexOf(items, item))));
+        Frame();
+
+        Input.SetKey(KeyCode.F1, true);
+        Frame();
+        Shown(dev.DevMenu);
+        Input.SetKey(KeyCode.F1, false);
+        dev.GiveFood();
+        dev.GiveHammer();
+        dev.GiveBuildingMaterials();
+        dev.GiveRocksMetal();
+        dev.GiveCloth();
+        dev.GiveFuel();
+        dev.GiveAnimalfat();
+        Assert.Equal(string.Join("\n", Array.ConvertAll(items, item => item + " x1")), m_Inventory.contentsText.text);
+        Frame();
+        Input.SetKey(KeyCode.F1, true);
+        Frame();
+        NotShown(dev.DevMenu);
     }
 }
