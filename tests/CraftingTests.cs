@@ -813,7 +813,7 @@ public class CraftingTests : GameTest
     }
 
     [Fact]
-    public void FurnaceDoorButtonsOpenItOnceAndSwapTheCamera()
+    public void FurnaceDoorButtonsOpenItOnceAndSwapTheCameraAndInfoButtonsShowPanels()
     {
         World();
         Camera fpsCamera = Make<Camera>("FPSCamera");
@@ -821,6 +821,8 @@ public class CraftingTests : GameTest
         Furnace furnace = OldFurnace();
         FurnaceSparkTrigger spark = furnace.GetComponent<FurnaceSparkTrigger>();
         AudioSource creak = furnace.furnacedooropen.GetComponent<AudioSource>();
+        furnace.FurnaceInfo.SetActive(false);
+        furnace.OreInfo.SetActive(false);
         Frame();
 
         furnace.opendoor();
@@ -837,6 +839,11 @@ public class CraftingTests : GameTest
         Assert.Equal("FURNACEDOORCLOSE", furnace.Blacksmith.GetComponent<Animation>().playing);
         Assert.True(fpsCamera.enabled);
         NotShown(spark.FurnaceCamera);
+        furnace.showFurnaceInfo();
+        furnace.showOreInfo();
+        Shown(furnace.FurnaceInfo, furnace.OreInfo);
+        furnace.closeFurnaceInfo();
+        NotShown(furnace.FurnaceInfo);
     }
 
     // --- 7. The workbench ---
