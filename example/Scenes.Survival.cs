@@ -123,9 +123,9 @@ public static partial class Scenes
             fresh.AirBar = air.statusImage.gameObject;
             fresh.AirTxt = air.statusText.gameObject;
             fresh.SimpleStatusBar = airFrame;
-            // The check also floats the pickup truck (the vehicles' part): a body on the shore here.
-            fresh.pickup = Make<Rigidbody>("pickup", lake.transform).gameObject;
-            fresh.pickup.transform.position = new Vector3(-70f, 1f, 60f);
+            // The check also floats the pickup truck (the vehicles' part) when it drives in.
+            fresh.pickup = GameObject.Find("Pickup");
+            fresh.EnterTrigger = GameObject.Find("EnterTrigger");
             // The lake's check is set for a swimmer in the Inspector (no script sets the flag).
             fresh.playerinwater = true;
             Wire(fresh);

@@ -166,12 +166,12 @@ public static partial class Scenes
         BuildCamp(game);
         PauseGame pause = BuildMenus(game);
 
+        BuildVehicles(game);
         BuildSurvival(game);
         BuildGathering(game);
         BuildCrafting(game);
         BuildBuilding(game);
         BuildMissions(game);
-        BuildVehicles(game);
         BuildWeapons(game);
 
         // What the areas left unset: panels, sounds and markers whose only role is to exist.
