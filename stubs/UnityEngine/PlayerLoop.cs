@@ -1,7 +1,7 @@
 // Engine stand-in, host side: the frame loop Unity runs. PlayerLoop.Tick is one frame:
 // pending Awake/OnEnable/Start, FixedUpdate, Update, Invoke timers and coroutines, LateUpdate,
-// end-of-frame coroutines, destroys and scene loads; then Time moves on. Unity needs none of this
-// API; it exists so that the start and the tests can do Unity's part.
+// OnGUI, end-of-frame coroutines, destroys and scene loads; then Time moves on. Unity needs none
+// of this API; it exists so that the start and the tests can do Unity's part.
 using System;
 using System.Collections.Generic;
 using System.Reflection;
@@ -23,7 +23,7 @@ namespace UnityEngine
 
         sealed class Callbacks
         {
-            public Action FixedUpdate, Update, LateUpdate;
+            public Action FixedUpdate, Update, LateUpdate, OnGUI;
         }
 
         static readonly List<GameObject> s_Objects = new List<GameObject>();
@@ -83,6 +83,10 @@ namespace UnityEngine
                 foreach (MonoBehaviour mb in LiveSnapshot())
                     if (IsRunning(mb))
                         Run(s_Callbacks[mb].LateUpdate);
+
+                foreach (MonoBehaviour mb in LiveSnapshot())
+                    if (IsRunning(mb))
+                        Run(s_Callbacks[mb].OnGUI);
 
                 ResumeCoroutines(true, false);
                 RunDestroys();
@@ -225,7 +229,8 @@ namespace UnityEngine
                         {
                             FixedUpdate = Bind(mb, "FixedUpdate"),
                             Update = Bind(mb, "Update"),
-                            LateUpdate = Bind(mb, "LateUpdate")
+                            LateUpdate = Bind(mb, "LateUpdate"),
+                            OnGUI = Bind(mb, "OnGUI")
                         };
                         s_Live.Add(mb);
                     }

@@ -41,6 +41,12 @@ public class vp_DamageHandler : MonoBehaviour
                 Instantiate(spawn, transform.position, transform.rotation);
         Destroy(gameObject);
     }
+
+    /// <summary>Dies on behalf of who caused it and who that one acted for (a grenade's timer sends it).</summary>
+    public void DieBySources(Transform[] sourceAndOriginalSource)
+    {
+        Die();
+    }
 }
 
 public class vp_FPPlayerDamageHandler : vp_DamageHandler
