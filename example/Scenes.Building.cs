@@ -38,9 +38,6 @@ public static partial class Scenes
         placement.enabled = false;
         BasicInteraction interaction = camera.GetComponent<BasicInteraction>() ?? camera.AddComponent<BasicInteraction>();
         interaction.Layers = 1;
-        // The player's body on the Ignore Raycast layer: the hand key's ray starts inside it. (Unity's
-        // rays pass out of the collider they start in; the engine stand-in's stop there, at 0.)
-        game.Player.layer = 2;
 
         // The build menu: the HUD's "BuildMenu" (shown with the builder's hammer) holds the build
         // button, the radial menu of the four sets and the close button of an open set.

@@ -174,7 +174,7 @@ namespace UnityEngine
         public static Object[] FindObjectsOfType(Type type)
         {
             List<Object> result = new List<Object>();
-            foreach (GameObject go in PlayerLoop.Objects())
+            foreach (GameObject go in PlayerLoop.Live)
             {
                 if (!go.activeInHierarchy)
                     continue;
@@ -470,7 +470,7 @@ namespace UnityEngine
         public static GameObject Find(string name)
         {
             string[] path = name.Trim('/').Split('/');
-            foreach (GameObject go in PlayerLoop.Objects())
+            foreach (GameObject go in PlayerLoop.Live)
             {
                 if (go.name != path[path.Length - 1] || !go.activeInHierarchy)
                     continue;
@@ -494,7 +494,7 @@ namespace UnityEngine
 
         public static GameObject FindGameObjectWithTag(string tag)
         {
-            foreach (GameObject go in PlayerLoop.Objects())
+            foreach (GameObject go in PlayerLoop.Live)
                 if (go.m_Tag == tag && go.activeInHierarchy)
                     return go;
             return null;
@@ -503,7 +503,7 @@ namespace UnityEngine
         public static GameObject[] FindGameObjectsWithTag(string tag)
         {
             List<GameObject> result = new List<GameObject>();
-            foreach (GameObject go in PlayerLoop.Objects())
+            foreach (GameObject go in PlayerLoop.Live)
                 if (go.m_Tag == tag && go.activeInHierarchy)
                     result.Add(go);
             return result.ToArray();

@@ -1,7 +1,8 @@
 // Engine stand-in: colliders, Rigidbody and Physics.Raycast. Nothing is simulated: a Rigidbody is
 // plain state (AddForce changes its velocity), trigger and collision messages come from the host
 // as Unity's physics would send them, and Raycast tests the bounds of active, enabled colliders
-// (BoxCollider center/size, SphereCollider radius, any other collider a unit box), nearest first.
+// (BoxCollider center/size, SphereCollider radius, any other collider a unit box), nearest first;
+// as in Unity, a collider the ray starts inside is not hit.
 using System;
 using System.Collections.Generic;
 
@@ -67,9 +68,10 @@ namespace UnityEngine
                 }
                 tMax = Math.Min(tMax, t2);
             }
-            if (tMax < 0f || tMin > tMax)
+            // A ray that starts inside a collider does not hit it, as in Unity.
+            if (tMin < 0f || tMin > tMax)
                 return false;
-            float t = Math.Max(tMin, 0f);
+            float t = tMin;
             Vector3 hitWorld = transform.TransformPoint(o + d * t);
             distance = Vector3.Distance(ray.origin, hitWorld);
             Vector3 n = Vector3.zero;
@@ -107,13 +109,10 @@ namespace UnityEngine
             float disc = b * b - (oc.sqrMagnitude - r * r);
             if (disc < 0f)
                 return false;
-            float sq = (float)Math.Sqrt(disc);
-            float t = -b - sq;
-            if (t < 0f)
-                t = -b + sq;
+            float t = -b - (float)Math.Sqrt(disc);
             if (t < 0f)
                 return false;
-            distance = oc.sqrMagnitude <= r * r ? 0f : t;
+            distance = t;
             normal = (ray.GetPoint(distance) - c).normalized;
             return true;
         }

@@ -45,6 +45,12 @@ namespace UnityEngine
             return new List<GameObject>(s_Objects);
         }
 
+        /// <summary>The live objects themselves, for searches that change nothing while they run.</summary>
+        internal static IReadOnlyList<GameObject> Live
+        {
+            get { return s_Objects; }
+        }
+
         internal static void Register(GameObject go)
         {
             s_Objects.Add(go);

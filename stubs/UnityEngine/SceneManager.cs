@@ -27,7 +27,7 @@ namespace UnityEngine.SceneManagement
         public GameObject[] GetRootGameObjects()
         {
             List<GameObject> roots = new List<GameObject>();
-            foreach (GameObject go in PlayerLoop.Objects())
+            foreach (GameObject go in PlayerLoop.Live)
                 if (go.transform.parent == null && go.scene.m_Name == m_Name)
                     roots.Add(go);
             return roots.ToArray();
