@@ -161,6 +161,9 @@ public static partial class Scenes
         Play(0.1f);
 
         BuildingSay("the player turns to the tent and presses the hand key (E) twice");
+        BasicInteraction hand = eye.GetComponent<BasicInteraction>();
+        bool handWasOn = hand.enabled;
+        hand.enabled = true;
         eye.localRotation = Quaternion.Euler(0f, 90f, 0f);
         Play(0.1f);
         TentDoor tent = Object.FindObjectOfType<TentDoor>();
@@ -168,6 +171,7 @@ public static partial class Scenes
         BuildingSay("the tent's zip is " + (tent.open ? "open" : "shut"));
         BuildingKey(KeyCode.E);
         BuildingSay("the tent's zip is " + (tent.open ? "open" : "shut"));
+        hand.enabled = handWasOn;
 
         BuildingSay("the player looks back at the clearing and walks back");
         eye.localRotation = Quaternion.Euler(45f, 0f, 0f);

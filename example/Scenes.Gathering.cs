@@ -22,9 +22,6 @@ public static partial class Scenes
         GameObject camera = game.Player.transform.Find("FPSCamera").gameObject;
         if (camera.GetComponent<BasicInteraction>() == null)
             camera.AddComponent<BasicInteraction>().enabled = false;
-        // The player's body on the Ignore Raycast layer: the ray starts inside it. (Unity's rays pass
-        // out of the collider they start in; the engine stand-in's stop there, at 0.)
-        game.Player.layer = 2;
 
         // The bandit camp: its 12 loot slots, the barrel (slot 4) searchable for Barrelloot0.
         BanditCampsLootPickups camp = Make<BanditCampsLootPickups>("GatherBanditCamp");
