@@ -119,13 +119,6 @@ namespace UnityEngine
         [NonSerialized] internal readonly List<Coroutine> m_Coroutines = new List<Coroutine>();
         [NonSerialized] internal readonly List<PlayerLoop.InvokeTimer> m_Invokes = new List<PlayerLoop.InvokeTimer>();
 
-        public bool useGUILayout { get; set; } = true;
-
-        public static void print(object message)
-        {
-            Debug.Log(message);
-        }
-
         public Coroutine StartCoroutine(IEnumerator routine)
         {
             return Begin(routine, null);

@@ -10,10 +10,6 @@ namespace UnityEngine
 {
     public enum ForceMode { Force = 0, Impulse = 1, VelocityChange = 2, Acceleration = 5 }
 
-    public enum QueryTriggerInteraction { UseGlobal = 0, Ignore = 1, Collide = 2 }
-
-    public enum RigidbodyConstraints { None = 0, FreezeAll = 126 }
-
     public class Collider : Component
     {
         bool m_Enabled = true;
@@ -127,7 +123,6 @@ namespace UnityEngine
 
     public class MeshCollider : Collider
     {
-        public bool convex;
     }
 
     public class CharacterController : Collider
@@ -146,11 +141,6 @@ namespace UnityEngine
             return CollisionFlags.None;
         }
 
-        public bool SimpleMove(Vector3 speed)
-        {
-            Move(speed * Time.deltaTime);
-            return isGrounded;
-        }
     }
 
     public enum CollisionFlags { None = 0, Sides = 1, Above = 2, Below = 4 }
@@ -162,9 +152,6 @@ namespace UnityEngine
         public bool isKinematic;
         public bool useGravity = true;
         public float mass = 1f;
-        public float drag;
-        public float angularDrag = 0.05f;
-        public RigidbodyConstraints constraints;
 
         public void AddForce(Vector3 force)
         {
@@ -190,11 +177,6 @@ namespace UnityEngine
         public void AddForce(float x, float y, float z)
         {
             AddForce(new Vector3(x, y, z), ForceMode.Force);
-        }
-
-        public void AddRelativeForce(Vector3 force, ForceMode mode = ForceMode.Force)
-        {
-            AddForce(transform.TransformDirection(force), mode);
         }
 
         public void AddTorque(Vector3 torque)
@@ -227,22 +209,12 @@ namespace UnityEngine
             set { transform.rotation = value; }
         }
 
-        public void MovePosition(Vector3 p)
-        {
-            transform.position = p;
-        }
-
-        public void MoveRotation(Quaternion rot)
-        {
-            transform.rotation = rot;
-        }
     }
 
     public struct ContactPoint
     {
         public Vector3 point;
         public Vector3 normal;
-        public Collider thisCollider;
         public Collider otherCollider;
     }
 
@@ -282,8 +254,6 @@ namespace UnityEngine
     public static class Physics
     {
         public const int DefaultRaycastLayers = ~(1 << 2);
-        public const int AllLayers = ~0;
-        public static Vector3 gravity { get; set; } = new Vector3(0f, -9.81f, 0f);
 
         public static RaycastHit[] RaycastAll(Ray ray, float maxDistance = Mathf.Infinity, int layerMask = DefaultRaycastLayers)
         {

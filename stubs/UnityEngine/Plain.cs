@@ -16,11 +16,8 @@ namespace UnityEngine
     {
         public AudioClip clip;
         public float volume = 1f;
-        public float pitch = 1f;
         public bool loop;
-        public bool mute;
         public bool playOnAwake = true;
-        public float spatialBlend;
 
         [NonSerialized] AudioClip m_LastOneShot;
 
@@ -38,11 +35,6 @@ namespace UnityEngine
         }
 
         public void Play(ulong delay)
-        {
-            isPlaying = true;
-        }
-
-        public void PlayDelayed(float delay)
         {
             isPlaying = true;
         }
@@ -106,7 +98,6 @@ namespace UnityEngine
     public class Animation : Behaviour
     {
         public AnimationClip clip;
-        public bool playAutomatically = true;
         public WrapMode wrapMode;
 
         [NonSerialized] readonly Dictionary<string, AnimationState> m_States = new Dictionary<string, AnimationState>();
@@ -156,14 +147,6 @@ namespace UnityEngine
                 playing = null;
         }
 
-        public bool IsPlaying(string name)
-        {
-            return playing == name;
-        }
-    }
-
-    public class RuntimeAnimatorController : Object
-    {
     }
 
     /// <summary>Animator: parameters and the last state played are held, nothing is animated.</summary>
@@ -171,8 +154,6 @@ namespace UnityEngine
     {
         [NonSerialized] readonly Dictionary<int, object> m_Parameters = new Dictionary<int, object>();
 
-        public RuntimeAnimatorController runtimeAnimatorController;
-        public bool applyRootMotion;
         public float speed = 1f;
 
         public string playing { get; private set; }
@@ -200,10 +181,8 @@ namespace UnityEngine
         public float GetFloat(int id) { return m_Parameters.TryGetValue(id, out object v) && v is float f ? f : 0f; }
         public void SetInteger(string name, int value) { m_Parameters[StringToHash(name)] = value; }
         public void SetInteger(int id, int value) { m_Parameters[id] = value; }
-        public int GetInteger(string name) { return m_Parameters.TryGetValue(StringToHash(name), out object v) && v is int i ? i : 0; }
         public void SetTrigger(string name) { m_Parameters[StringToHash(name)] = true; }
         public void SetTrigger(int id) { m_Parameters[id] = true; }
-        public void ResetTrigger(string name) { m_Parameters.Remove(StringToHash(name)); }
 
         public void Play(string stateName)
         {
@@ -233,13 +212,6 @@ namespace UnityEngine
         public bool loop = true;
 
         public bool isPlaying { get; private set; }
-        public bool isStopped { get { return !isPlaying; } }
-
-        public bool enableEmission
-        {
-            get { return isPlaying; }
-            set { isPlaying = value; }
-        }
 
         public void Play()
         {
@@ -270,24 +242,16 @@ namespace UnityEngine
         {
         }
 
-        public void Emit(int count)
-        {
-        }
     }
 
     public enum LightType { Spot = 0, Directional = 1, Point = 2, Area = 3 }
-
-    public enum LightShadows { None = 0, Hard = 1, Soft = 2 }
 
     public class Light : Behaviour
     {
         public float intensity = 1f;
         public float range = 10f;
-        public float spotAngle = 30f;
         public Color color = Color.white;
         public LightType type = LightType.Point;
-        public LightShadows shadows;
-        public float shadowStrength = 1f;
     }
 
     public class Shader : Object
@@ -338,12 +302,8 @@ namespace UnityEngine
         {
         }
 
-        public void SetColor(string name, Color value) { m_Properties[name] = value; }
-        public Color GetColor(string name) { return m_Properties.TryGetValue(name, out object v) && v is Color c ? c : Color.black; }
         public void SetFloat(string name, float value) { m_Properties[name] = value; }
         public float GetFloat(string name) { return m_Properties.TryGetValue(name, out object v) && v is float f ? f : 0f; }
-        public void SetTexture(string name, Texture value) { m_Properties[name] = value; }
-        public bool HasProperty(string name) { return m_Properties.ContainsKey(name); }
     }
 
     public struct Bounds
@@ -373,11 +333,6 @@ namespace UnityEngine
             set { m_Enabled = value; }
         }
 
-        public bool isVisible
-        {
-            get { return m_Enabled && gameObject.activeInHierarchy; }
-        }
-
         public Material material
         {
             get
@@ -389,22 +344,10 @@ namespace UnityEngine
             set { m_Materials = new[] { value }; }
         }
 
-        public Material sharedMaterial
-        {
-            get { return material; }
-            set { material = value; }
-        }
-
         public Material[] materials
         {
             get { return m_Materials; }
             set { m_Materials = value ?? new Material[0]; }
-        }
-
-        public Material[] sharedMaterials
-        {
-            get { return m_Materials; }
-            set { materials = value; }
         }
 
         public Bounds bounds
@@ -421,10 +364,6 @@ namespace UnityEngine
     {
     }
 
-    public class LineRenderer : Renderer
-    {
-    }
-
     public class Mesh : Object
     {
     }
@@ -432,13 +371,6 @@ namespace UnityEngine
     public class MeshFilter : Component
     {
         public Mesh mesh;
-        public Mesh sharedMesh;
-    }
-
-    public enum CameraClearFlags { Skybox = 1, SolidColor = 2, Depth = 3, Nothing = 4 }
-
-    public class RenderTexture : Texture
-    {
     }
 
     /// <summary>Camera: its settings are held; ViewportToWorldPoint works from its transform.</summary>
@@ -447,13 +379,7 @@ namespace UnityEngine
         public float fieldOfView = 60f;
         public float orthographicSize = 5f;
         public bool orthographic;
-        public float nearClipPlane = 0.3f;
-        public float farClipPlane = 1000f;
         public float depth;
-        public int cullingMask = -1;
-        public Color backgroundColor = Color.black;
-        public CameraClearFlags clearFlags = CameraClearFlags.Skybox;
-        public RenderTexture targetTexture;
 
         public static Camera main
         {
@@ -488,31 +414,12 @@ namespace UnityEngine
             return transform.position + transform.rotation * local;
         }
 
-        public Vector3 ScreenToWorldPoint(Vector3 position)
-        {
-            return ViewportToWorldPoint(new Vector3(position.x / Screen.width, position.y / Screen.height, position.z));
-        }
-
         public Ray ViewportPointToRay(Vector3 position)
         {
             Vector3 near = ViewportToWorldPoint(new Vector3(position.x, position.y, 1f));
             return new Ray(transform.position, near - transform.position);
         }
 
-        public Ray ScreenPointToRay(Vector3 position)
-        {
-            return ViewportPointToRay(new Vector3(position.x / Screen.width, position.y / Screen.height, 0f));
-        }
-
-        public Vector3 WorldToScreenPoint(Vector3 position)
-        {
-            Vector3 local = Quaternion.Inverse(transform.rotation) * (position - transform.position);
-            float halfHeight = orthographic ? orthographicSize : local.z * Mathf.Tan(fieldOfView * 0.5f * Mathf.Deg2Rad);
-            float halfWidth = halfHeight * aspect;
-            if (halfHeight == 0f)
-                return new Vector3(Screen.width * 0.5f, Screen.height * 0.5f, local.z);
-            return new Vector3((local.x / halfWidth * 0.5f + 0.5f) * Screen.width, (local.y / halfHeight * 0.5f + 0.5f) * Screen.height, local.z);
-        }
     }
 
     public class Skybox : Behaviour
@@ -520,22 +427,11 @@ namespace UnityEngine
         public Material material;
     }
 
-    public class Flare : Object
-    {
-    }
-
-    public enum FogMode { Linear = 1, Exponential = 2, ExponentialSquared = 3 }
-
     public static class RenderSettings
     {
         public static Rendering.AmbientMode ambientMode { get; set; } = Rendering.AmbientMode.Skybox;
-        public static Color ambientLight { get; set; } = Color.grey;
-        public static Color ambientSkyColor { get; set; } = Color.grey;
-        public static float ambientIntensity { get; set; } = 1f;
-        public static bool fog { get; set; }
         public static Color fogColor { get; set; } = Color.grey;
         public static float fogDensity { get; set; } = 0.01f;
-        public static FogMode fogMode { get; set; } = FogMode.ExponentialSquared;
         public static float reflectionIntensity { get; set; } = 1f;
         public static Material skybox { get; set; }
         public static Light sun { get; set; }
@@ -549,17 +445,10 @@ namespace UnityEngine
         {
         }
 
-        public static void DrawWireCube(Vector3 center, Vector3 size)
-        {
-        }
-
         public static void DrawLine(Vector3 from, Vector3 to)
         {
         }
 
-        public static void DrawCube(Vector3 center, Vector3 size)
-        {
-        }
     }
 
     public class Font : Object
@@ -628,11 +517,6 @@ namespace UnityEngine
 
         public TreeInstance[] treeInstances = new TreeInstance[0];
 
-        public int treeInstanceCount
-        {
-            get { return treeInstances.Length; }
-        }
-
         public Vector3 size = new Vector3(1000f, 600f, 1000f);
 
         public int[,] GetDetailLayer(int xBase, int yBase, int width, int height, int layer)
@@ -659,31 +543,17 @@ namespace UnityEngine
 
     public class DetailPrototype
     {
-        public GameObject prototype;
-        public Texture2D prototypeTexture;
     }
 
     public struct TreeInstance
     {
         public Vector3 position;
-        public float widthScale;
-        public float heightScale;
-        public int prototypeIndex;
     }
 
     public class Terrain : Behaviour
     {
         public TerrainData terrainData;
 
-        public static Terrain activeTerrain
-        {
-            get { return Object.FindObjectOfType<Terrain>(); }
-        }
-
-        public float SampleHeight(Vector3 worldPosition)
-        {
-            return transform.position.y;
-        }
     }
 
     public class ScriptableObject : Object

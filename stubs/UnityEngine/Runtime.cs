@@ -20,12 +20,8 @@ namespace UnityEngine
         public static float unscaledTime { get; private set; }
         public static float unscaledDeltaTime { get; private set; }
         public static float realtimeSinceStartup { get { return unscaledTime; } }
-        public static float timeSinceLevelLoad { get { return time - LevelLoadTime; } }
-        public static float fixedTime { get { return time; } }
         public static int frameCount { get; private set; }
         public static float fixedDeltaTime { get; set; } = 0.02f;
-        public static float maximumDeltaTime { get; set; } = 0.3333333f;
-        public static float smoothDeltaTime { get { return deltaTime; } }
         internal static float LevelLoadTime { get; set; }
 
         /// <summary>Scaled seconds of this frame; inside FixedUpdate, the fixed step.</summary>
@@ -53,7 +49,7 @@ namespace UnityEngine
             frameCount++;
             unscaledDeltaTime = realDelta;
             unscaledTime += realDelta;
-            s_DeltaTime = Math.Min(realDelta, maximumDeltaTime) * s_TimeScale;
+            s_DeltaTime = realDelta * s_TimeScale;
             time += s_DeltaTime;
         }
 
@@ -93,10 +89,6 @@ namespace UnityEngine
         static readonly Dictionary<string, float> s_Axes = new Dictionary<string, float>();
 
         public static Vector3 mousePosition { get; set; }
-        public static bool anyKey { get { return s_Held.Count > 0; } }
-        public static bool anyKeyDown { get { return s_Down.Count > 0; } }
-        public static bool touchSupported { get { return false; } }
-        public static int touchCount { get { return 0; } }
 
         static string Key(KeyCode key) { return "key:" + key; }
         static string Button(string name) { return "button:" + name; }
@@ -160,9 +152,6 @@ namespace UnityEngine
         public static bool GetButton(string buttonName) { return s_Held.Contains(Button(buttonName)); }
         public static bool GetButtonDown(string buttonName) { return s_Down.Contains(Button(buttonName)); }
         public static bool GetButtonUp(string buttonName) { return s_Up.Contains(Button(buttonName)); }
-        public static bool GetMouseButton(int button) { return GetKey(KeyCode.Mouse0 + button); }
-        public static bool GetMouseButtonDown(int button) { return GetKeyDown(KeyCode.Mouse0 + button); }
-        public static bool GetMouseButtonUp(int button) { return GetKeyUp(KeyCode.Mouse0 + button); }
 
         public static float GetAxis(string axisName)
         {
@@ -332,8 +321,6 @@ namespace UnityEngine
         }
     }
 
-    public enum LogType { Error = 0, Assert = 1, Warning = 2, Log = 3, Exception = 4 }
-
     public static class Debug
     {
         public static void Log(object message) { Console.WriteLine(message); }
@@ -349,21 +336,10 @@ namespace UnityEngine
         public static void DrawRay(Vector3 start, Vector3 dir, Color color) { }
     }
 
-    public enum RuntimePlatform { WindowsPlayer = 2, Android = 11, IPhonePlayer = 8, LinuxPlayer = 13 }
-
     public static class Application
     {
         public static bool isPlaying { get { return true; } }
-        public static bool isEditor { get { return false; } }
-        public static bool isMobilePlatform { get { return true; } }
-        public static RuntimePlatform platform { get { return RuntimePlatform.Android; } }
-        public static string persistentDataPath { get { return Directory.GetCurrentDirectory(); } }
-        public static string dataPath { get { return Directory.GetCurrentDirectory(); } }
-        public static string version { get { return "1.0"; } }
         public static int targetFrameRate { get; set; } = -1;
-        public static bool runInBackground { get; set; }
-        public static string loadedLevelName { get { return SceneManagement.SceneManager.GetActiveScene().name; } }
-        public static int loadedLevel { get { return SceneManagement.SceneManager.GetActiveScene().buildIndex; } }
 
         /// <summary>Prints the address; the stand-in opens nothing.</summary>
         public static void OpenURL(string url)
@@ -415,13 +391,6 @@ namespace UnityEngine
     {
         public static int width { get; set; } = 1280;
         public static int height { get; set; } = 720;
-        public static float dpi { get { return 320f; } }
-        public static int sleepTimeout { get; set; }
     }
 
-    public static class SleepTimeout
-    {
-        public const int NeverSleep = -1;
-        public const int SystemSetting = -2;
-    }
 }

@@ -17,21 +17,7 @@ namespace UnityEngine.SceneManagement
 
         public string name { get { return m_Name; } }
         public int buildIndex { get { return m_BuildIndex; } }
-        public bool isLoaded { get { return m_Loaded; } }
 
-        public bool IsValid()
-        {
-            return m_Name != null;
-        }
-
-        public GameObject[] GetRootGameObjects()
-        {
-            List<GameObject> roots = new List<GameObject>();
-            foreach (GameObject go in PlayerLoop.Live)
-                if (go.transform.parent == null && go.scene.m_Name == m_Name)
-                    roots.Add(go);
-            return roots.ToArray();
-        }
     }
 
     public static class SceneManager
@@ -43,11 +29,6 @@ namespace UnityEngine.SceneManagement
         public static readonly List<string> BuildSettings = new List<string>();
 
         public static event Action<Scene, LoadSceneMode> sceneLoaded;
-
-        public static int sceneCountInBuildSettings
-        {
-            get { return BuildSettings.Count; }
-        }
 
         public static Scene GetActiveScene()
         {

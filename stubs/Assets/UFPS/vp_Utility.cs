@@ -45,12 +45,6 @@ public static class vp_GlobalEvent<T, U, V>
         list.Add(callback);
     }
 
-    public static void Unregister(string name, Action<T, U, V> callback)
-    {
-        if (s_Callbacks.TryGetValue(name, out List<Action<T, U, V>> list))
-            list.Remove(callback);
-    }
-
     /// <summary>Calls every callback registered under name; none registered is no error.</summary>
     public static void Send(string name, T arg1, U arg2, V arg3)
     {
