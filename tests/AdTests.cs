@@ -13,14 +13,6 @@ using static Scene;
 /// </summary>
 public class AdTests : GameTest
 {
-    static string Printed(Action action)
-    {
-        TextWriter console = Console.Out;
-        StringWriter printed = new StringWriter();
-        Console.SetOut(printed);
-        try { action(); } finally { Console.SetOut(console); }
-        return printed.ToString();
-    }
 
     static string PrintedWhile(float seconds)
     {

@@ -26,4 +26,21 @@ public abstract class GameTest : IDisposable
         PlayerLoop.Reset();
         File.Delete(PrefsFile);
     }
+
+    /// <summary>What the game prints (the ads shown, the store's answers) while the action runs.</summary>
+    protected static string Printed(Action action)
+    {
+        TextWriter console = Console.Out;
+        StringWriter printed = new StringWriter();
+        Console.SetOut(printed);
+        try
+        {
+            action();
+        }
+        finally
+        {
+            Console.SetOut(console);
+        }
+        return printed.ToString();
+    }
 }

@@ -27,22 +27,6 @@ public class MenuTests : GameTest
         PlayerLoop.Tick(0.02f);
     }
 
-    /// <summary>What the ad stand-ins print while the action runs.</summary>
-    static string Printed(Action action)
-    {
-        TextWriter console = Console.Out;
-        StringWriter printed = new StringWriter();
-        Console.SetOut(printed);
-        try
-        {
-            action();
-        }
-        finally
-        {
-            Console.SetOut(console);
-        }
-        return printed.ToString();
-    }
 
     static GameObject[] Objects(string name, int count) => Enumerable.Range(0, count).Select(i => Make(name + i)).ToArray();
 

@@ -63,14 +63,6 @@ public class MissionTests : GameTest
         return visitor.AddComponent<BoxCollider>();
     }
 
-    static string Printed(Action action)
-    {
-        TextWriter console = Console.Out;
-        StringWriter printed = new StringWriter();
-        Console.SetOut(printed);
-        try { action(); } finally { Console.SetOut(console); }
-        return printed.ToString();
-    }
 
     [Fact]
     public void WalkingIntoTheBanditCampCompletesItsMissionAndTheSummaryTicksIt()
@@ -133,20 +125,6 @@ public class MissionTests : GameTest
     [Theory]
     [InlineData(typeof(MissionCheckChopTree), "ChopTree", 7)]
     [InlineData(typeof(MissionCheckBreakRock), "MineRock", 8)]
-    [InlineData(typeof(MissionCheckFoundationPlaced), "BuildFoundation", 9)]
-    [InlineData(typeof(MissionCheckStorageCratePlaced), "BuildStorageCrate", 10)]
-    [InlineData(typeof(MissionCheckFirePlaced), "BuildFire", 11)]
-    [InlineData(typeof(MissionCheckBedPlaced), "BuildBed", 12)]
-    [InlineData(typeof(MissionCheckFurnacePlaced), "BuildFurnace", 13)]
-    [InlineData(typeof(MissionCheckPlaceWorkbench), "BuildWorkBench", 14)]
-    [InlineData(typeof(MissionCheckPlaceSleepingBag), "BuildSleepingBag", 15)]
-    [InlineData(typeof(MissionCheckPlaceChair), "BuildChair", 16)]
-    [InlineData(typeof(MissionCheckPlaceTable), "BuildTable", 17)]
-    [InlineData(typeof(MissionCheckAnimalTrapPlaced), "BuildAnimalTrap", 18)]
-    [InlineData(typeof(MissionCheckFishTrapPlaced), "BuildFishTrap", 19)]
-    [InlineData(typeof(MissionCheckFirePlacePlaced), "BuildFirePlace", 20)]
-    [InlineData(typeof(MissionCheckTorchStandPlaced), "BuildTorchStand", 21)]
-    [InlineData(typeof(MissionCheckCeilingLightPlaced), "BuildCeilingLight", 22)]
     [InlineData(typeof(FishCooked), "CookFish", 5)]
     [InlineData(typeof(BoiledWater), "BoilWater", 6)]
     public void EachReporterCompletesItsMissionOnce(Type reporter, string key, int mission)

@@ -60,14 +60,6 @@ public class ShopTests : GameTest
         return visitor.AddComponent<BoxCollider>();
     }
 
-    static string Printed(Action action)
-    {
-        TextWriter console = Console.Out;
-        StringWriter printed = new StringWriter();
-        Console.SetOut(printed);
-        try { action(); } finally { Console.SetOut(console); }
-        return printed.ToString();
-    }
 
     // ---- Job 2: the coin shop
 
