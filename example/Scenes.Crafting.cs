@@ -32,12 +32,12 @@ public static partial class Scenes
     // holds, a dirty bottle boils into the purified one, the kit's empty bottle fills in water.
     static void CraftingItems(Items items)
     {
-        CraftingBody(items.Add("Bow Drill", 60), "BowDrill");
-        GameObject raw = CraftingBody(items.Add("Raw Meat", 61), "Rawmeat");
-        items.Add("Cooked Meat", 62);
-        GameObject dirty = CraftingBody(items.Add("Dirty Water Bottle", 63), "Dirtybtl");
-        items.Add("Charcoal", 64);
-        CraftingBody(items.Add("Gunpowder", 65), "gunpowder", true);
+        CraftingBody(items.Add("Bow Drill", 70), "BowDrill");
+        GameObject raw = CraftingBody(items.Add("Raw Meat", 71), "Rawmeat");
+        items.Add("Cooked Meat", 72);
+        GameObject dirty = CraftingBody(items.Add("Dirty Water Bottle", 73), "Dirtybtl");
+        items.Add("Charcoal", 74);
+        CraftingBody(items.Add("Gunpowder", 75), "gunpowder", true);
         CraftingBody(items["Metal"], "metalscrap", true);
 
         IsFoodOnTheCampfire cook = raw.AddComponent<IsFoodOnTheCampfire>();
@@ -127,8 +127,8 @@ public static partial class Scenes
         Items items = game.Items;
         cooking.rMeat = items["Raw Meat"];
         cooking.Meat = items["Cooked Meat"];
-        cooking.rFish = items.Add("Raw Fish", 66);
-        cooking.Fish = items.Add("Cooked Fish", 67);
+        cooking.rFish = items.Add("Raw Fish", 76);
+        cooking.Fish = items.Add("Cooked Fish", 60);
         cooking.dWater = items["Dirty Water Bottle"];
         cooking.Water = items["Water Bottle"];
         cooking.Log = items["Wood Log"];
