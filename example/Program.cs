@@ -75,8 +75,4 @@ public static class Program
         Say("the game has ended");
     }
 
-    static void Say(string what)
-    {
-        Console.WriteLine("-- " + what);
-    }
 }

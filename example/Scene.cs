@@ -123,6 +123,21 @@ public static class Scene
         GameObject.Find(trigger).SendMessage(enter ? "OnTriggerEnter" : "OnTriggerExit", player, SendMessageOptions.DontRequireReceiver);
     }
 
+    /// <summary>A line for what the player does, between the printed texts.</summary>
+    public static void Say(string what)
+    {
+        Console.WriteLine("-- " + what);
+    }
+
+    /// <summary>The player pressing a key: held for one frame, let go in the next.</summary>
+    public static void Press(KeyCode key)
+    {
+        Input.SetKey(key, true);
+        PlayerLoop.Tick(0.02f);
+        Input.SetKey(key, false);
+        PlayerLoop.Tick(0.02f);
+    }
+
     /// <summary>The game running for that many seconds, in frames of 0.02 s, until it quits.</summary>
     public static void Play(float seconds)
     {

@@ -113,7 +113,7 @@ public static partial class Scenes
         Vector3 from = player.position;
         Quaternion facing = player.rotation, look = eye.localRotation;
 
-        BuildingSay("the player walks to the clearing and chops the wood pile with the axe");
+        Say("the player walks to the clearing and chops the wood pile with the axe");
         player.position = BuildingSite + Vector3.up;
         player.rotation = Quaternion.identity;
         eye.localRotation = Quaternion.identity;
@@ -126,54 +126,54 @@ public static partial class Scenes
             Play(0.5f);
         }
 
-        BuildingSay("the player opens the build menu and the wood set, looks down at the ground and presses E");
+        Say("the player opens the build menu and the wood set, looks down at the ground and presses E");
         eye.localRotation = Quaternion.Euler(45f, 0f, 0f);
         Click("BuildButton");
         Play(0.1f);
         Click("WoodSetButton");
         Play(0.1f);
-        BuildingKey(KeyCode.E);
-        BuildingSay("the player places the foundation (Mouse0)");
-        BuildingKey(KeyCode.Mouse0);
-        BuildingSay("foundations on the clearing: " + BuildingPlaced("Wood Foundation") + "; the foundation mission's panel: "
+        Press(KeyCode.E);
+        Say("the player places the foundation (Mouse0)");
+        Press(KeyCode.Mouse0);
+        Say("foundations on the clearing: " + BuildingPlaced("Wood Foundation") + "; the foundation mission's panel: "
             + (game.Missions.MissionSucces[9].activeSelf ? "shown" : "not shown"));
         Click("FoundationMissionCloseButton");
         Play(0.1f);
 
-        BuildingSay("the player cancels (Mouse1), switches to destruction (R) and removes the foundation (Mouse0)");
-        BuildingKey(KeyCode.Mouse1);
-        BuildingKey(KeyCode.R);
-        BuildingKey(KeyCode.Mouse0);
+        Say("the player cancels (Mouse1), switches to destruction (R) and removes the foundation (Mouse0)");
+        Press(KeyCode.Mouse1);
+        Press(KeyCode.R);
+        Press(KeyCode.Mouse0);
         Play(0.1f);
-        BuildingSay("foundations on the clearing: " + BuildingPlaced("Wood Foundation"));
+        Say("foundations on the clearing: " + BuildingPlaced("Wood Foundation"));
 
-        BuildingSay("the player goes back to the sets, opens the survival set, lists it (I) and picks the furnace");
+        Say("the player goes back to the sets, opens the survival set, lists it (I) and picks the furnace");
         Click("WoodBackButton");
         Play(0.1f);
         Click("SurvivalSetButton");
         Play(0.1f);
-        BuildingKey(KeyCode.I);
+        Press(KeyCode.I);
         foreach (UISelectionMenuSlot slot in Object.FindObjectsOfType<UISelectionMenuSlot>())
             if (slot.Title.text == "Furnace")
                 slot.Handle.onClick.Invoke();
-        BuildingKey(KeyCode.E);
+        Press(KeyCode.E);
         Click("BuildCloseButton");
         Play(0.1f);
 
-        BuildingSay("the player turns to the tent and presses the hand key (E) twice");
+        Say("the player turns to the tent and presses the hand key (E) twice");
         BasicInteraction hand = eye.GetComponent<BasicInteraction>();
         bool handWasOn = hand.enabled;
         hand.enabled = true;
         eye.localRotation = Quaternion.Euler(0f, 90f, 0f);
         Play(0.1f);
         TentDoor tent = Object.FindObjectOfType<TentDoor>();
-        BuildingKey(KeyCode.E);
-        BuildingSay("the tent's zip is " + (tent.open ? "open" : "shut"));
-        BuildingKey(KeyCode.E);
-        BuildingSay("the tent's zip is " + (tent.open ? "open" : "shut"));
+        Press(KeyCode.E);
+        Say("the tent's zip is " + (tent.open ? "open" : "shut"));
+        Press(KeyCode.E);
+        Say("the tent's zip is " + (tent.open ? "open" : "shut"));
         hand.enabled = handWasOn;
 
-        BuildingSay("the player looks back at the clearing and walks back");
+        Say("the player looks back at the clearing and walks back");
         eye.localRotation = Quaternion.Euler(45f, 0f, 0f);
         Play(0.1f);
         eye.localRotation = look;
@@ -222,15 +222,6 @@ public static partial class Scenes
         return manager;
     }
 
-    /// <summary>The player pressing and releasing a key.</summary>
-    static void BuildingKey(KeyCode key)
-    {
-        Input.SetKey(key, true);
-        PlayerLoop.Tick(0.02f);
-        Input.SetKey(key, false);
-        PlayerLoop.Tick(0.02f);
-    }
-
     static int BuildingPlaced(string name)
     {
         int count = 0;
@@ -240,8 +231,4 @@ public static partial class Scenes
         return count;
     }
 
-    static void BuildingSay(string what)
-    {
-        System.Console.WriteLine("-- " + what);
-    }
 }

@@ -168,25 +168,25 @@ public static partial class Scenes
         CampFireCookingInventory cooking = GameObject.Find("CampCook").GetComponent<CampFireCookingInventory>();
         GameObject ash = GameObject.Find("CraftingFire").GetComponent<FireBurning>().Ashpile;
 
-        CraftingSay("the player shoots a deer by the crafting camp");
+        Say("the player shoots a deer by the crafting camp");
         GameObject.Find("CraftingDeer").SendMessage("Damage", 100f);
         Play(1f);
-        CraftingSay("the player fills the kit's empty bottle in the sea");
+        Say("the player fills the kit's empty bottle in the sea");
         CraftingDrop(game, "Empty Water Bottle", "SeaShore");
         Play(1f);
 
-        CraftingSay("the player works the bow drill lying at the camp in the fire pit");
+        Say("the player works the bow drill lying at the camp in the fire pit");
         Walk("CraftingFirePit", true);
         Play(1f);
         CraftingFall(GameObject.Find("CraftingBowDrill"), "CraftingFirePit");
         Play(0.5f);
-        CraftingSay("the player drops raw meat on the fire, then the pot and the dirty bottle");
+        Say("the player drops raw meat on the fire, then the pot and the dirty bottle");
         CraftingDrop(game, "Raw Meat", "CraftingFire");
         CraftingFall(GameObject.Find("CraftingMetalPot"), "CraftingFire");
         CraftingDrop(game, "Dirty Water Bottle", "CraftingFire");
         Play(0.5f);
 
-        CraftingSay("at the workbench the player drops gunpowder and metal and crafts pistol ammo");
+        Say("at the workbench the player drops gunpowder and metal and crafts pistol ammo");
         CraftingFall(GameObject.Find("CampBenchGunpowder1"), "CampBenchDropOff");
         CraftingFall(GameObject.Find("CampBenchGunpowder2"), "CampBenchDropOff");
         CraftingDrop(game, "Metal", "CampBenchDropOff");
@@ -194,7 +194,7 @@ public static partial class Scenes
         Click("CampBenchCreatePistolAmmo");
         Click("CampBenchCloseCraftMenu");
 
-        CraftingSay("at the cooking fire the player opens the panel, drops raw meat in, lights it and waits");
+        Say("at the cooking fire the player opens the panel, drops raw meat in, lights it and waits");
         Walk("CampCook", true);
         Click("CampCookOpenButton");
         CraftingDrop(game, "Raw Meat", "CampCook");
@@ -203,20 +203,20 @@ public static partial class Scenes
         Click("CampCookCookedMeat0");
         GameObject boiled = game.Missions.MissionSucces[6];
         CraftingUntil(() => boiled.activeSelf, 15f);
-        CraftingSay("the water has boiled; MissionSuccess6 shown: " + boiled.activeSelf + "; saved coins " + PlayerPrefs.GetInt("PLAYER_COINS"));
+        Say("the water has boiled; MissionSuccess6 shown: " + boiled.activeSelf + "; saved coins " + PlayerPrefs.GetInt("PLAYER_COINS"));
         if (boiled.activeSelf)
             Click("CloseMissionSuccess6");
         CraftingUntil(() => GameObject.Find("Cooked Meat") != null, 15f);
-        CraftingSay("cooked meat lies on the campfire: " + (GameObject.Find("Cooked Meat") != null));
+        Say("cooked meat lies on the campfire: " + (GameObject.Find("Cooked Meat") != null));
 
         CraftingUntil(() => cooking.CharcoalButtons[0].activeSelf, 20f);
-        CraftingSay("the player takes a log's charcoal and puts the cooking fire out");
+        Say("the player takes a log's charcoal and puts the cooking fire out");
         Click("CampCookCharcoal0");
         Click("CampCookExtinguishButton");
         Click("CampCookCloseButton");
         Walk("CampCook", false);
         CraftingUntil(() => ash.activeSelf, 15f);
-        CraftingSay("the campfire has burnt down to ash: " + ash.activeSelf);
+        Say("the campfire has burnt down to ash: " + ash.activeSelf);
     }
 
     // An item's body: its tag, a collider, a rigidbody and (binned) the bin that takes it.
@@ -259,7 +259,7 @@ public static partial class Scenes
         int id = prefab.GetComponent<UI_Item>().itemID;
         if (game.Inventory.CountItem(id) == 0)
         {
-            CraftingSay("the player holds no " + item);
+            Say("the player holds no " + item);
             return;
         }
         game.Inventory.DecreaseItem(id, 1);
@@ -287,8 +287,4 @@ public static partial class Scenes
         return go;
     }
 
-    static void CraftingSay(string what)
-    {
-        Console.WriteLine("-- " + what);
-    }
 }

@@ -98,30 +98,31 @@ public static partial class Scenes
     static partial void PlayGathering(GameScene game)
     {
         GameObject player = game.Player;
-        GatherSay("the player walks into the bandit camp, faces the barrel and presses the hand key (E)");
+        Say("the player walks into the bandit camp, faces the barrel and presses the hand key (E)");
         GatherStand(player, GameObject.Find("GatherBanditCamp").transform.position);
         BasicInteraction hand = player.GetComponentInChildren<BasicInteraction>();
         bool handWasOn = hand.enabled;
         hand.enabled = true;
         Play(0.1f);
-        GatherKey(KeyCode.E);
-        GatherSay("the barrel is " + (GameObject.Find("GatherCampBarrel") == null ? "emptied and gone" : "still there"));
+        Press(KeyCode.E);
+        Play(0.1f);
+        Say("the barrel is " + (GameObject.Find("GatherCampBarrel") == null ? "emptied and gone" : "still there"));
         Play(5.5f);
 
-        GatherSay("in the old mine the player walks up to a crate and taps the hand button");
+        Say("in the old mine the player walks up to a crate and taps the hand button");
         GatherStand(player, GameObject.Find("GatherMineCrate").transform.position);
         Walk("GatherMineCrate", true);
         Click("GatherMineHandButton");
         Play(0.1f);
-        GatherSay("the crate is " + (GameObject.Find("GatherMineCrate") == null ? "emptied and gone" : "still there"));
+        Say("the crate is " + (GameObject.Find("GatherMineCrate") == null ? "emptied and gone" : "still there"));
         Play(5.5f);
 
-        GatherSay("the player strikes the rock bare-handed, then wields the pickaxe and strikes three times");
+        Say("the player strikes the rock bare-handed, then wields the pickaxe and strikes three times");
         GatherStand(player, GameObject.Find("GatherMineRock").transform.position + new Vector3(0f, 0f, -1.5f));
         Walk("GatherRockSpot", true);
         vp_DamageHandler rock = GameObject.Find("GatherMineRock").GetComponent<vp_DamageHandler>();
         GatherHit("GatherRockSpot", rock, 10f);
-        GatherSay("the rock holds: health " + rock.CurrentHealth);
+        Say("the rock holds: health " + rock.CurrentHealth);
         // The pickaxe in hand: its wielding (a weapon event of the player asset) sets the tool flag.
         game.Canvas.GetComponent<WeaponsToolsChecker>().pickaxe = true;
         for (int i = 0; i < 3; i++)
@@ -130,7 +131,7 @@ public static partial class Scenes
         game.Canvas.GetComponent<WeaponsToolsChecker>().pickaxe = false;
         Play(5.5f);
 
-        GatherSay("deeper in, the player shoots a cave monster dead");
+        Say("deeper in, the player shoots a cave monster dead");
         vp_DamageHandler monster = GameObject.Find("GatherCaveMonster").GetComponent<vp_DamageHandler>();
         for (int i = 0; i < 4 && monster != null; i++)
         {
@@ -139,13 +140,13 @@ public static partial class Scenes
         }
         Play(5.5f);
 
-        GatherSay("in the dark of the mine the player switches the flashlight on with F, and off 6 s later");
+        Say("in the dark of the mine the player switches the flashlight on with F, and off 6 s later");
         GkFlashlight torch = GameObject.Find("GatherFlashlight").GetComponent<GkFlashlight>();
-        GatherKey(KeyCode.F);
-        GatherSay("the flashlight is " + GatherLight(torch));
+        Press(KeyCode.F);
+        Say("the flashlight is " + GatherLight(torch));
         Play(6f);
-        GatherKey(KeyCode.F);
-        GatherSay("the flashlight is " + GatherLight(torch));
+        Press(KeyCode.F);
+        Say("the flashlight is " + GatherLight(torch));
         hand.enabled = handWasOn;
     }
 
@@ -172,16 +173,4 @@ public static partial class Scenes
         Play(0.5f);
     }
 
-    static void GatherKey(KeyCode key)
-    {
-        Input.SetKey(key, true);
-        Play(0.04f);
-        Input.SetKey(key, false);
-        Play(0.04f);
-    }
-
-    static void GatherSay(string what)
-    {
-        Console.WriteLine("-- " + what);
-    }
 }

@@ -121,45 +121,45 @@ public static partial class Scenes
         GameObject player = game.Player;
         CraftingMissions missions = game.Missions;
 
-        MissionSay("the player walks into the bandit camp");
+        Say("the player walks into the bandit camp");
         player.transform.position = GameObject.Find("BanditCamp").transform.position;
         Walk("BanditCamp", true);
         Play(0.1f);
-        MissionSay("mission panel MissionSuccess0 " + (missions.MissionSucces[0].activeSelf ? "shown" : "hidden")
+        Say("mission panel MissionSuccess0 " + (missions.MissionSucces[0].activeSelf ? "shown" : "hidden")
             + "; the saved coins are " + PlayerPrefs.GetInt("PLAYER_COINS") + "; time scale " + Time.timeScale);
         Click("CloseMissionSuccess0");
         Play(2.5f);
-        MissionSay("the player opens the mission summary");
+        Say("the player opens the mission summary");
         Click("MissionsButton");
         Play(0.1f);
-        MissionSay("ticked: " + string.Join(", ", Array.ConvertAll(Array.FindAll(missions.CompleteTicks, t => t.activeSelf), t => t.name)) + "; treasure crates " + missions.TreasureCratesFoundText.text);
+        Say("ticked: " + string.Join(", ", Array.ConvertAll(Array.FindAll(missions.CompleteTicks, t => t.activeSelf), t => t.name)) + "; treasure crates " + missions.TreasureCratesFoundText.text);
         Click("CloseMissionsButton");
         Play(0.1f);
 
-        MissionSay("the player walks to the shop, talks to the keeper and opens the shop menu");
+        Say("the player walks to the shop, talks to the keeper and opens the shop menu");
         player.transform.position = game.Shop.transform.position;
         Walk("ShopTrigger", true);
         Click("TalkToShopKeeperButton");
         Play(0.1f);
         Click("OpenShopBtn");
         Play(0.1f);
-        MissionSay("the player buys a banana");
+        Say("the player buys a banana");
         Click("ShopFoodButton");
         Click("BananaButton");
         Click("BuyBannanaCheck");
         Play(0.1f);
 
-        MissionSay("the player asks for free coins and watches the rewarded video");
+        Say("the player asks for free coins and watches the rewarded video");
         Click("GetCoins");
         Click("GetCoinsConfirmed");
         Play(0.1f);
 
-        MissionSay("the player opens the coin packs and buys 10000 coins");
+        Say("the player opens the coin packs and buys 10000 coins");
         Click("CoinPacksButton");
         Play(0.1f);
         Click("Buy10000CoinsButton");
         Play(0.1f);
-        MissionSay("the saved coins are still " + PlayerPrefs.GetInt("PLAYER_COINS"));
+        Say("the saved coins are still " + PlayerPrefs.GetInt("PLAYER_COINS"));
         Click("CloseCoinPacksButton");
         Click("CloseShopBtn");
         Play(0.1f);
@@ -168,8 +168,4 @@ public static partial class Scenes
         Play(0.5f);
     }
 
-    static void MissionSay(string what)
-    {
-        Console.WriteLine("-- " + what);
-    }
 }

@@ -247,15 +247,6 @@ public static partial class Scenes
                 go.SetActive(false);
         }
 
-        /// <summary>A key pressed and let go.</summary>
-        static void Press(KeyCode key)
-        {
-            Input.SetKey(key, true);
-            PlayerLoop.Tick(0.02f);
-            Input.SetKey(key, false);
-            PlayerLoop.Tick(0.02f);
-        }
-
         /// <summary>The player staying inside a trigger, as physics reports it every frame.</summary>
         static void Stay(string trigger, float seconds)
         {
@@ -268,9 +259,5 @@ public static partial class Scenes
             }
         }
 
-        static void Say(string what)
-        {
-            Console.WriteLine("-- " + what);
-        }
     }
 }

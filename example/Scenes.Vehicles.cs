@@ -193,13 +193,13 @@ public static partial class Scenes
     static partial void PlayVehicles(GameScene game)
     {
         GameObject player = game.Player;
-        VehicleSay("the player finds a cash stash: 21 bundles of 500");
+        Say("the player finds a cash stash: 21 bundles of 500");
         player.transform.position = GameObject.Find("CashStash").transform.position;
         for (int i = 1; i <= 21; i++)
             Walk("Cash" + i, true);
         Play(0.5f);
 
-        VehicleSay("in the shop the player buys the truck, the boat, the airplane and a fuel can");
+        Say("in the shop the player buys the truck, the boat, the airplane and a fuel can");
         Shopping shop = game.Shop;
         player.transform.position = shop.transform.position;
         Walk("ShopTrigger", true);
@@ -215,7 +215,7 @@ public static partial class Scenes
         shop.GetComponent<NewOpenCloseShop>().closeshop();
         Walk("ShopTrigger", false);
 
-        VehicleSay("the player walks to the truck, gets in, starts the engine and drives 30 s at 90 km/h");
+        Say("the player walks to the truck, gets in, starts the engine and drives 30 s at 90 km/h");
         GameObject truck = GameObject.Find("Pickup");
         player.transform.position = truck.transform.position;
         Walk("EnterTrigger", true);
@@ -223,7 +223,7 @@ public static partial class Scenes
         Play(1.1f);
         Click("TruckStartBtn");
         VehicleRide(truck, new Vector3(25f, 0f, 0f), 30);
-        VehicleSay("at the coast the player stops, gets out and pours the fuel can in at the filler");
+        Say("at the coast the player stops, gets out and pours the fuel can in at the filler");
         Click("TruckStopBtn");
         Click("ExitTruckBtn");
         Play(1.1f);
@@ -232,37 +232,32 @@ public static partial class Scenes
         Play(0.5f);
         Walk("FuelFillHelper", false);
 
-        VehicleSay("the player boards the speed boat, starts it with J and crosses to the island at 90 km/h");
+        Say("the player boards the speed boat, starts it with J and crosses to the island at 90 km/h");
         GameObject boat = GameObject.Find("SpeedBoat");
         player.transform.position = boat.transform.position;
         Walk("BoatEnterTrigger", true);
         Click("EnterBoatBtn");
-        VehicleKey(KeyCode.J);
+        Press(KeyCode.J);
         VehicleRide(boat, new Vector3(0f, 0f, 25f), 20);
-        VehicleKey(KeyCode.M);
+        Press(KeyCode.M);
         Click("ExitBoatBtn");
         Play(0.5f);
 
-        VehicleSay("the player boards the airplane, starts it with J and flies toward the mountain");
+        Say("the player boards the airplane, starts it with J and flies toward the mountain");
         GameObject plane = GameObject.Find("AirPlane");
         player.transform.position = plane.transform.position;
         Walk("EnterPlane", true);
         Click("EnterPlaneBtn");
         Play(0.1f);
-        VehicleKey(KeyCode.J);
+        Press(KeyCode.J);
         float needle = GameObject.Find("FuelNeedle").transform.localEulerAngles.z;
-        VehicleSay("the fuel needle stands at " + Mathf.RoundToInt(needle > 180f ? needle - 360f : needle) + " degrees");
+        Say("the fuel needle stands at " + Mathf.RoundToInt(needle > 180f ? needle - 360f : needle) + " degrees");
         VehicleRide(plane, new Vector3(0f, 5f, 60f), 6);
-        VehicleSay("the airplane flies into the crash trigger");
+        Say("the airplane flies into the crash trigger");
         GameObject.Find("CrashTrigger").SendMessage("OnTriggerEnter", plane.GetComponent<Collider>());
         Play(2.5f);
-        VehicleSay("the player is out at " + player.transform.position + (plane.activeSelf ? "; the airplane flies on"
+        Say("the player is out at " + player.transform.position + (plane.activeSelf ? "; the airplane flies on"
             : GameObject.Find("Explosion") != null ? "; the airplane has exploded" : "; the airplane is gone"));
-    }
-
-    static void VehicleSay(string what)
-    {
-        Console.WriteLine("-- " + what);
     }
 
     // The vehicle going at that velocity for whole seconds, moved as Unity's physics would move it.
@@ -278,11 +273,4 @@ public static partial class Scenes
         body.velocity = Vector3.zero;
     }
 
-    static void VehicleKey(KeyCode key)
-    {
-        Input.SetKey(key, true);
-        Play(0.04f);
-        Input.SetKey(key, false);
-        Play(0.04f);
-    }
 }

@@ -97,39 +97,39 @@ public static partial class Scenes
         RawImage marker = GameObject.FindWithTag("Hitmark").GetComponent<RawImage>();
         Transform ground = GameObject.Find("HuntingGround").transform;
 
-        HuntSay("the player walks to the hunting ground and picks up a 9 mm pistol");
+        Say("the player walks to the hunting ground and picks up a 9 mm pistol");
         player.transform.position = ground.position;
         player.transform.rotation = Quaternion.identity;
         GameObject pistolPickup = ground.Find("HuntEquip9mmPistol").gameObject;
         pistolPickup.SetActive(true);
         Play(0.2f);
-        HuntSay("the player wields " + (hands.WieldedWeapon ?? "nothing") + "; the pickup is " + (pistolPickup.activeSelf ? "still there" : "gone"));
+        Say("the player wields " + (hands.WieldedWeapon ?? "nothing") + "; the pickup is " + (pistolPickup.activeSelf ? "still there" : "gone"));
         // UFPS brings the wielded pistol out in the player's hands.
         player.transform.Find("FPSCamera/HuntPistolWeapon").gameObject.SetActive(true);
         Play(0.1f);
-        HuntSay("the pistol is owned: " + game.Canvas.GetComponent<HasPlayerGotWeapon>().haspistol);
+        Say("the pistol is owned: " + game.Canvas.GetComponent<HasPlayerGotWeapon>().haspistol);
 
-        HuntSay("the player shoots the lion: the bullet hits");
+        Say("the player shoots the lion: the bullet hits");
         GameObject lion = GameObject.Find("HuntLion");
         Emerald_Animal_AI ai = lion.GetComponent<Emerald_Animal_AI>();
         HuntShoot(lion, 50);
-        HuntSay("the hit marker is " + (marker.enabled ? "shown" : "hidden") + "; the lion's health is " + ai.CurrentHealth);
+        Say("the hit marker is " + (marker.enabled ? "shown" : "hidden") + "; the lion's health is " + ai.CurrentHealth);
         Play(0.6f);
-        HuntSay("the hit marker is " + (marker.enabled ? "shown" : "hidden"));
-        HuntSay("a second shot");
+        Say("the hit marker is " + (marker.enabled ? "shown" : "hidden"));
+        Say("a second shot");
         HuntShoot(lion, 50);
-        HuntSay("the hit marker is " + (marker.enabled ? "shown" : "hidden") + "; the lion's health is " + ai.CurrentHealth);
+        Say("the hit marker is " + (marker.enabled ? "shown" : "hidden") + "; the lion's health is " + ai.CurrentHealth);
         Play(0.1f);
-        HuntSay("the lion lies in " + (lion.transform.parent != null ? lion.transform.parent.name : "the open"));
+        Say("the lion lies in " + (lion.transform.parent != null ? lion.transform.parent.name : "the open"));
         Play(0.5f);
-        HuntSay("the hit marker is " + (marker.enabled ? "shown" : "hidden"));
+        Say("the hit marker is " + (marker.enabled ? "shown" : "hidden"));
         Play(1.5f);
 
-        HuntSay("the player picks up C4 and throws two charges at the bear");
+        Say("the player picks up C4 and throws two charges at the bear");
         GameObject c4Pickup = ground.Find("HuntEquipC4").gameObject;
         c4Pickup.SetActive(true);
         Play(0.2f);
-        HuntSay("the player wields " + (hands.WieldedWeapon ?? "nothing") + "; the pickup is " + (c4Pickup.activeSelf ? "still there" : "gone"));
+        Say("the player wields " + (hands.WieldedWeapon ?? "nothing") + "; the pickup is " + (c4Pickup.activeSelf ? "still there" : "gone"));
         GameObject bear = GameObject.Find("HuntBear");
         GameObject[] charges = new GameObject[2];
         for (int i = 0; i < charges.Length; i++)
@@ -137,7 +137,7 @@ public static partial class Scenes
             Vector3 aim = bear.transform.position - player.transform.position;
             charges[i] = (GameObject)Object.Instantiate(s_HuntC4, player.transform.position + Vector3.up, Quaternion.LookRotation(aim));
             Play(0.1f);
-            HuntSay("a charge flies at " + charges[i].GetComponent<Rigidbody>().velocity.magnitude + " m/s");
+            Say("a charge flies at " + charges[i].GetComponent<Rigidbody>().velocity.magnitude + " m/s");
             // Physics carries it to the bear and reports the contact.
             Vector3 contact = bear.transform.position + new Vector3(0f, 1f, -0.5f + i);
             charges[i].transform.position = contact;
@@ -145,22 +145,22 @@ public static partial class Scenes
             hit.contacts[0].point = contact;
             charges[i].SendMessage("OnCollisionEnter", hit);
             Play(0.1f);
-            HuntSay("it sticks to " + charges[i].transform.parent.name + " at " + charges[i].transform.position
+            Say("it sticks to " + charges[i].transform.parent.name + " at " + charges[i].transform.position
                 + (charges[i].GetComponent<Rigidbody>() == null ? ", its rigidbody gone" : ", still flying"));
         }
-        HuntSay("the bear walks 3 m on, the charges with it");
+        Say("the bear walks 3 m on, the charges with it");
         bear.transform.position += new Vector3(3f, 0f, 0f);
         Play(0.5f);
-        HuntSay("the charges are at " + charges[0].transform.position + " and " + charges[1].transform.position);
+        Say("the charges are at " + charges[0].transform.position + " and " + charges[1].transform.position);
 
-        HuntSay("the player presses the detonate button");
+        Say("the player presses the detonate button");
         Click("HuntDetonateButton");
         Play(0.1f);
         int blasts = 0;
         foreach (Transform t in Object.FindObjectsOfType<Transform>())
             if (t.name == "HuntExplosion(Clone)")
                 blasts++;
-        HuntSay(blasts + " explosions; the charges are " + (charges[0] == null && charges[1] == null ? "gone" : "still there")
+        Say(blasts + " explosions; the charges are " + (charges[0] == null && charges[1] == null ? "gone" : "still there")
             + "; the detonate button is " + (GameObject.Find("HuntDetonateButton") == null ? "gone" : "still there"));
         hands.hideweapon();
     }
@@ -175,8 +175,4 @@ public static partial class Scenes
         Play(0.02f);
     }
 
-    static void HuntSay(string what)
-    {
-        System.Console.WriteLine("-- " + what);
-    }
 }
