@@ -40,10 +40,10 @@ public class IsBottleInfire : MonoBehaviour
     }
     void Update()
     {
-        // Starts a new coroutine every frame while boiled is true. The first one to finish
-        // destroys the object and ends the rest.
+        // Starts the boiling once: boiled is cleared as it starts.
         if (boiled == true)
         {
+            boiled = false;
             StartCoroutine(Startboilingwater());
         }
     }

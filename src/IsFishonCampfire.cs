@@ -41,10 +41,10 @@ public class IsFishonCampfire : MonoBehaviour
     }
     void Update()
     {
-        // Starts a coroutine every frame while Cook is true. The first one to finish destroys the
-        // fish.
+        // Starts the cooking once: Cook is cleared as it starts.
         if (Cook == true)
         {
+            Cook = false;
             StartCoroutine(StartCooking());
         }
     }

@@ -85,7 +85,7 @@ public class PlayerMsgManager : MonoBehaviour
 	{
 		yield return new WaitForSeconds(7f);
 			GameObject.Find("PlayerMessages").GetComponent<Image>().enabled = false;
-			GameObject.Find("MsgText").GetComponent<Text>().enabled = false;
+			GameObject.Find("MsgText").GetComponent<Text>().text = string.Empty;
 			gotmsg = false;
 		
 		
@@ -95,7 +95,7 @@ public class PlayerMsgManager : MonoBehaviour
 	{
 		yield return new WaitForSeconds(4f);
 			GameObject.Find("PlayerMessages").GetComponent<Image>().enabled = false;
-			GameObject.Find("MsgText").GetComponent<Text>().enabled = false;
+			GameObject.Find("MsgText").GetComponent<Text>().text = string.Empty;
 			gotmsgspyderdead = false;
 
 

@@ -331,6 +331,32 @@ public class CraftingTests : GameTest
     }
 
     [Fact]
+    public void GrilledFishAndPurifiedWaterMessagesClearThreeSecondsAfterTheyShow()
+    {
+        World();
+        IsFishonCampfire fish = Thrown("RawFish").gameObject.AddComponent<IsFishonCampfire>();
+        fish.CookedMsg = "Trout Grilled";
+        GameObject cooked = fish.CookedFish = Make("CookedFish", fish.transform);
+        fish.CookingFlames = Make("CookingFlames", fish.transform);
+        IsBottleInfire bottle = DirtyBottle();
+        GameObject purified = bottle.PurifiedWaterBottle;
+        Frame();
+
+        fish.Cook = true;
+        PlayerLoop.Run(26.1f);
+        Assert.Equal("Trout Grilled", m_Hud.MsgText.text);
+        PlayerLoop.Run(3f);
+        Assert.Equal("", m_Hud.MsgText.text);
+        Assert.True(fish == null && cooked.activeInHierarchy);
+        bottle.boiled = true;
+        PlayerLoop.Run(27.1f);
+        Assert.Equal("Water Purified", m_Hud.MsgText.text);
+        PlayerLoop.Run(3f);
+        Assert.Equal("", m_Hud.MsgText.text);
+        Assert.True(bottle == null && purified.activeInHierarchy);
+    }
+
+    [Fact]
     public void TakingThePotOffTheFireStopsBottlesGoingIn()
     {
         World();

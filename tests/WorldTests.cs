@@ -244,6 +244,28 @@ public class WorldTests : GameTest
     }
 
     [Fact]
+    public void ASignAfterASpiderMessageShowsOnTheEnabledMessageText()
+    {
+        Make("Player").AddComponent<Animator>();
+        CraftingAndHealthMsgs canvas = Tagged<CraftingAndHealthMsgs>("GameCanvas", "GameCanvas");
+        canvas.PlayerMessages = Make<Image>("PlayerMessages").gameObject;
+        canvas.MsgText = Label("MsgText");
+        PlayerMsgManager messages = Make<PlayerMsgManager>("MiniMapCircle");
+        messages.PlayerMessages = canvas.PlayerMessages;
+        messages.MsgText = canvas.MsgText;
+        AnyObjectInfoTrigger sign = Make<AnyObjectInfoTrigger>("CampSign");
+        sign.ShowInfo = "Old camp: search the crates";
+        PlayerLoop.Tick(0.02f);
+
+        messages.spiderdead();
+        PlayerLoop.Run(4.1f);
+        Assert.Equal("", canvas.MsgText.text);
+        sign.SendMessage("OnTriggerEnter", Body("AdvancedPlayerMobile", "Player"));
+        Assert.True(canvas.MsgText.enabled);
+        Assert.Equal("Old camp: search the crates", canvas.MsgText.text);
+    }
+
+    [Fact]
     public void HudMessagesAndInfoTriggersShowThenClear()
     {
         Collider player = Body("AdvancedPlayerMobile", "Player"), truck = Body("Truck", "Truck");
