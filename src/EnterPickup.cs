@@ -142,9 +142,9 @@ public class EnterPickup : MonoBehaviour
 				{
         // Rigidbody speed in m/s times 3.6 gives km/h.
         speed = Pickup.GetComponent<Rigidbody>().velocity.magnitude * 3.6f;
-					if(CF2Input.GetKeyDown(StartEngi))
+					if(CF2Input.GetKeyDown(StartEngi) && incar == true)
 					{StartEngine(); }
-					if(CF2Input.GetKeyDown(KeyCode.X))
+					if(CF2Input.GetKeyDown(KeyCode.X) && incar == true)
 					{StopEngine (); }
 					// Between 0 and 1, FuelInTank keeps its last value. StartEngine needs at least
 					// 1, but a running engine goes on until the tank reaches 0.

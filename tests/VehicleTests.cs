@@ -232,6 +232,20 @@ public class VehicleTests : GameTest, IDisposable
     }
 
     [Fact]
+    public void TheTruckKeyStartsTheEngineOnlyFromTheDriversSeat()
+    {
+        EnterPickup truck = Truck(1, 50f);
+        Run(0.1f);
+
+        Press(KeyCode.I);
+        Assert.False(truck.IgnitionOn);
+        truck.enter();
+        Run(1.1f);
+        Press(KeyCode.I);
+        Assert.True(truck.IgnitionOn);
+    }
+
+    [Fact]
     public void AnEmptyTruckWillNotStartAndRunningDryStopsIt()
     {
         EnterPickup truck = Truck(1, 0.5f);
