@@ -83,7 +83,7 @@ public class UISelectionMenu : MonoBehaviour
     }
 
     /// <summary>
-    /// The clicked piece becomes the one to place, and the menu closes.
+    /// The clicked piece becomes the one to place, the open set's panel shows it, and the menu closes.
     /// </summary>
     private void OnHandleClick(EbsPrefab prefab)
     {
@@ -104,6 +104,7 @@ public class UISelectionMenu : MonoBehaviour
             }
 
             placement.SelectPrefab(prefab);
+            GameObject.FindWithTag("EbsSelectedUIPrefab").SendMessage("LetsUpdate");
         }
 
         ClosePanel();

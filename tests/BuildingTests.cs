@@ -399,11 +399,9 @@ public class BuildingTests : GameTest
         }
     }
 
-    // Job 3 (fill): I opens the list; a click makes the piece the one to place and closes it.
-    [Fact]
-    public void SelectionMenuClickMakesThePieceTheOneToPlace()
+    /// <summary>The survival set's selection menu (I) with one entry, the furnace.</summary>
+    static UISelectionMenu SelectionMenu(World w)
     {
-        World w = Build();
         GameObject entry = Prefab("Entry");
         UISelectionMenuSlot slot = entry.AddComponent<UISelectionMenuSlot>();
         slot.Title = Label("Title", entry.transform);
@@ -415,6 +413,15 @@ public class BuildingTests : GameTest
         menu.Content = Make("Content", menu.Panel.transform).transform;
         EbsPrefab furnace = w.Menu.EbsManagerSurvival.GetComponent<EbsManager>().Collection.Prefabs[1];
         menu.Items = new[] { new UISelectionMenuItem { Prefab = furnace } };
+        return menu;
+    }
+
+    // Job 3 (fill): I opens the list; a click makes the piece the one to place and closes it.
+    [Fact]
+    public void SelectionMenuClickMakesThePieceTheOneToPlace()
+    {
+        World w = Build();
+        UISelectionMenu menu = SelectionMenu(w);
         Give(w.Inventory, Rock, 20);
 
         Tap(w.Menu.ShowBuildMenu);
@@ -430,6 +437,26 @@ public class BuildingTests : GameTest
         Assert.False(menu.Panel.activeSelf);
         Press(KeyCode.E);
         Assert.Equal("Selected Prefab : Furnace", w.Survival.TextControlSelectedPrefab.text);
+        Press(KeyCode.Mouse0);
+        Assert.Equal(1, Placed("Furnace"));
+        Assert.Equal(0, w.Inventory.CountItem(Rock));
+    }
+
+    // Job 3 (mend): a piece picked in the list while placing showed the old piece's name and cost,
+    // and validate charged by them.
+    [Fact]
+    public void SelectionMenuClickWhilePlacingShowsThePieceAndValidateTakesItsCost()
+    {
+        World w = Build();
+        UISelectionMenu menu = SelectionMenu(w);
+        Give(w.Inventory, Rock, 20);
+        Open(w, w.Menu.showsurvivalbuild);
+        Assert.Equal("Selected Prefab : LongLeafBed", w.Survival.TextControlSelectedPrefab.text);
+
+        Press(KeyCode.I);
+        menu.Content.GetChild(0).GetComponent<UISelectionMenuSlot>().Handle.onClick.Invoke();
+        Assert.Equal("Selected Prefab : Furnace", w.Survival.TextControlSelectedPrefab.text);
+        Assert.Equal("20 x Rocks", w.Survival.Resources.text);
         Press(KeyCode.Mouse0);
         Assert.Equal(1, Placed("Furnace"));
         Assert.Equal(0, w.Inventory.CountItem(Rock));
