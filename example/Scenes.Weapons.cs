@@ -30,7 +30,7 @@ public static partial class Scenes
 
         // The pistol in the player's hands: out while it is wielded, it marks the pistol owned.
         GameObject camera = player.transform.Find("FPSCamera").gameObject;
-        HuntOff(Make<HasPistol>("HuntPistolWeapon", camera.transform).gameObject);
+        HuntOff(Make<HasPistol>("9mmPistol", camera.transform).gameObject);
 
         // The HUD's hit marker (found by its tag), hidden half a second after each showing.
         RawImage marker = Make<RawImage>("HuntHitMarker", game.Canvas.transform);
@@ -104,9 +104,6 @@ public static partial class Scenes
         pistolPickup.SetActive(true);
         Play(0.2f);
         Say("the player wields " + (hands.WieldedWeapon ?? "nothing") + "; the pickup is " + (pistolPickup.activeSelf ? "still there" : "gone"));
-        // UFPS brings the wielded pistol out in the player's hands.
-        player.transform.Find("FPSCamera/HuntPistolWeapon").gameObject.SetActive(true);
-        Play(0.1f);
         Say("the pistol is owned: " + game.Canvas.GetComponent<HasPlayerGotWeapon>().haspistol);
 
         Say("the player shoots the lion: the bullet hits");

@@ -36,6 +36,24 @@ public class WeaponTests : GameTest
     }
 
     [Fact]
+    public void PickingUpThePistolBringsItOutAndMarksItOwned()
+    {
+        HasPlayerGotWeapon owned = Make<HasPlayerGotWeapon>("GameCanvas");
+        UFPSControlFreak2Input player = Make<UFPSControlFreak2Input>("AdvancedPlayerMobile");
+        GameObject pistol = Make("9mmPistol", Make<vp_FPCamera>("FPSCamera", player.transform).transform);
+        pistol.SetActive(false);
+        pistol.AddComponent<HasPistol>();
+        Equip9mmPisto pickup = Make<Equip9mmPisto>("Equip9mmPistol");
+        (pickup.Equipment, pickup.SpawnPos) = (pickup.gameObject, player.gameObject);
+
+        PlayerLoop.Run(0.2f);
+        Assert.True(pistol.activeSelf);
+        Assert.True(owned.haspistol);
+        player.hideweapon();
+        Assert.False(pistol.activeSelf);
+    }
+
+    [Fact]
     public void EachGunPickupMarksOnlyItsOwnGunOwned()
     {
         HasPlayerGotWeapon owned = Make<HasPlayerGotWeapon>("GameCanvas");
