@@ -157,6 +157,7 @@ public static partial class Scenes
         weather.AddComponent<UniStorm_Clock_C>();
         UniStormTimeEventExample_Mobile dayNight = weather.AddComponent<UniStormTimeEventExample_Mobile>();
         dayNight.SceneLights = new GameObject[0];
+        dayNight.LightList = new System.Collections.Generic.List<GameObject>();
 
         game.Player = BuildPlayer(game);
         BuildHud(game);
