@@ -70,8 +70,8 @@ public class PlayerMsgManager : MonoBehaviour
 			// messages are shown, and the later text replaces the earlier one.
 			MsgText.text = ("Eaten Apple  Food+15 Health+5");
 			gotmsg = true;
-			Player.GetComponent<PlayerHealth1>().Addhealthsmallfood(5);
-			Player.GetComponent<PlayerVitalsExample>().eatapple(15);
+			GameObject.FindWithTag("Player").GetComponent<PlayerHealth1>().Addhealthsmallfood(5);
+			GameObject.FindWithTag("Player").GetComponent<PlayerVitalsExample>().eatapple(15);
 		anim.SetBool(EatfoodBool, true);
 		anim.Play("Elvin_Eating", -1, 0f);
 		// Needs at least one clip in playersounds, or indexing it throws.

@@ -277,8 +277,8 @@ public class SurvivalTests : GameTest
     [Fact]
     public void WalkingIntoTheAppleGivesFifteenFoodAndFiveHealth()
     {
-        Survivor(name: "Player");
-        m_Player.AddComponent<Animator>();
+        Survivor();
+        Make<Animator>("Player", m_Player.transform);
         m_Vitals.ReduceFood(50);
         m_Health.CurrentHealth = 50f;
         PlayerMsgManager msgs = Make<PlayerMsgManager>("MiniMapCircle");
