@@ -40,15 +40,15 @@ public class BerryBushTrigger : MonoBehaviour
     }
 
     /// <summary>
-    /// Entering the trigger turns eating back on even while the bushes are hidden.
+    /// Entering the trigger turns eating back on, but not while the bushes are hidden.
     /// </summary>
     void OnTriggerEnter (Collider other)
 	{
 		if(other.tag == "Player")
 		{
             insideTrigger = true;
-            EatBerryBush.GetComponent<EatBerryTrigger>().enabled = true;
-            EatBerryBush.GetComponent<BoxCollider>().enabled = true;
+            EatBerryBush.GetComponent<EatBerryTrigger>().enabled = BerryBushes.activeSelf;
+            EatBerryBush.GetComponent<BoxCollider>().enabled = BerryBushes.activeSelf;
         }
 	}
 	void OnTriggerExit (Collider other)

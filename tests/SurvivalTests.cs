@@ -330,6 +330,11 @@ public class SurvivalTests : GameTest
             Press(KeyCode.E);
         Assert.False(bush.BerryBushes.activeSelf);
         Assert.False(eat.enabled);
+        Walk("BerryBushArea", false);
+        Walk("BerryBushArea", true);
+        Walk("EatBerryBush", true);
+        Press(KeyCode.E);
+        Assert.Equal("90", Bar("Food"));
         PlayerLoop.Run(299f);
         Assert.False(bush.BerryBushes.activeSelf);
         PlayerLoop.Run(1.5f);
