@@ -192,6 +192,11 @@ public static partial class Scenes
             Input.SetButton("Run", false);
             Scene.Play(2f);
 
+            Say("the player stays awake for 16 hours");
+            Scene.Play(960f);
+            PlayerVitalsExample vitals = game.Player.GetComponent<PlayerVitalsExample>();
+            Say("at " + game.Weather.hourCounter + " h the sleep warning is " + (vitals.SleepWarningMsg.activeSelf ? "shown" : "hidden"));
+
             Say("the player climbs into the snowy hills");
             Walk("SnowyHillsZone", true);
             Scene.Play(6f);
@@ -205,9 +210,12 @@ public static partial class Scenes
             Walk("CabinBed", true);
             Click("BedEnterButton");
             Scene.Play(0.5f);
-            // The Rest button shows only to a tired player, and nothing in the game makes the player tired.
+            // The Rest button shows only to a tired player.
             bool rest = GameObject.Find("CabinBed").GetComponent<EnterBed>().Restbutton.activeSelf;
             Say("the player lies in the bed" + (rest ? " and may rest" : "; not tired, so no Rest button"));
+            Click("BedRestButton");
+            Scene.Play(18.5f);
+            Say("the player wakes at " + game.Weather.hourCounter + " h; tired: " + vitals.NeedsSleep);
             Click("BedExitButton");
             Walk("CabinBed", false);
             Walk("CabinFirePlace", false);

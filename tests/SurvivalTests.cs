@@ -561,6 +561,17 @@ public class SurvivalTests : GameTest
     }
 
     [Fact]
+    public void SixteenHoursAwakeMakeThePlayerTired()
+    {
+        Survivor();
+        PlayerLoop.Run(955f);
+        Assert.False(m_Vitals.NeedsSleep);
+        PlayerLoop.Run(10f);
+        Assert.True(m_Vitals.NeedsSleep);
+        Assert.True(m_Vitals.SleepWarningMsg.activeSelf);
+    }
+
+    [Fact]
     public void ChairSeatsThePlayerAndGivesTheControlsBack()
     {
         Survivor();

@@ -1,5 +1,6 @@
 // Stand-in for UniStorm's clock: it counts the hours that pass on the weather system's clock (on
-// the object named "UniStormSystemEditor") while the player is awake. Nothing is drawn.
+// the object named "UniStormSystemEditor") while the player is awake. When they reach wakingDay
+// (16 by default), it calls Tired() once on the tagged player's PlayerVitalsExample. Nothing is drawn.
 using UnityEngine;
 
 /// <summary>
@@ -12,6 +13,9 @@ public class UniStorm_Clock_C : MonoBehaviour
 
     /// <summary>Clock hours counted since the last ResetHour.</summary>
     public int hour;
+
+    /// <summary>Hours awake after which the player is tired.</summary>
+    public int wakingDay = 16;
 
     UniStormMobileWeatherSystem_C m_WeatherSystem;
     int m_LastHour = -1;
@@ -29,9 +33,12 @@ public class UniStorm_Clock_C : MonoBehaviour
         }
 
         int now = m_WeatherSystem.hourCounter;
+        int before = hour;
         if (m_LastHour >= 0 && now != m_LastHour && !sleeping)
             hour += (now - m_LastHour + 24) % 24;
         m_LastHour = now;
+        if (before < wakingDay && hour >= wakingDay)
+            GameObject.FindWithTag("Player").GetComponent<PlayerVitalsExample>().Tired();
     }
 
     /// <summary>Starts the count again from 0 at the clock's present hour.</summary>
