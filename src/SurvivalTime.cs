@@ -13,6 +13,7 @@ public class SurvivalTime : MonoBehaviour
     public Text BestSurvivalTimeText;
 
     public GameObject DeathScreen;
+    vp_FPPlayerDamageHandler PlayerHealth;
 
     // Use this for initialization
     void Start()
@@ -21,6 +22,7 @@ public class SurvivalTime : MonoBehaviour
         // Reads the value saved under "timer" at the last death, or 0 if nothing has been saved
         // yet.
         BestSurvivalTime = PlayerPrefs.GetFloat("timer");
+        PlayerHealth = GameObject.FindWithTag("Player").GetComponent<vp_FPPlayerDamageHandler>();
     }
 
     public void playerdead()
@@ -30,6 +32,8 @@ public class SurvivalTime : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
+        if (PlayerHealth.Dead)
+            playerdead();
 
         if (StopTime == false)
         {

@@ -768,19 +768,19 @@ public class SurvivalTests : GameTest
     // ------------------------------------------------------------------ 8. death and survival time
 
     [Fact]
-    public void DeathShowsAndSavesTheTimeSurvived()
+    public void DeathOfThirstShowsAndSavesTheTimeSurvived()
     {
+        Survivor();
         SurvivalTime survival = Wire(Make<SurvivalTime>("SurvivalTime"));
         survival.DeathScreen.SetActive(false);
-        for (int frame = 0; frame < 3930 * 3; frame++)
-            PlayerLoop.Tick(1f / 3f); // the longest frame Time allows
-        Assert.Equal("01h:05m", survival.timerFormatted);
+        m_Vitals.ReduceWater(100);
+        PlayerLoop.Run(500f);
         Assert.False(survival.DeathScreen.activeSelf);
 
-        survival.playerdead();
-        PlayerLoop.Run(60f);
+        PlayerLoop.Run(20f);
+        Assert.True(m_Health.Dead);
         Assert.True(survival.DeathScreen.activeSelf);
-        Assert.Equal("01h:05m", survival.BestSurvivalTimeText.text);
-        Assert.InRange(PlayerPrefs.GetFloat("timer"), 3929f, 3931f);
+        Assert.Equal("00h:08m", survival.BestSurvivalTimeText.text);
+        Assert.InRange(PlayerPrefs.GetFloat("timer"), 505f, 515f);
     }
 }
