@@ -142,6 +142,7 @@ public static partial class Scenes
             ocean.AirBar = fresh.AirBar;
             ocean.AirTxt = fresh.AirTxt;
             ocean.SimpleStatusBar = airFrame;
+            ocean.playerinwater = true;
             Wire(ocean);
             Hide(ocean.UnderWaterSurface, ocean.UnderWaterFog, ocean.UnderWaterAudioOcean, ocean.BubblesParticle, ocean.NewWaterUnder);
             Volume<DrinkSeaWaterTrigger>("SeaShore", Vector3.zero, sea.transform);

@@ -104,7 +104,7 @@ public class CheckIfUnderWaterOcean : MonoBehaviour
 
 
         // At exactly surface height neither branch runs and the previous state stays.
-        if (FPSCamera.transform.position.y > AboveWaterSurface.transform.position.y && playerinwater == false)
+        if (FPSCamera.transform.position.y > AboveWaterSurface.transform.position.y)
         {
 
           

@@ -672,6 +672,22 @@ public class SurvivalTests : GameTest
     }
 
     [Fact]
+    public void DivingInTheStartsSeaShowsTheAirBarAndTheAirGoesDown()
+    {
+        Scenes.Build("HuntingForrest");
+        Click("StartButton");
+        PlayerLoop.Run(1f);
+        Scenes.Game.Player.transform.position = new Vector3(-300f, -1.5f, -300f);
+        PlayerLoop.Run(2f);
+        Assert.True(GameObject.Find("airFill").GetComponent<Image>().enabled);
+        Assert.Equal("93", GameObject.Find("air").GetComponent<Text>().text);
+
+        Scenes.Game.Player.transform.position = new Vector3(-300f, 1f, -300f);
+        PlayerLoop.Run(0.1f);
+        Assert.False(GameObject.Find("airFill").GetComponent<Image>().enabled);
+    }
+
+    [Fact]
     public void LakeZoneSwapsTheOceanSwimmingForTheFreshWaterOnes()
     {
         Survivor();
