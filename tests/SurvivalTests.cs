@@ -277,8 +277,8 @@ public class SurvivalTests : GameTest
     [Fact]
     public void WalkingIntoTheAppleGivesFifteenFoodAndFiveHealth()
     {
-        Survivor(name: "Player");
-        m_Player.AddComponent<Animator>();
+        Survivor();
+        Make<Animator>("Player", m_Player.transform);
         m_Vitals.ReduceFood(50);
         m_Health.CurrentHealth = 50f;
         PlayerMsgManager msgs = Make<PlayerMsgManager>("MiniMapCircle");
@@ -330,6 +330,11 @@ public class SurvivalTests : GameTest
             Press(KeyCode.E);
         Assert.False(bush.BerryBushes.activeSelf);
         Assert.False(eat.enabled);
+        Walk("BerryBushArea", false);
+        Walk("BerryBushArea", true);
+        Walk("EatBerryBush", true);
+        Press(KeyCode.E);
+        Assert.Equal("90", Bar("Food"));
         PlayerLoop.Run(299f);
         Assert.False(bush.BerryBushes.activeSelf);
         PlayerLoop.Run(1.5f);
@@ -556,6 +561,17 @@ public class SurvivalTests : GameTest
     }
 
     [Fact]
+    public void SixteenHoursAwakeMakeThePlayerTired()
+    {
+        Survivor();
+        PlayerLoop.Run(955f);
+        Assert.False(m_Vitals.NeedsSleep);
+        PlayerLoop.Run(10f);
+        Assert.True(m_Vitals.NeedsSleep);
+        Assert.True(m_Vitals.SleepWarningMsg.activeSelf);
+    }
+
+    [Fact]
     public void ChairSeatsThePlayerAndGivesTheControlsBack()
     {
         Survivor();
@@ -656,6 +672,22 @@ public class SurvivalTests : GameTest
     }
 
     [Fact]
+    public void DivingInTheStartsSeaShowsTheAirBarAndTheAirGoesDown()
+    {
+        Scenes.Build("HuntingForrest");
+        Click("StartButton");
+        PlayerLoop.Run(1f);
+        Scenes.Game.Player.transform.position = new Vector3(-300f, -1.5f, -300f);
+        PlayerLoop.Run(2f);
+        Assert.True(GameObject.Find("airFill").GetComponent<Image>().enabled);
+        Assert.Equal("93", GameObject.Find("air").GetComponent<Text>().text);
+
+        Scenes.Game.Player.transform.position = new Vector3(-300f, 1f, -300f);
+        PlayerLoop.Run(0.1f);
+        Assert.False(GameObject.Find("airFill").GetComponent<Image>().enabled);
+    }
+
+    [Fact]
     public void LakeZoneSwapsTheOceanSwimmingForTheFreshWaterOnes()
     {
         Survivor();
@@ -752,19 +784,19 @@ public class SurvivalTests : GameTest
     // ------------------------------------------------------------------ 8. death and survival time
 
     [Fact]
-    public void DeathShowsAndSavesTheTimeSurvived()
+    public void DeathOfThirstShowsAndSavesTheTimeSurvived()
     {
+        Survivor();
         SurvivalTime survival = Wire(Make<SurvivalTime>("SurvivalTime"));
         survival.DeathScreen.SetActive(false);
-        for (int frame = 0; frame < 3930 * 3; frame++)
-            PlayerLoop.Tick(1f / 3f); // the longest frame Time allows
-        Assert.Equal("01h:05m", survival.timerFormatted);
+        m_Vitals.ReduceWater(100);
+        PlayerLoop.Run(500f);
         Assert.False(survival.DeathScreen.activeSelf);
 
-        survival.playerdead();
-        PlayerLoop.Run(60f);
+        PlayerLoop.Run(20f);
+        Assert.True(m_Health.Dead);
         Assert.True(survival.DeathScreen.activeSelf);
-        Assert.Equal("01h:05m", survival.BestSurvivalTimeText.text);
-        Assert.InRange(PlayerPrefs.GetFloat("timer"), 3929f, 3931f);
+        Assert.Equal("00h:08m", survival.BestSurvivalTimeText.text);
+        Assert.InRange(PlayerPrefs.GetFloat("timer"), 505f, 515f);
     }
 }
