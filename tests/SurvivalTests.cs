@@ -22,7 +22,7 @@ public class SurvivalTests : GameTest
     /// and the message canvas, and the player: health 100, its vitals, PlayerHealth1 and the harm
     /// components off, as the scene holds them. Runs the first frame.
     /// </summary>
-    PlayerVitalsExample Survivor(int weather = 0, string name = "AdvancedPlayerMobile")
+    PlayerVitalsExample Survivor(int weather = 0)
     {
         m_Bars.Clear();
         m_Weather = Make<UniStormMobileWeatherSystem_C>("UniStormSystemEditor");
@@ -38,7 +38,7 @@ public class SurvivalTests : GameTest
         m_Canvas.PlayerMessages = Make<Image>("FoodMessages", m_Canvas.transform).gameObject;
         m_Canvas.MsgText = Label("FoodMsgText", m_Canvas.transform);
 
-        m_Player = Make(name);
+        m_Player = Make("AdvancedPlayerMobile");
         m_Player.tag = "Player";
         m_Player.AddComponent<CharacterController>();
         m_Health = m_Player.AddComponent<vp_FPPlayerDamageHandler>();
