@@ -173,8 +173,7 @@ public static partial class Scenes
             Say("the player dives");
             player.position = new Vector3(-80f, -1.5f, 60f);
             Scene.Play(4f);
-            // Up again inside the lake zone, the lake's check leaves the air falling; out of the
-            // zone, the sea's check gives it back.
+            // Up again inside the lake zone, the lake's check gives the air back.
             Say("the player comes up and wades out");
             player.position = start;
             Scene.Play(0.5f);

@@ -142,9 +142,9 @@ public class CheckIfUnderWater : MonoBehaviour
         }
 
 
-        // Restores surface effects only when the camera is above the surface and the player is
-        // flagged out of water.
-        if (FPSCamera.transform.position.y > AboveWaterSurface.transform.position.y && playerinwater == false)
+        // Restores surface effects when the camera is above the surface and the player is flagged
+        // out of water or is not driving the truck.
+        if (FPSCamera.transform.position.y > AboveWaterSurface.transform.position.y && (playerinwater == false || EnterTrigger.GetComponent<EnterPickup>().incar == false))
 
         {
 

@@ -22,7 +22,7 @@ public class SurvivalTime : MonoBehaviour
         // Reads the value saved under "timer" at the last death, or 0 if nothing has been saved
         // yet.
         BestSurvivalTime = PlayerPrefs.GetFloat("timer");
-        PlayerHealth = GameObject.FindWithTag("Player").GetComponent<vp_FPPlayerDamageHandler>();
+        PlayerHealth = GameObject.Find("AdvancedPlayerMobile").GetComponent<vp_FPPlayerDamageHandler>();
     }
 
     public void playerdead()

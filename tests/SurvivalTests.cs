@@ -799,4 +799,41 @@ public class SurvivalTests : GameTest
         Assert.Equal("00h:08m", survival.BestSurvivalTimeText.text);
         Assert.InRange(PlayerPrefs.GetFloat("timer"), 505f, 515f);
     }
+    [Fact]
+    public void AGameSavedInTheTruckAndContinuedCountsTheSurvivalTime()
+    {
+        Scenes.Build("HuntingForrest");
+        PlayerPrefs.SetInt("OwnsTruck", 1);
+        Click("StartButton");
+        PlayerLoop.Run(1f);
+        Scenes.Game.Player.transform.position = GameObject.Find("Pickup").transform.position;
+        Walk("EnterTrigger", true);
+        Click("EnterTruckBtn");
+        PlayerLoop.Run(1f);
+        Click("SaveButton");
+
+        PlayerPrefs.SetInt("isgameloadedfrommenu", 1);
+        Scenes.Build("1_MainScene");
+        string printed = Printed(() => PlayerLoop.Run(2f));
+        Assert.DoesNotContain("Exception", printed);
+        Assert.Equal("Truck", Scenes.Game.Player.tag);
+        Assert.InRange(GameObject.Find("SurvivalTime").GetComponent<SurvivalTime>().timer, 1.9f, 2.1f);
+    }
+    [Fact]
+    public void ComingUpInsideTheStartsLakeHidesTheAirBarAndGivesTheAirBack()
+    {
+        Scenes.Build("HuntingForrest");
+        Click("StartButton");
+        PlayerLoop.Run(1f);
+        Walk("LakeZone", true);
+        Walk("LakeWater", true);
+        Scenes.Game.Player.transform.position = new Vector3(-80f, -1.5f, 60f);
+        PlayerLoop.Run(8f);
+        Assert.True(GameObject.Find("airFill").GetComponent<Image>().enabled);
+
+        Scenes.Game.Player.transform.position = new Vector3(-80f, 1.2f, 60f);
+        PlayerLoop.Run(3f);
+        Assert.False(GameObject.Find("airFill").GetComponent<Image>().enabled);
+        Assert.Equal(100f, Scenes.Game.Player.GetComponent<PlayerVitalsExample>().air);
+    }
 }

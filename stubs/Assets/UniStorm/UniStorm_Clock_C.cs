@@ -1,6 +1,7 @@
 // Stand-in for UniStorm's clock: it counts the hours that pass on the weather system's clock (on
 // the object named "UniStormSystemEditor") while the player is awake. When they reach wakingDay
-// (16 by default), it calls Tired() once on the tagged player's PlayerVitalsExample. Nothing is drawn.
+// (16 by default), it calls Tired() once on the PlayerVitalsExample of the player, found by its name
+// "AdvancedPlayerMobile" (a driver is tagged "Truck"). Nothing is drawn.
 using UnityEngine;
 
 /// <summary>
@@ -38,7 +39,7 @@ public class UniStorm_Clock_C : MonoBehaviour
             hour += (now - m_LastHour + 24) % 24;
         m_LastHour = now;
         if (before < wakingDay && hour >= wakingDay)
-            GameObject.FindWithTag("Player").GetComponent<PlayerVitalsExample>().Tired();
+            GameObject.Find("AdvancedPlayerMobile").GetComponent<PlayerVitalsExample>().Tired();
     }
 
     /// <summary>Starts the count again from 0 at the clock's present hour.</summary>
