@@ -799,6 +799,7 @@ public class SurvivalTests : GameTest
         Assert.Equal("00h:08m", survival.BestSurvivalTimeText.text);
         Assert.InRange(PlayerPrefs.GetFloat("timer"), 505f, 515f);
     }
+
     [Fact]
     public void AGameSavedInTheTruckAndContinuedCountsTheSurvivalTime()
     {
@@ -819,6 +820,7 @@ public class SurvivalTests : GameTest
         Assert.Equal("Truck", Scenes.Game.Player.tag);
         Assert.InRange(GameObject.Find("SurvivalTime").GetComponent<SurvivalTime>().timer, 1.9f, 2.1f);
     }
+
     [Fact]
     public void ComingUpInsideTheStartsLakeHidesTheAirBarAndGivesTheAirBack()
     {
