@@ -4,8 +4,8 @@ using System.Collections;
 
 /// <summary>
 /// Drives one campfire: fuel burning, per-slot cooking countdowns, and handing items back to
-/// UI_Inventory. Every timer is a coroutine that polls Firelit after each wait instead of being
-/// stopped when the fire goes out.
+/// UI_Inventory. Every timer is a coroutine; the cooking countdowns poll Firelit after each wait
+/// instead of being stopped when the fire goes out, and ExtinguishFire stops the burn timer.
 /// </summary>
 public class CampFireCookingInventory : MonoBehaviour {
 
@@ -117,15 +117,16 @@ public class CampFireCookingInventory : MonoBehaviour {
         }
     }
     /// <summary>
-    /// Only flips state and visuals. Running coroutines are not stopped here; they see Firelit
-    /// false after their current wait, which takes up to 1 s for a cooking slot and up to 50 s for
-    /// the burn timer.
+    /// Flips state and visuals and stops the burn timer, so a relit fire runs only its own. The
+    /// cooking countdowns are not stopped here; they see Firelit false after their current wait,
+    /// which takes up to 1 s.
     /// </summary>
     public void ExtinguishFire()
     {
         if (Firelit)
         {
             Firelit = false;
+            StopCoroutine("BurnWoodTimer");
             FireEffects.SetActive(false);
             DynamicCampFire.GetComponent<BoxCollider>().enabled = false;
             DynamicCampFire.GetComponent<PlayerVitalsFire>().enabled = false;
@@ -167,9 +168,9 @@ public class CampFireCookingInventory : MonoBehaviour {
     }
     /// <summary>
     /// Burns the eight logs one after another, 50 s each, so a full load lasts 8 × 50 = 400 s of
-    /// lit fire. WaitForSeconds runs on scaled time, so a time scale of 0 holds the burn. Each step
-    /// checks Firelit only after its wait, so after the fire is put out this run can go on for up
-    /// to 50 s before it ends. Every light starts again from log 0.
+    /// lit fire. WaitForSeconds runs on scaled time, so a time scale of 0 holds the burn.
+    /// ExtinguishFire stops this run (it is started by name), and every light starts again from
+    /// log 0.
     /// </summary>
     IEnumerator BurnWoodTimer()
     {

@@ -134,7 +134,7 @@ public class NewFurnace : MonoBehaviour
             Furnacelit = true; //turn that sucker on
             // Started by name on purpose: Unity's StopCoroutine(string) only stops runs that were
             // started with the string overload. The StopCoroutine("BurnWoodTimer") calls inside
-            // the timer rely on that.
+            // the timer and in ExtinguishFire rely on that.
             StartCoroutine("BurnWoodTimer"); //makes logs burn in this smelter set time
             FireEffects.SetActive(true); //fire appears in furnace window
             // Restarts every filled slot from 20. An interrupted countdown does not remember where
@@ -155,14 +155,13 @@ public class NewFurnace : MonoBehaviour
     //kill campfire
     public void ExtinguishFire() //turn it off and open panel is no longer available
     {
-        // This only flips state, effects and the warmth components. It does not stop any
-        // coroutine. Each slot countdown notices within one second and hands its ore button back,
-        // and BurnWoodTimer notices at the end of its current 50-second wait. For example, putting
-        // the fire out 10 seconds into a stage leaves the timer waiting another 40 seconds before
-        // it exits.
+        // This flips state, effects and the warmth components and stops BurnWoodTimer, so a
+        // relit furnace runs only its own timer. The slot countdowns are not stopped: each one
+        // notices within one second and hands its ore button back.
         if (Furnacelit == true)
         {
             Furnacelit = false;
+            StopCoroutine("BurnWoodTimer");
             FireEffects.SetActive(false);
             DynamicCampFire.GetComponent<BoxCollider>().enabled = false;
             DynamicCampFire.GetComponent<PlayerVitalsFire>().enabled = false; //stops player from being damaged
@@ -207,10 +206,9 @@ public class NewFurnace : MonoBehaviour
         // button, and each button gives five Charcoal when taken, so a full burn offers 40.
         // WaitForSeconds runs on scaled time, so Time.timeScale at 0 pauses the burn.
         yield return new WaitForSeconds(50);
-        // The fire is only checked after each 50-second wait, so the timer can outlive an
-        // extinguish by up to 50 seconds. Leaving here keeps FurnaceHasWood true and leaves
-        // already revealed charcoal buttons showing. The next IgniteFire starts a new timer back
-        // at CharcoalButtons[0].
+        // ExtinguishFire stops the timer in its wait, so it does not outlive an extinguish. Put
+        // out, the furnace keeps FurnaceHasWood true and the already revealed charcoal buttons
+        // showing. The next IgniteFire starts a new timer back at CharcoalButtons[0].
         if (Furnacelit == false) //is furnace still on
         {
             // The yield break below is what actually ends the run. The stop by name only matches

@@ -600,6 +600,25 @@ public class CraftingTests : GameTest
         Shown(camp.FireEffects);
     }
 
+    [Fact]
+    public void CampfirePutOutAndRelitBurnsItsFirstLogFiftySecondsAfterTheNewLight()
+    {
+        World();
+        Vitals();
+        CampFireCookingInventory camp = CampfirePanel();
+        Frame();
+
+        camp.IgniteFire();
+        PlayerLoop.Run(30f);
+        camp.ExtinguishFire();
+        camp.IgniteFire();
+        PlayerLoop.Run(49f);
+        Shown(camp.Logs[0]);
+        NotShown(camp.CharcoalButtons[0]);
+        PlayerLoop.Run(1.1f);
+        Shown(camp.CharcoalButtons[0], camp.Logs[1]);
+    }
+
     // --- 6. The furnaces ---
 
     // The stone furnace's trigger and panel: ore and product slot buttons, charcoal buttons, the
@@ -714,6 +733,24 @@ public class CraftingTests : GameTest
         NotShown(furnace.NoWoodTXT);
         furnace.IgniteFire();
         Shown(furnace.FireEffects);
+    }
+
+    [Fact]
+    public void FurnacePutOutAndRelitShowsItsFirstCharcoalFiftySecondsAfterTheNewLight()
+    {
+        World();
+        Vitals();
+        NewFurnace furnace = FurnacePanel();
+        Frame();
+
+        furnace.IgniteFire();
+        PlayerLoop.Run(30f);
+        furnace.ExtinguishFire();
+        furnace.IgniteFire();
+        PlayerLoop.Run(49f);
+        NotShown(furnace.CharcoalButtons[0]);
+        PlayerLoop.Run(1.1f);
+        Shown(furnace.CharcoalButtons[0]);
     }
 
     // The old furnace, its spark trigger on the same object; spawners hand out the smelted bars.
