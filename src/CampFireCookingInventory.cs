@@ -34,7 +34,7 @@ public class CampFireCookingInventory : MonoBehaviour {
     /// <summary>
     /// A slot flag is true from the moment an item is placed in that slot until a Give or Take
     /// method clears it. This covers raw, cooking and cooked states, and FoodOnFireCheck restarts
-    /// any slot whose flag is set.
+    /// any slot whose flag is set and whose item is not cooked yet.
     /// </summary>
     bool MeatSlot0, MeatSlot1, MeatSlot2, MeatSlot3, MeatSlot4, MeatSlot5;
     bool FishSlot0, FishSlot1, FishSlot2, FishSlot3;
@@ -104,8 +104,8 @@ public class CampFireCookingInventory : MonoBehaviour {
             Firelit = true;
             StartCoroutine("BurnWoodTimer");
             FireEffects.SetActive(true);
-            // Restarts the countdown for items already sitting on the fire, each from its full
-            // time.
+            // Restarts the countdown for raw items already sitting on the fire, each from its
+            // full time.
             FoodOnFireCheck();
             // The collider and PlayerVitalsFire on the fire object are enabled only while lit;
             // ExtinguishFire turns both off again.
@@ -2847,79 +2847,80 @@ public class CampFireCookingInventory : MonoBehaviour {
     /// <summary>
     /// Called by IgniteFire. It starts a countdown for every slot whose flag is set, in meat, fish,
     /// water order, and disables that slot's raw or dirty button while the count runs. A flag stays
-    /// set from placement until the item is taken, so every occupied slot is restarted here from
-    /// its full time; progress from an earlier light is not kept.
+    /// set from placement until the item is taken, so every slot not showing its cooked button is
+    /// restarted here from its full time; progress from an earlier light is not kept. A cooked
+    /// item is left as it is until taken.
     /// </summary>
     public void FoodOnFireCheck()
     {
-        if (MeatSlot0)
+        if (MeatSlot0 && !CookedMeatButtons[0].activeSelf)
         {
             // Passing the IEnumerator means StopCoroutine("WaitMeatSlot0") does not reach this
             // run. It ends only through its own Firelit checks or by finishing.
             StartCoroutine(WaitMeatSlot0());
             RawMeatButtons[0].GetComponent<Button>().enabled = false;
         }
-        if (MeatSlot1)
+        if (MeatSlot1 && !CookedMeatButtons[1].activeSelf)
         {
             StartCoroutine(WaitMeatSlot1());
             RawMeatButtons[1].GetComponent<Button>().enabled = false;
         }
-        if (MeatSlot2)
+        if (MeatSlot2 && !CookedMeatButtons[2].activeSelf)
         {
             StartCoroutine(WaitMeatSlot2());
             RawMeatButtons[2].GetComponent<Button>().enabled = false;
         }
-        if (MeatSlot3)
+        if (MeatSlot3 && !CookedMeatButtons[3].activeSelf)
         {
             StartCoroutine(WaitMeatSlot3());
             RawMeatButtons[3].GetComponent<Button>().enabled = false;
         }
-        if (MeatSlot4)
+        if (MeatSlot4 && !CookedMeatButtons[4].activeSelf)
         {
             StartCoroutine(WaitMeatSlot4());
             RawMeatButtons[4].GetComponent<Button>().enabled = false;
         }
-        if (MeatSlot5)
+        if (MeatSlot5 && !CookedMeatButtons[5].activeSelf)
         {
             StartCoroutine(WaitMeatSlot5());
             RawMeatButtons[5].GetComponent<Button>().enabled = false;
         }
-        if (FishSlot0)
+        if (FishSlot0 && !CookedFishButtons[0].activeSelf)
         {
             StartCoroutine(WaitFishSlot0());
             RawFishButtons[0].GetComponent<Button>().enabled = false;
         }
-        if (FishSlot1)
+        if (FishSlot1 && !CookedFishButtons[1].activeSelf)
         {
             StartCoroutine(WaitFishSlot1());
             RawFishButtons[1].GetComponent<Button>().enabled = false;
         }
-        if (FishSlot2)
+        if (FishSlot2 && !CookedFishButtons[2].activeSelf)
         {
             StartCoroutine(WaitFishSlot2());
             RawFishButtons[2].GetComponent<Button>().enabled = false;
         }
-        if (FishSlot3)
+        if (FishSlot3 && !CookedFishButtons[3].activeSelf)
         {
             StartCoroutine(WaitFishSlot3());
             RawFishButtons[3].GetComponent<Button>().enabled = false;
         }
-        if (WaterSlot0)
+        if (WaterSlot0 && !CleanWaterButtons[0].activeSelf)
         {
             StartCoroutine(WaitWaterSlot0());
             DirtyWaterButtons[0].GetComponent<Button>().enabled = false;
         }
-        if (WaterSlot1)
+        if (WaterSlot1 && !CleanWaterButtons[1].activeSelf)
         {
             StartCoroutine(WaitWaterSlot1());
             DirtyWaterButtons[1].GetComponent<Button>().enabled = false;
         }
-        if (WaterSlot2)
+        if (WaterSlot2 && !CleanWaterButtons[2].activeSelf)
         {
             StartCoroutine(WaitWaterSlot2());
             DirtyWaterButtons[2].GetComponent<Button>().enabled = false;
         }
-        if (WaterSlot3)
+        if (WaterSlot3 && !CleanWaterButtons[3].activeSelf)
         {
             StartCoroutine(WaitWaterSlot3());
             DirtyWaterButtons[3].GetComponent<Button>().enabled = false;

@@ -137,8 +137,8 @@ public class NewFurnace : MonoBehaviour
             // the timer and in ExtinguishFire rely on that.
             StartCoroutine("BurnWoodTimer"); //makes logs burn in this smelter set time
             FireEffects.SetActive(true); //fire appears in furnace window
-            // Restarts every filled slot from 20. An interrupted countdown does not remember where
-            // it stopped, so progress from an earlier burn is never carried over.
+            // Restarts every slot still holding ore from 20. An interrupted countdown does not
+            // remember where it stopped, so progress from an earlier burn is never carried over.
             FoodOnFireCheck(); //wont start to smelt unless the furnance is lit so this checks and starts it
             // DynamicCampFire must carry a BoxCollider and a PlayerVitalsFire. GetComponent
             // returns null otherwise, and setting enabled on null throws.
@@ -2756,12 +2756,12 @@ public class NewFurnace : MonoBehaviour
 
     /// <summary>
     /// Called from IgniteFire after Furnacelit is set. Starts a countdown for every slot whose flag
-    /// is true and disables that slot's ore button.
+    /// is true and whose finished item is not showing, and disables that slot's ore button.
     /// </summary>
     public void FoodOnFireCheck() //lit this up
     {
 
-        if (MetalSlot0 == true)
+        if (MetalSlot0 == true && MetalButtons[0].activeSelf == false)
         {
             // This uses the IEnumerator overload, so StopCoroutine("WaitMetalSlot0") in
             // LetsCookMetal does not reach this run. It ends only through its own Furnacelit check
@@ -2771,59 +2771,59 @@ public class NewFurnace : MonoBehaviour
             // because the fire went out.
             MetalOreButtons[0].GetComponent<Button>().enabled = false; //turn off button so its not removed accidentally
         }
-        if (MetalSlot1 == true)
+        if (MetalSlot1 == true && MetalButtons[1].activeSelf == false)
         {
             StartCoroutine(WaitMetalSlot1());
             MetalOreButtons[1].GetComponent<Button>().enabled = false;
         }
-        if (MetalSlot2 == true)
+        if (MetalSlot2 == true && MetalButtons[2].activeSelf == false)
         {
             StartCoroutine(WaitMetalSlot2());
             MetalOreButtons[2].GetComponent<Button>().enabled = false;
         }
-        if (MetalSlot3 == true)
+        if (MetalSlot3 == true && MetalButtons[3].activeSelf == false)
         {
             StartCoroutine(WaitMetalSlot3());
             MetalOreButtons[3].GetComponent<Button>().enabled = false;
         }
-        if (MetalSlot4 == true)
+        if (MetalSlot4 == true && MetalButtons[4].activeSelf == false)
         {
             StartCoroutine(WaitMetalSlot4());
             MetalOreButtons[4].GetComponent<Button>().enabled = false;
         }
-        if (MetalSlot5 == true)
+        if (MetalSlot5 == true && MetalButtons[5].activeSelf == false)
         {
             StartCoroutine(WaitMetalSlot5());
             MetalOreButtons[5].GetComponent<Button>().enabled = false;
         }
-        if (SulfurSlot0 == true)
+        if (SulfurSlot0 == true && SulfurButtons[0].activeSelf == false)
         {
             // Also started with the IEnumerator overload, so this run ends only on its own
             // Furnacelit checks.
             StartCoroutine(WaitSulfurSlot0());
             SulfurOreButtons[0].GetComponent<Button>().enabled = false; //turn off button so its not removed accidentally
         }
-        if (SulfurSlot1 == true)
+        if (SulfurSlot1 == true && SulfurButtons[1].activeSelf == false)
         {
             StartCoroutine(WaitSulfurSlot1());
             SulfurOreButtons[1].GetComponent<Button>().enabled = false;
         }
-        if (SulfurSlot2 == true)
+        if (SulfurSlot2 == true && SulfurButtons[2].activeSelf == false)
         {
             StartCoroutine(WaitSulfurSlot2());
             SulfurOreButtons[2].GetComponent<Button>().enabled = false;
         }
-        if (SulfurSlot3 == true)
+        if (SulfurSlot3 == true && SulfurButtons[3].activeSelf == false)
         {
             StartCoroutine(WaitSulfurSlot3());
             SulfurOreButtons[3].GetComponent<Button>().enabled = false;
         }
-        if (SulfurSlot4 == true)
+        if (SulfurSlot4 == true && SulfurButtons[4].activeSelf == false)
         {
             StartCoroutine(WaitSulfurSlot4());
             SulfurOreButtons[4].GetComponent<Button>().enabled = false;
         }
-        if (SulfurSlot5 == true)
+        if (SulfurSlot5 == true && SulfurButtons[5].activeSelf == false)
         {
             StartCoroutine(WaitSulfurSlot5());
             SulfurOreButtons[5].GetComponent<Button>().enabled = false;

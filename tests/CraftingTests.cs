@@ -537,6 +537,25 @@ public class CraftingTests : GameTest
     }
 
     [Fact]
+    public void CampfireRelitWithCookedMeatLeavesItCookedAndItIsTakenOnce()
+    {
+        World();
+        Vitals();
+        CampFireCookingInventory camp = CampfirePanel();
+        Frame();
+
+        camp.IgniteFire();
+        Enter(camp, Thrown("Rawmeat"));
+        PlayerLoop.Run(21.5f);
+        camp.ExtinguishFire();
+        camp.IgniteFire();
+        Assert.Equal("", camp.MeatSlot0txt.text);
+        camp.TakeMeat0();
+        PlayerLoop.Run(21.5f);
+        NotShown(camp.CookedMeatButtons[0], camp.MeatOnfireModels[0]);
+    }
+
+    [Fact]
     public void CampfirePanelFishAndWaterSlotsCookAndReportTheirMissions()
     {
         World();
@@ -702,6 +721,24 @@ public class CraftingTests : GameTest
         for (int i = 0; i < 7; i++)
             Enter(furnace, Thrown("metalore"));
         Assert.Equal(2, Held(OreId));
+    }
+
+    [Fact]
+    public void FurnaceRelitWithABarInItLeavesTheBarAndItIsTakenOnce()
+    {
+        World();
+        Vitals();
+        NewFurnace furnace = FurnacePanel();
+        Frame();
+
+        furnace.IgniteFire();
+        Enter(furnace, Thrown("metalore"));
+        PlayerLoop.Run(21.5f);
+        furnace.ExtinguishFire();
+        furnace.IgniteFire();
+        furnace.TakeMetal0();
+        PlayerLoop.Run(21.5f);
+        NotShown(furnace.MetalButtons[0]);
     }
 
     [Fact]
