@@ -316,8 +316,9 @@ public class Furnace : MonoBehaviour
         }
     }
     /// <summary>
-    /// Adds one log and 200 fuel. Once fuel reaches 1000 it is clamped there, one log is also added
-    /// to the pile, and the furnace is marked full.
+    /// Adds one log and 200 fuel. Fuel above 1000 is clamped there: that log did not fit, so it is
+    /// added to the pile (Update counts five logs again from the 1000% text) and the furnace is
+    /// marked full.
     /// </summary>
     public void addtoFurnacestart()
     {
@@ -327,7 +328,7 @@ public class Furnace : MonoBehaviour
             FireWoodLit = FireWoodLit + 200;
             woodsound.GetComponent<AudioSource>().Play();
             FireWoodLitText.text = Mathf.Round(FireWoodLit) + "%";
-            if (FireWoodLit >= 1000)
+            if (FireWoodLit > 1000)
             {
                 FireWoodLit = 1000;
                 woodsound.GetComponent<AudioSource>().Play();

@@ -888,7 +888,7 @@ public class CraftingTests : GameTest
 
         foreach (Collider log in logs)
             Enter(furnace, log);
-        Assert.Equal("2", furnace.WoodPiletxt.text);
+        Assert.Equal("1", furnace.WoodPiletxt.text);
         Collider drill = Thrown("BowDrill", BowDrillId), second = Thrown("BowDrill", BowDrillId);
         Enter(hatch, drill);
         Enter(hatch, second);
@@ -906,7 +906,7 @@ public class CraftingTests : GameTest
         Assert.Equal("4/5", furnace.Logstxt.text);
         furnace.addtoFurnace();
         Frame();
-        Assert.Equal("1", furnace.WoodPiletxt.text);
+        Assert.Equal("0", furnace.WoodPiletxt.text);
         Assert.Equal("5/5", furnace.Logstxt.text);
         PlayerLoop.Run(4f);
         NotShown(furnace.CharcoalSpawn);
