@@ -474,7 +474,7 @@ public class CampFireCookingInventory : MonoBehaviour {
         StopCoroutine("WaitMeatSlot0");
     }
     /// <summary>
-    /// Counts 20 down to 1 and then clears, so this slot finishes after 20 s of lit fire. An unlit
+    /// Shows 20 down to 0 and then clears, so this slot finishes after 21 s of lit fire. An unlit
     /// check on the way leaves the meat raw, and the next light restarts from 20.
     /// </summary>
     IEnumerator WaitMeatSlot1()
@@ -653,6 +653,15 @@ public class CampFireCookingInventory : MonoBehaviour {
             yield break;
         }
         MeatSlot1txt.text = "1";
+        yield return new WaitForSeconds(1);
+        if (!Firelit)
+        {
+            StopCoroutine("WaitMeatSlot1");
+            MeatSlot1txt.text = string.Empty;
+            RawMeatButtons[1].GetComponent<Button>().enabled = true;
+            yield break;
+        }
+        MeatSlot1txt.text = "0";
         yield return new WaitForSeconds(1);
         // Cleared before the last check, so the label ends empty on both paths.
         MeatSlot1txt.text = string.Empty;

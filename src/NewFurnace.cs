@@ -674,6 +674,15 @@ public class NewFurnace : MonoBehaviour
         }
         MetalSlot1txt.text = "1";
         yield return new WaitForSeconds(1);
+        if (Furnacelit == false)
+        {
+            StopCoroutine("WaitMetalSlot1");
+            MetalSlot1txt.text = string.Empty;
+            MetalOreButtons[1].GetComponent<Button>().enabled = true;
+            yield break;
+        }
+        MetalSlot1txt.text = "0";
+        yield return new WaitForSeconds(1);
         MetalSlot1txt.text = string.Empty;
         if (Furnacelit == false)
         {
