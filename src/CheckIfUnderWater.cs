@@ -167,9 +167,9 @@ public class CheckIfUnderWater : MonoBehaviour
 
         }
 
-        else
-
-      if (truckinwater == false && playerinwater == false)
+        // A truck out of the water comes back up whatever the camera height, when no swimmer is
+        // flagged or the truck is still marked under.
+        if (truckinwater == false && (playerinwater == false || truckundnwater == true))
         {
 
             CarAboveWater();

@@ -357,6 +357,25 @@ public class VehicleTests : GameTest, IDisposable
         Assert.True(body.useGravity);
         Assert.Equal(1500f, body.mass);
 
+        // Sunk, then driven up the shore out of the lake, also with the check set for a swimmer
+        // (as the start's lake is).
+        Make("UniStormSystemEditor");
+        lake.AdvancedPlayerMobile.AddComponent<PlayerVitalsExample>().enabled = false;
+        foreach (bool swimmer in new[] { false, true })
+        {
+            lake.playerinwater = swimmer;
+            truck.Pickup.transform.position = new Vector3(0f, -2f, 0f);
+            Run(0.1f);
+            Assert.True(lake.AirBar.GetComponent<Image>().enabled);
+            lake.SendMessage("OnTriggerExit", driving);
+            truck.Pickup.transform.position = new Vector3(0f, 1f, 0f);
+            Run(0.1f);
+            Assert.False(lake.AirBar.GetComponent<Image>().enabled);
+            Assert.True(body.useGravity);
+            Assert.Equal(1500f, body.mass);
+            lake.SendMessage("OnTriggerEnter", driving);
+        }
+
         oceanCheck.SendMessage("OnTriggerEnter", driving);
         Assert.True(ocean.truckundnwater);
         oceanCheck.SendMessage("OnTriggerExit", driving);
