@@ -61,12 +61,11 @@ public class EnterAirPlane : MonoBehaviour {
         }
 
 
-        // One coroutine starts per entry, so input comes back only if stufftodisable is not empty.
         foreach (GameObject thing2 in stufftodisable)
         {
             thing2.SetActive(true);
-            StartCoroutine(playerinputon1());
         }
+        StartCoroutine(playerinputon1());
 
     }
 
@@ -105,8 +104,8 @@ public class EnterAirPlane : MonoBehaviour {
         foreach (GameObject thing2 in stufftodisable)
         {
             thing2.SetActive(true);
-            StartCoroutine(playerinputon());
         }
+        StartCoroutine(playerinputon());
 
     }
 

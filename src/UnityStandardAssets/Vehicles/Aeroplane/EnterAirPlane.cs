@@ -262,10 +262,8 @@ namespace UnityStandardAssets.Vehicles.Aeroplane
 			}
 			foreach(GameObject them in stufftodisable){
 				them.SetActive(true);
-					// Runs once per entry, so input comes back only if stufftodisable has at least
-					// one element.
-					AdvancedPlayerMobile.GetComponent<UFPSControlFreak2Input>().enabled = true;
 			}
+			AdvancedPlayerMobile.GetComponent<UFPSControlFreak2Input>().enabled = true;
 		}
 
 
