@@ -173,17 +173,17 @@ public class EnterPickup : MonoBehaviour
 								Fuel -= Time.deltaTime * 0.03f;
         UltimateStatusBar.UpdateStatus ("Fuel", Fuel, maxFuel);
 				}
-				if (IgnitionOn == true && speed >= 31 && speed <= 61) 
+				if (IgnitionOn == true && speed > 30 && speed <= 61) 
 				{			
 								Fuel -= Time.deltaTime * 0.04f;
         UltimateStatusBar.UpdateStatus ("Fuel", Fuel, maxFuel);
 				}
-				if (IgnitionOn == true && speed >= 62 && speed <= 78) 
+				if (IgnitionOn == true && speed > 61 && speed <= 78) 
 				{			
 								Fuel -= Time.deltaTime * 0.05f;
         UltimateStatusBar.UpdateStatus ("Fuel", Fuel, maxFuel);
 				}
-				if (IgnitionOn == true && speed >= 80) 
+				if (IgnitionOn == true && speed > 78) 
 				{			
 								Fuel -= Time.deltaTime * 0.08f;
         UltimateStatusBar.UpdateStatus ("Fuel", Fuel, maxFuel);

@@ -141,21 +141,20 @@ namespace UnityStandardAssets.Vehicles.Aeroplane
 
 			}
 
-			// The bands leave gaps (below 2, 30 to 31, 61 to 62, 78 to 80), where only the idle
-			// burn applies.
+			// Below 2 km/h only the idle burn applies.
 			if (IgnitionOn && speed >= 2 && speed <= 30) {
 				PlaneFuel -= Time.deltaTime* 0.03f;
 
 			}
-			if (IgnitionOn && speed >= 31 && speed <= 61) {
+			if (IgnitionOn && speed > 30 && speed <= 61) {
 				PlaneFuel -= Time.deltaTime* 0.04f;
 
 			}
-			if (IgnitionOn && speed >= 62 && speed <= 78) {
+			if (IgnitionOn && speed > 61 && speed <= 78) {
 				PlaneFuel -= Time.deltaTime* 0.05f;
 
 			}
-			if (IgnitionOn && speed >= 80) {
+			if (IgnitionOn && speed > 78) {
 				PlaneFuel -= Time.deltaTime* 0.08f;
 
 			}
