@@ -68,6 +68,10 @@ public class BasicInteraction : MonoBehaviour
                 msgTextInteract.text = string.Empty;
             }
         }
+        else
+        {
+            msgTextInteract.text = string.Empty;
+        }
 
         if (Physics.Raycast(Ray, out Hit, InteractionDistance))
         {
@@ -167,6 +171,11 @@ public class BasicInteraction : MonoBehaviour
             {
                 IsOver = false;
             }
+        }
+        else
+        {
+            hand.GetComponent<Image>().enabled = false;
+            IsOver = false;
         }
     }
 

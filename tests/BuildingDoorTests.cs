@@ -71,6 +71,11 @@ public class BuildingDoorTests : GameTest
         Press(KeyCode.E);
         Assert.False(tent.open);
         Assert.Equal(Quaternion.identity, tent.TentZipDoor.transform.rotation);
+
+        // Turned away so that the ray meets nothing, the hand icon goes out.
+        Camera.main.transform.rotation = Quaternion.Euler(0f, 180f, 0f);
+        PlayerLoop.Tick(0.02f);
+        Assert.False(hand.enabled);
     }
 
     // Job 8: the hand key swings a door open with its sound, and shut again.
