@@ -33,7 +33,6 @@ public class DisableObjectsOnStart : MonoBehaviour
 
         foreach (GameObject g in stufftodisable)
         {
-            // DeadMan is cleared inside the loop, so an empty array leaves it true.
             g.SetActive(false);
             DeadMan = false;
             StopCoroutine(Example());
@@ -47,7 +46,8 @@ public class DisableObjectsOnStart : MonoBehaviour
         {
 
 
-            // Starts a new five-second routine every frame while DeadMan stays true.
+            // DeadMan is cleared as its one five-second routine starts, also for an empty array.
+            DeadMan = false;
             StartCoroutine(Example());
 
 

@@ -90,6 +90,23 @@ public class AdTests : GameTest
     }
 
     [Fact]
+    public void ADeadManHidesItsObjectsOnceAfterFiveSeconds()
+    {
+        Make("Wolf").tag = "Enemy";
+        DisableObjectsOnStart dead = Make<DisableObjectsOnStart>("DeadMan");
+        GameObject camp = Make("BanditCamp");
+        dead.stufftodisable = new[] { camp };
+        PlayerLoop.Tick(0.02f);
+
+        dead.DeadMan = true;
+        PlayerLoop.Run(5.1f);
+        Assert.False(camp.activeSelf);
+        camp.SetActive(true);
+        PlayerLoop.Run(1f);
+        Assert.True(camp.activeSelf);
+    }
+
+    [Fact]
     public void TheAdTimerTakesTurnsBetweenNetworksUntilTheAdsAreRemoved()
     {
         ShowVideoAdAfterTime timer = Make<ShowVideoAdAfterTime>("AdTimer");
