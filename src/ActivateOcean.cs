@@ -7,6 +7,7 @@ using UnityEngine;
 public class ActivateOcean : MonoBehaviour
 {
 	bool insideTrigger = false;
+	int inside;
 
 	public GameObject WaterTriggerOcean;
 	public GameObject WaterTrigger;
@@ -29,12 +30,14 @@ public class ActivateOcean : MonoBehaviour
 	{
 		if(other.tag == "Player")
 		{
+			inside++;
 			insideTrigger = true;
 			cktriggertrue();
 		}
 
 		 else if (other.tag == "Truck")
 		{
+			inside++;
 			insideTrigger = true;
 			cktriggertrue();
 		}
@@ -44,14 +47,16 @@ public class ActivateOcean : MonoBehaviour
 	{
 		if(other.tag == "Player")
 		{
-			insideTrigger = false;
-			cktriggerfalse();
+			insideTrigger = --inside > 0;
+			if(!insideTrigger)
+				cktriggerfalse();
 		}
 
 		 else if (other.tag == "Truck")
 		{
-			insideTrigger = false;
-			cktriggerfalse();
+			insideTrigger = --inside > 0;
+			if(!insideTrigger)
+				cktriggerfalse();
 		}
 	}
 

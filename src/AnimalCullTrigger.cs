@@ -7,6 +7,7 @@ public class AnimalCullTrigger : MonoBehaviour {
 
 	public bool insideTrigger;
 	public GameObject Animalrender;
+	int inside;
 
 	void Start () {
 
@@ -19,23 +20,25 @@ public class AnimalCullTrigger : MonoBehaviour {
 
 	void OnTriggerEnter (Collider other) {
 		if(other.tag == "Player") {
+			inside++;
 			insideTrigger = true;
 			Animalrender.GetComponent<SkinnedMeshRenderer>().enabled = true;
 		}		
 		if(other.tag == "Truck") {
+			inside++;
 			insideTrigger = true;
 			Animalrender.GetComponent<SkinnedMeshRenderer>().enabled = true;
 		}		
 	}
 	void OnTriggerExit (Collider other) {
 		if(other.tag == "Player") {
-			insideTrigger = false;
-			Animalrender.GetComponent<SkinnedMeshRenderer>().enabled = false;
+			insideTrigger = --inside > 0;
+			Animalrender.GetComponent<SkinnedMeshRenderer>().enabled = insideTrigger;
 		}		
-		// Any Player or Truck leaving hides the mesh, even if the other is still inside.
+		// The mesh is hidden when the last Player or Truck inside leaves.
 		if(other.tag == "Truck") {
-			insideTrigger = false;
-			Animalrender.GetComponent<SkinnedMeshRenderer>().enabled = false;
+			insideTrigger = --inside > 0;
+			Animalrender.GetComponent<SkinnedMeshRenderer>().enabled = insideTrigger;
 		}		
 	}
 }

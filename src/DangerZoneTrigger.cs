@@ -9,6 +9,7 @@ public class DangerZoneTrigger : MonoBehaviour
 	public GameObject[] Plane2;
 	public GameObject Uni;
 	bool insideTrigger = false;
+	int inside;
 
 	// Use this for initialization
 	void Start () 
@@ -25,11 +26,13 @@ public class DangerZoneTrigger : MonoBehaviour
 
 		if(other.tag == "Player")
 		{
+			inside++;
 			insideTrigger = true;
 			disable();
 		}
 		if(other.tag == "Truck")
 		{
+			inside++;
 			insideTrigger = true;
 			disable();
 		}
@@ -38,19 +41,21 @@ public class DangerZoneTrigger : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// With both a Player and a Truck inside, either one leaving clears DangerZone.
+	/// DangerZone is cleared when the last Player or Truck inside leaves.
 	/// </summary>
 	void OnTriggerExit(Collider other)
 	{
 		if(other.tag == "Player")
 		{
-			insideTrigger = false;
-			enable();
+			insideTrigger = --inside > 0;
+			if(!insideTrigger)
+				enable();
 		}
 		if(other.tag == "Truck")
 		{
-			insideTrigger = false;
-			enable();
+			insideTrigger = --inside > 0;
+			if(!insideTrigger)
+				enable();
 		}
 	}
 
