@@ -10,6 +10,7 @@ public class CraftingAndHealthMsgs : MonoBehaviour
     public Text MsgText;
     public GameObject PlayerMessages;
     public bool invehicle;
+    int shownMsgs;
 
 
     void Start()
@@ -25,7 +26,7 @@ public class CraftingAndHealthMsgs : MonoBehaviour
         // Every message method turns on the panel image, sets the text, then starts a hide timer.
         PlayerMessages.GetComponent<Image>().enabled = true;
         MsgText.text = "You Found 5 x Sulfer";
-        // Timers are not cancelled, so an earlier timer can clear a newer message before its five
+        // A newer message's timer takes over, so an earlier timer does not clear it before its five
         // seconds are up.
         StartCoroutine(StopMsgs());
 
@@ -164,7 +165,10 @@ public class CraftingAndHealthMsgs : MonoBehaviour
     IEnumerator StopMsgs()
     {
         // Fixed five seconds of scaled game time; pausing time scale delays the hide.
+        int shown = ++shownMsgs;
         yield return new WaitForSeconds(5f);
+        if (shown != shownMsgs)
+            yield break;
 
         PlayerMessages.GetComponent<Image>().enabled = false;
         // Clears the text as well as the panel so a stale message cannot reappear when the image
@@ -607,7 +611,10 @@ public class CraftingAndHealthMsgs : MonoBehaviour
     /// </summary>
     IEnumerator StopItemPickupsMsgs()
     {
+        int shown = ++shownMsgs;
         yield return new WaitForSeconds(5f);
+        if (shown != shownMsgs)
+            yield break;
 
         PlayerMessages.GetComponent<Image>().enabled = false;
         MsgText.text = string.Empty;

@@ -25,8 +25,8 @@ public class GetItemName : MonoBehaviour
 		{
 
 			msgText.text = ItemName;
-			// Each entry starts a new timer, so an earlier timer can wipe a name shown by a later
-			// entry.
+			// Each entry starts a timer, which leaving stops, so it cannot wipe a name shown by a
+			// later entry.
 			StartCoroutine(wipe());
 
 		}
@@ -37,6 +37,7 @@ public class GetItemName : MonoBehaviour
 		if (col.gameObject.tag == "Player") {
 
 			msgText.text = noname;
+			StopAllCoroutines();
 
 		}
 	}
