@@ -22,9 +22,8 @@ public class FindIslandTrigger : MonoBehaviour
 
 	void OnTriggerEnter (Collider other)
 	{
-		// The tag compared is "PPLAYER", which differs from the "Player" tag used by the bandit
-		// camp trigger.
-		if (other.tag == "PPLAYER") {
+		// The player on foot, tagged "Player" as for the bandit camp trigger, or the boat.
+		if (other.tag == "Player") {
 			Islandfound ();			
 		} else if (other.tag == "Boat") {
 			Islandfound ();		
