@@ -318,16 +318,18 @@ public class BuildingTests : GameTest
         Assert.Empty(GameObject.FindGameObjectsWithTag("BuildManager"));
     }
 
-    // Job 1: the third-person keys: the wheel chooses, E places, R removes, cancel leaves.
+    // Job 1 (mend): the third-person keys: E places, the wheel chooses while placing (it chose
+    // only outside placement), R removes, cancel leaves.
     [Fact]
-    public void ThirdPersonWheelChoosesEPlacesRRemoves()
+    public void ThirdPersonEPlacesTheWheelChoosesRRemoves()
     {
         EbsThirdPersonPlacement placement = ThirdPerson(Piece("Wood Foundation", 1), Piece("Wood Wall", 2));
         PlayerLoop.Tick(0.02f);
+        Press(KeyCode.E);
         Input.SetAxis("Mouse ScrollWheel", 1f);
         PlayerLoop.Tick(0.02f);
         Input.SetAxis("Mouse ScrollWheel", 0f);
-        Press(KeyCode.E);
+        Assert.NotNull(GameObject.Find("Wood Wall (Preview)"));
         Press(KeyCode.Mouse0);
         Assert.Equal(1, Placed("Wood Wall"));
         Assert.True(Vector3.Distance(Aimed, GameObject.Find("Wood Wall").transform.position) < 0.01f);
@@ -553,10 +555,10 @@ public class BuildingTests : GameTest
     static void PlaceWallThenQuit()
     {
         Camera.main.transform.rotation = Quaternion.Euler(45f, 90f, 0f);
+        Press(KeyCode.E);
         Input.SetAxis("Mouse ScrollWheel", 1f);
         PlayerLoop.Tick(0.02f);
         Input.SetAxis("Mouse ScrollWheel", 0f);
-        Press(KeyCode.E);
         Press(KeyCode.Mouse0);
         Assert.Equal(1, Placed("Wood Wall"));
         Application.Quit();

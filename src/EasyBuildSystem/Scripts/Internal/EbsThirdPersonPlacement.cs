@@ -43,7 +43,7 @@ namespace EasyBuildSystem.Scripts.Internal
                     ChangeMode(EbsModeEnum.Destruction);
                 }
 
-                if (CurrentMode != EbsModeEnum.Placement)
+                if (CurrentMode == EbsModeEnum.Placement)
                 {
                     // An empty collection returns before indexing, which also skips base.Update.
                     if (EbsManager.Instance.Collection.Prefabs.Count <= 0)
