@@ -31,9 +31,13 @@ public class FurnitureBuildUI : MonoBehaviour
 
     private void Awake()
     {
-        // Must find an EbsPlacement here, because the two updates below read Placement straight
-        // away.
+        // The two updates below read Placement straight away, so without an EbsPlacement nothing
+        // is drawn until LetsUpdate finds it.
         Placement = FindObjectOfType<EbsPlacement>();
+        if (Placement == null)
+        {
+            return;
+        }
 
         UpdateControls();
         UpdateInformations();

@@ -38,10 +38,13 @@ public class StoneBuildUi : MonoBehaviour {
 
     /// <summary>
     /// Awake looks up the placement component and fills the panel once. If no EbsPlacement exists
-    /// yet, UpdateControls dereferences a null Placement and throws.
+    /// yet, nothing is drawn until LetsUpdate finds it.
     /// </summary>
     void Awake() {
         Placement = FindObjectOfType<EbsPlacement>();
+        if(Placement == null) {
+            return;
+        }
 
         UpdateControls();
         UpdateInformations();

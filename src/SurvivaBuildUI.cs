@@ -32,6 +32,9 @@ public class SurvivaBuildUI : MonoBehaviour {
 
     void Awake() {
         Placement = FindObjectOfType<EbsPlacement>();
+        if(Placement == null) {
+            return;
+        }
 
         UpdateControls();
         UpdateInformations();

@@ -371,6 +371,18 @@ public class BuildingTests : GameTest
         Assert.Equal(0, w.Inventory.CountItem(LongLeaf));
     }
 
+    // Job 2 (mend): a panel that woke before the player's placement existed threw in Awake.
+    [Fact]
+    public void PanelWokenBeforeThePlacementDrawsOnceItExists()
+    {
+        SurvivaBuildUI panel = Wire(Make<SurvivaBuildUI>("EbsUISurvival"));
+        Assert.DoesNotContain("Exception", Printed(() => PlayerLoop.Tick(0.02f)));
+        Player();
+        panel.LetsUpdate();
+        panel.LetsUpdate();
+        Assert.Equal("Placement Mode : None", panel.TextControlMode.text);
+    }
+
     // Job 2 (mend): SimpleUI showed 3 rocks for the stone window (2 taken) and the stone stair
     // (10 taken), and 5 long leaves for the bed (6 taken).
     [Fact]
