@@ -29,9 +29,8 @@ public class BurnShelter : MonoBehaviour
     // Use this for initialization
     void Start ()
     {
-        // Looks up the tent by its spawned clone name, so only the first object with that name is
-        // found.
-        ShelterTent = GameObject.Find("Sheltertent(Clone)");
+        // The tent is the object this script sits on, the one that burns.
+        ShelterTent = gameObject;
         burnbabyburn = ShelterTent.GetComponent<MeshRenderer>();
         burnbabyburn1 = ShelterTent.GetComponent<MeshCollider>();
         burnbabyburn2 = ShelterTent.GetComponent<BoxCollider>();
@@ -58,9 +57,9 @@ public class BurnShelter : MonoBehaviour
                 // again each frame until the object is destroyed.
                 if (Firetimer < 2)
                 {
-                    GameObject.Find("Sheltertent(Clone)").GetComponent<MeshRenderer>().enabled = false;
+                    burnbabyburn.enabled = false;
 
-                    GameObject.Find("Sheltertent(Clone)").GetComponent<BoxCollider>().enabled = false;
+                    burnbabyburn2.enabled = false;
 
                     cover.SetActive(false);
 

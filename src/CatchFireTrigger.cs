@@ -21,11 +21,11 @@ public class CatchFireTrigger : MonoBehaviour
 
         if (other.tag == "Camoshelter")
         {
-            ShelterTent = GameObject.Find("Sheltertent(Clone)");
+            ShelterTent = other.gameObject;
             burn = ShelterTent.GetComponent<BurnShelter>();
             // BurnShelter starts its countdown only once enabled here, so it is expected to sit
             // disabled on the tent prefab.
-            GameObject.Find("Sheltertent(Clone)").GetComponent<BurnShelter>().enabled = true;
+            burn.enabled = true;
         }
     }
     void OnTriggerExit(Collider other)

@@ -215,8 +215,8 @@ public class BuildingDoorTests : GameTest
         Assert.Equal("shutgate", campGate.HuntersCamp.GetComponent<Animation>().playing);
     }
 
-    // Job 7: a tent over a fire burns: flames, more flames, then ash and burnt poles, and the
-    // tent is gone 30 seconds later.
+    // Job 7 (mend): a tent over a fire burns: flames, more flames, then ash and burnt poles, and
+    // the tent is gone 30 seconds later; a tent placed before it stays (it burned, or was hidden).
     [Fact]
     public void TentOverAFireBurnsToAshAndPoles()
     {
@@ -231,6 +231,7 @@ public class BuildingDoorTests : GameTest
         burn.cover = Make("cover", tentPrefab.transform);
         foreach (Transform child in tentPrefab.transform)
             child.gameObject.SetActive(child.name == "cover");
+        GameObject first = Object.Instantiate(tentPrefab);
         GameObject tent = Object.Instantiate(tentPrefab);
         Make<CatchFireTrigger>("Campfire").gameObject.AddComponent<SphereCollider>().isTrigger = true;
         PlayerLoop.Tick(0.02f);
@@ -252,6 +253,7 @@ public class BuildingDoorTests : GameTest
         Assert.True(burning.Ashpile.activeSelf);
         Assert.True(burning.Burntpole1.activeSelf && burning.Burntpole2.activeSelf && burning.Burntpole3.activeSelf);
         Assert.False(burning.FireEffectstent.activeSelf);
+        Assert.True(first.GetComponent<MeshRenderer>().enabled);
         PlayerLoop.Run(31f);
         Assert.True(tent == null);
     }
