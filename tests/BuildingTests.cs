@@ -341,6 +341,16 @@ public class BuildingTests : GameTest
         Assert.Equal(EbsModeEnum.None, placement.CurrentMode);
     }
 
+    // Job 1 (mend): a manager that woke with no collection threw in Awake instead of warning.
+    [Fact]
+    public void ManagerWithoutACollectionWarnsInsteadOfThrowing()
+    {
+        Make<EbsManager>("EbsManager");
+        string printed = Printed(() => PlayerLoop.Tick(0.02f));
+        Assert.Contains("The collection could not be loaded.", printed);
+        Assert.DoesNotContain("Exception", printed);
+    }
+
     // Job 2 (mend): the stone panel showed 3 rocks for the window that takes 2.
     [Fact]
     public void StonePanelShowsTheWindowsCostAsPlacementTakesIt()

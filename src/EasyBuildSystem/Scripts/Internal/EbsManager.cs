@@ -249,7 +249,7 @@ namespace EasyBuildSystem.Scripts.Internal
             // With several managers, the last one to wake becomes the instance.
             Instance = this;
 
-            if (Collection.CheckIfIsCorrupted())
+            if (Collection == null || Collection.CheckIfIsCorrupted())
             {
                 // A null collection makes the lookups return null and makes the placement Update
                 // return early.
