@@ -197,7 +197,7 @@ namespace EasyBuildSystem.Scripts.Internal
             foreach (EbsAttachment attachment in AllAttachmentsInScene)
             {
                 if (attachment == null)
-                    return;
+                    continue;
 
                 attachment.EnableAttachment();
             }
@@ -211,7 +211,7 @@ namespace EasyBuildSystem.Scripts.Internal
             foreach (EbsAttachment attachment in AllAttachmentsInScene)
             {
                 if (attachment == null)
-                    return;
+                    continue;
 
                 attachment.DisableAttachment();
             }
@@ -226,7 +226,7 @@ namespace EasyBuildSystem.Scripts.Internal
             foreach (EbsAttachment attachment in AllAttachmentsInScene)
             {
                 if (attachment == null)
-                    return;
+                    continue;
 
                 // Attachments beyond the distance keep whatever state they had. The default of
                 // infinity reaches every attachment.
