@@ -25,10 +25,9 @@ public class DoorTrigger : MonoBehaviour {
 	void OnTriggerExit(Collider other)
 	{
      
-        // insideTrigger is left true on exit, so it does not track presence after the first entry.
         if (other.tag == "Player")
 		{
-		    insideTrigger = true;
+		    insideTrigger = false;
             shutdoor();
 		}
 	}
