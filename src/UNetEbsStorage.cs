@@ -38,6 +38,11 @@ public class UNetEbsStorage : NetworkBehaviour
         }
     }
 
+    private void OnDestroy()
+    {
+        EbsEvents.OnStorageLoadedPrefabs -= OnStorageLoadedPrefabs;
+    }
+
     private void OnApplicationQuit()
     {
         if (isServer && Storage != null)
