@@ -318,16 +318,18 @@ public class BuildingTests : GameTest
         Assert.Empty(GameObject.FindGameObjectsWithTag("BuildManager"));
     }
 
-    // Job 1: the third-person keys: the wheel chooses, E places, R removes, cancel leaves.
+    // Job 1 (mend): the third-person keys: E places, the wheel chooses while placing (it chose
+    // only outside placement), R removes, cancel leaves.
     [Fact]
-    public void ThirdPersonWheelChoosesEPlacesRRemoves()
+    public void ThirdPersonEPlacesTheWheelChoosesRRemoves()
     {
         EbsThirdPersonPlacement placement = ThirdPerson(Piece("Wood Foundation", 1), Piece("Wood Wall", 2));
         PlayerLoop.Tick(0.02f);
+        Press(KeyCode.E);
         Input.SetAxis("Mouse ScrollWheel", 1f);
         PlayerLoop.Tick(0.02f);
         Input.SetAxis("Mouse ScrollWheel", 0f);
-        Press(KeyCode.E);
+        Assert.NotNull(GameObject.Find("Wood Wall (Preview)"));
         Press(KeyCode.Mouse0);
         Assert.Equal(1, Placed("Wood Wall"));
         Assert.True(Vector3.Distance(Aimed, GameObject.Find("Wood Wall").transform.position) < 0.01f);
@@ -337,6 +339,16 @@ public class BuildingTests : GameTest
         Assert.Equal(0, Placed("Wood Wall"));
         Press(KeyCode.Mouse1);
         Assert.Equal(EbsModeEnum.None, placement.CurrentMode);
+    }
+
+    // Job 1 (mend): a manager that woke with no collection threw in Awake instead of warning.
+    [Fact]
+    public void ManagerWithoutACollectionWarnsInsteadOfThrowing()
+    {
+        Make<EbsManager>("EbsManager");
+        string printed = Printed(() => PlayerLoop.Tick(0.02f));
+        Assert.Contains("The collection could not be loaded.", printed);
+        Assert.DoesNotContain("Exception", printed);
     }
 
     // Job 2 (mend): the stone panel showed 3 rocks for the window that takes 2.
@@ -367,6 +379,18 @@ public class BuildingTests : GameTest
         Press(KeyCode.Mouse0);
         Assert.Equal(1, Placed("LongLeafBed"));
         Assert.Equal(0, w.Inventory.CountItem(LongLeaf));
+    }
+
+    // Job 2 (mend): a panel that woke before the player's placement existed threw in Awake.
+    [Fact]
+    public void PanelWokenBeforeThePlacementDrawsOnceItExists()
+    {
+        SurvivaBuildUI panel = Wire(Make<SurvivaBuildUI>("EbsUISurvival"));
+        Assert.DoesNotContain("Exception", Printed(() => PlayerLoop.Tick(0.02f)));
+        Player();
+        panel.LetsUpdate();
+        panel.LetsUpdate();
+        Assert.Equal("Placement Mode : None", panel.TextControlMode.text);
     }
 
     // Job 2 (mend): SimpleUI showed 3 rocks for the stone window (2 taken) and the stone stair
@@ -553,10 +577,10 @@ public class BuildingTests : GameTest
     static void PlaceWallThenQuit()
     {
         Camera.main.transform.rotation = Quaternion.Euler(45f, 90f, 0f);
+        Press(KeyCode.E);
         Input.SetAxis("Mouse ScrollWheel", 1f);
         PlayerLoop.Tick(0.02f);
         Input.SetAxis("Mouse ScrollWheel", 0f);
-        Press(KeyCode.E);
         Press(KeyCode.Mouse0);
         Assert.Equal(1, Placed("Wood Wall"));
         Application.Quit();
