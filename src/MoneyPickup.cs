@@ -2,8 +2,8 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// Gives 500 money on every entry by the Player. This object stays active and only Cash is hidden,
-/// so entering again pays again.
+/// Gives 500 money on the Player's first entry. This object stays active and only Cash is hidden,
+/// so insideTrigger keeps a later entry from paying again.
 /// </summary>
 public class MoneyPickup : MonoBehaviour {
     public AudioClip Moneypickup;
@@ -15,7 +15,7 @@ public class MoneyPickup : MonoBehaviour {
 
     void OnTriggerEnter(Collider other)
     {
-        if (other.tag == "Player")
+        if (other.tag == "Player" && !insideTrigger)
         {
             insideTrigger = true;
 

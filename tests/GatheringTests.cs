@@ -518,6 +518,9 @@ public class GatheringTests : GameTest
         Walk("Cash", true);
         Assert.Equal(520, PlayerPrefs.GetInt("PLAYER_COINS"));
         Assert.False(cash.Cash.activeSelf);
+        Walk("Cash", false);
+        Walk("Cash", true);
+        Assert.Equal(520, PlayerPrefs.GetInt("PLAYER_COINS"));
 
         shop.OpenShopMenu();
         Assert.Equal("520", shop.CoinsText.text);
