@@ -8,6 +8,7 @@ public class AdMobScript : MonoBehaviour
 	public GameObject shop;
  
 	private RewardBasedVideoAd rewardBasedVideoAd;
+	private bool adShown;
  
 	public AdMobScript ()
 	{
@@ -37,6 +38,7 @@ public class AdMobScript : MonoBehaviour
         // With no ad loaded, Show is skipped and the call does nothing.
         if (this.rewardBasedVideoAd.IsLoaded())
         {
+        this.adShown = true;
         this.rewardBasedVideoAd.Show();
         }
     }
@@ -45,7 +47,12 @@ public class AdMobScript : MonoBehaviour
     {
         string type = args.Type;
         double amount = args.Amount;
-        // The coin amount comes from Shopping.GiveRewardcoins, not from the ad's reward.
-        this.shop.GetComponent<Shopping>().GiveRewardcoins();
+        // The coin amount comes from Shopping.GiveRewardcoins, not from the ad's reward, and only
+        // an ad this script showed pays: the other reward scripts share the instance.
+        if (this.adShown)
+        {
+            this.adShown = false;
+            this.shop.GetComponent<Shopping>().GiveRewardcoins();
+        }
     }
 }

@@ -11,6 +11,7 @@ public class RewardVideoADMOB : MonoBehaviour
 {
 
     private RewardBasedVideoAd rewardBasedVideo;
+    private bool adShown;
     public bool Adwatched;
     public int Coins;
 
@@ -32,7 +33,7 @@ public class RewardVideoADMOB : MonoBehaviour
     void Start()
     {
         // RewardBasedVideoAd.Instance is a singleton, so every script that subscribes here
-        // receives the same events, and each one that handles OnAdRewarded grants coins.
+        // receives the same events; only the one whose ShowAd showed the ad grants coins.
         rewardBasedVideo = RewardBasedVideoAd.Instance;
         rewardBasedVideo.OnAdLoaded += HandlerOnAdLoaded;
         rewardBasedVideo.OnAdFailedToLoad += HandlerOnAdFailedToLoad;
@@ -68,6 +69,7 @@ public class RewardVideoADMOB : MonoBehaviour
         // When no ad is ready the tap only starts a new load, and the player must tap again later.
         if (rewardBasedVideo.IsLoaded())
         {
+            adShown = true;
             rewardBasedVideo.Show();
         }
         else
@@ -114,7 +116,11 @@ public class RewardVideoADMOB : MonoBehaviour
     /// </summary>
     public void HandlerOnAdRewarded(object sender, Reward args)
     {
-        Adwatched = true;
+        if (adShown)
+        {
+            adShown = false;
+            Adwatched = true;
+        }
     }
 
 

@@ -12,6 +12,7 @@ public class RewardVideoADMOBDAILYREWARDS : MonoBehaviour
 {
 
     private RewardBasedVideoAd rewardBasedVideo;
+    private bool adShown;
     public bool Adwatched;
     public int Coins;
 
@@ -34,8 +35,8 @@ public class RewardVideoADMOBDAILYREWARDS : MonoBehaviour
 
     void Start()
     {
-        // Shares the singleton ad instance with the other reward scripts, so one watched ad can
-        // trigger a grant in each active subscriber.
+        // Shares the singleton ad instance with the other reward scripts, so a watched ad grants
+        // only in the script whose ShowAd showed it.
         rewardBasedVideo = RewardBasedVideoAd.Instance;
         rewardBasedVideo.OnAdLoaded += HandlerOnAdLoaded;
         rewardBasedVideo.OnAdFailedToLoad += HandlerOnAdFailedToLoad;
@@ -71,6 +72,7 @@ public class RewardVideoADMOBDAILYREWARDS : MonoBehaviour
         // A tap with no loaded ad only requests one; nothing is shown on that tap.
         if (rewardBasedVideo.IsLoaded())
         {
+            adShown = true;
             rewardBasedVideo.Show();
         }
         else
@@ -117,7 +119,11 @@ public class RewardVideoADMOBDAILYREWARDS : MonoBehaviour
     /// </summary>
     public void HandlerOnAdRewarded(object sender, Reward args)
     {
-        Adwatched = true;
+        if (adShown)
+        {
+            adShown = false;
+            Adwatched = true;
+        }
     }
 
 

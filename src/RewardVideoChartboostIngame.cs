@@ -5,6 +5,7 @@ public class RewardVideoChartboostIngame : MonoBehaviour
 {//attached to Interact Canvas
 
 	private bool finishAd;
+	private bool adShown;
 	public GameObject CashSound;
 
 	void Start()
@@ -42,6 +43,7 @@ public class RewardVideoChartboostIngame : MonoBehaviour
 
 	public void ShowRewardBasedAd()//show ad on chartboost.showinterstitial in inspector;
 	{
+		adShown = true;
 		ChartboostSDK.Chartboost.showRewardedVideo(ChartboostSDK.CBLocation.Default);
 
 	}
@@ -49,7 +51,11 @@ public class RewardVideoChartboostIngame : MonoBehaviour
 	//gives reward
 	public void didCompleteRewardedVideo(CBLocation location, int reward) {
 		Debug.Log("Completed video with reward: " + reward);
-		playerwatchedad = 1;
+		// Only a video this script showed pays: the other reward scripts get the same event.
+		if (adShown) {
+			adShown = false;
+			playerwatchedad = 1;
+		}
 	}
 
 

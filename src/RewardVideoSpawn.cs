@@ -12,6 +12,7 @@ public class RewardVideoSpawn : MonoBehaviour {
 
 
 	private RewardBasedVideoAd rewardBasedVideoAd;
+	private bool adShown;
 
 
 
@@ -39,6 +40,7 @@ public class RewardVideoSpawn : MonoBehaviour {
 		// Does nothing when the ad has not finished loading yet.
 		if(rewardBasedVideoAd.IsLoaded())
 		{
+			adShown = true;
 			rewardBasedVideoAd.Show();
 
 		}
@@ -48,7 +50,12 @@ public class RewardVideoSpawn : MonoBehaviour {
 		string type = args.Type;
 		double amount = args.Amount;
 
-		playerwatchedad();
+		// Only an ad this loader showed pays: the other reward scripts share the instance.
+		if(adShown)
+		{
+			adShown = false;
+			playerwatchedad();
+		}
 
 
 	}

@@ -297,13 +297,15 @@ public class ShopTests : GameTest
     }
 
     // The free-coins panels of the AdMob video: the reward reaches the shop's coin text through
-    // Shopping.CheckCoins.
+    // Shopping.CheckCoins, and the shop's own video script, on the same ad, pays nothing for it.
     [Theory]
     [InlineData(typeof(RewardVideoADMOB))]
     [InlineData(typeof(RewardVideoADMOBDAILYREWARDS))]
     public void AnAdMobVideoFromItsPanelPays500AndTheShopShowsTheTotal(Type script)
     {
         Shopping shop = Shop(300);
+        shop.admob = Make<AdMobScript>("AdMob").gameObject;
+        shop.admob.GetComponent<AdMobScript>().shop = shop.gameObject;
         dynamic video = Make("FreeCoinsButtons").AddComponent(script);
         video.Shop = shop.gameObject;
         video.CashSound = Make<AudioSource>("CashSound").gameObject;
