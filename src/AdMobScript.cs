@@ -26,6 +26,11 @@ public class AdMobScript : MonoBehaviour
         this.LoadRewardBasedAd();
 	}
 
+    void OnDestroy()
+    {
+        RewardBasedVideoAd.Instance.OnAdRewarded -= HandleOnAdRewarded;
+    }
+
     public void LoadRewardBasedAd()
     {
         string adUnitId = "YOUR_ADMOB_REWARDED_AD_UNIT_ID";

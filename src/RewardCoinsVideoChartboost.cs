@@ -34,9 +34,14 @@ public class RewardCoinsVideoChartboost : MonoBehaviour
 
 	void OnEnable()
 	{
-		// This handler is added each time the object is enabled and never removed here, so
-		// repeated enables add more handlers for the same event.
+		// This handler is added each time the object is enabled and removed each time it is
+		// disabled.
 		ChartboostSDK.Chartboost.didCompleteRewardedVideo += didCompleteRewardedVideo;
+	}
+
+	void OnDisable()
+	{
+		ChartboostSDK.Chartboost.didCompleteRewardedVideo -= didCompleteRewardedVideo;
 	}
 
 

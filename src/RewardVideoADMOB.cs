@@ -34,6 +34,7 @@ public class RewardVideoADMOB : MonoBehaviour
     {
         // RewardBasedVideoAd.Instance is a singleton, so every script that subscribes here
         // receives the same events; only the one whose ShowAd showed the ad grants coins.
+        // OnDestroy takes the handlers off again.
         rewardBasedVideo = RewardBasedVideoAd.Instance;
         rewardBasedVideo.OnAdLoaded += HandlerOnAdLoaded;
         rewardBasedVideo.OnAdFailedToLoad += HandlerOnAdFailedToLoad;
@@ -46,6 +47,17 @@ public class RewardVideoADMOB : MonoBehaviour
         RequestRewardBasedVideo();
 
         Coins = PlayerPrefs.GetInt(COINS, Coins);
+    }
+
+    void OnDestroy()
+    {
+        RewardBasedVideoAd.Instance.OnAdLoaded -= HandlerOnAdLoaded;
+        RewardBasedVideoAd.Instance.OnAdFailedToLoad -= HandlerOnAdFailedToLoad;
+        RewardBasedVideoAd.Instance.OnAdOpening -= HandlerOnAdOpening;
+        RewardBasedVideoAd.Instance.OnAdStarted -= HandlerOnAdStarted;
+        RewardBasedVideoAd.Instance.OnAdRewarded -= HandlerOnAdRewarded;
+        RewardBasedVideoAd.Instance.OnAdClosed -= HandlerOnAdClosed;
+        RewardBasedVideoAd.Instance.OnAdLeavingApplication -= HandlerOnAdLeavingApplication;
     }
 
 

@@ -36,7 +36,7 @@ public class RewardVideoADMOBDAILYREWARDS : MonoBehaviour
     void Start()
     {
         // Shares the singleton ad instance with the other reward scripts, so a watched ad grants
-        // only in the script whose ShowAd showed it.
+        // only in the script whose ShowAd showed it. OnDestroy takes the handlers off again.
         rewardBasedVideo = RewardBasedVideoAd.Instance;
         rewardBasedVideo.OnAdLoaded += HandlerOnAdLoaded;
         rewardBasedVideo.OnAdFailedToLoad += HandlerOnAdFailedToLoad;
@@ -49,6 +49,17 @@ public class RewardVideoADMOBDAILYREWARDS : MonoBehaviour
         RequestRewardBasedVideo();
 
         Coins = PlayerPrefs.GetInt(COINS, Coins);
+    }
+
+    void OnDestroy()
+    {
+        RewardBasedVideoAd.Instance.OnAdLoaded -= HandlerOnAdLoaded;
+        RewardBasedVideoAd.Instance.OnAdFailedToLoad -= HandlerOnAdFailedToLoad;
+        RewardBasedVideoAd.Instance.OnAdOpening -= HandlerOnAdOpening;
+        RewardBasedVideoAd.Instance.OnAdStarted -= HandlerOnAdStarted;
+        RewardBasedVideoAd.Instance.OnAdRewarded -= HandlerOnAdRewarded;
+        RewardBasedVideoAd.Instance.OnAdClosed -= HandlerOnAdClosed;
+        RewardBasedVideoAd.Instance.OnAdLeavingApplication -= HandlerOnAdLeavingApplication;
     }
 
 

@@ -35,9 +35,13 @@ public class RewardVideoChartboostIngame : MonoBehaviour
 
 	void OnEnable()
 	{
-		// The handler is added on every enable and not removed here, so extra enables add extra
-		// handlers.
+		// The handler is added on every enable and removed on every disable.
 		ChartboostSDK.Chartboost.didCompleteRewardedVideo += didCompleteRewardedVideo;
+	}
+
+	void OnDisable()
+	{
+		ChartboostSDK.Chartboost.didCompleteRewardedVideo -= didCompleteRewardedVideo;
 	}
 
 

@@ -21,12 +21,16 @@ public class RewardVideoSpawn : MonoBehaviour {
 	{
 		rewardBasedVideoAd = RewardBasedVideoAd.Instance;
 
-		// The handler is never removed, so the singleton keeps a reference after this object is
-		// destroyed.
+		// OnDestroy removes the handler, so the singleton keeps no reference to a destroyed loader.
 		rewardBasedVideoAd.OnAdRewarded +=HandleOnAdRewarded;
 
 		LoadRewardBasedAd();
 
+	}
+
+	void OnDestroy()
+	{
+		rewardBasedVideoAd.OnAdRewarded -=HandleOnAdRewarded;
 	}
 
 	public void LoadRewardBasedAd()
