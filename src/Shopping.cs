@@ -276,7 +276,7 @@ public class Shopping : MonoBehaviour
         {
 
             Time.timeScale = 0.0f;
-            AudioListener.pause = false;
+            AudioListener.pause = true;
 
         }
 
@@ -286,7 +286,7 @@ public class Shopping : MonoBehaviour
         if (!GamePaused)
         {
             Time.timeScale = 1.0f;
-            AudioListener.pause = true;
+            AudioListener.pause = false;
 
         }
 

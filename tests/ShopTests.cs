@@ -72,12 +72,14 @@ public class ShopTests : GameTest
         keeper.openshop();
         PlayerLoop.Tick(0.02f);
         Assert.Equal("2550", shop.CoinsText.text);
+        Assert.False(AudioListener.pause);
 
         shop.OpenShopMenu();
         PlayerLoop.Tick(0.02f);
         float time = Time.time;
         PlayerLoop.Run(1f);
         Assert.Equal(time, Time.time);
+        Assert.True(AudioListener.pause);
         Assert.True(shop.ShopMenu.activeSelf);
         Assert.False(shop.player.GetComponent<vp_SimpleHUD>().enabled);
 
