@@ -39,8 +39,11 @@ public class LevelManagerandRateGame: MonoBehaviour {
 
     public void loadGameLevel1()
     {
-        // Wiping all prefs clears "HasBackpack", so the new game grants the starter kit again.
+        // Wiping all prefs clears "HasBackpack", so the new game grants the starter kit again; the
+        // ads-off setting "isShowAds" is written back as it was.
+        int isShowAds = PlayerPrefs.GetInt("isShowAds");
         PlayerPrefs.DeleteAll();
+        PlayerPrefs.SetInt("isShowAds", isShowAds);
         
         isgameloadedfrommenu = 0;
 

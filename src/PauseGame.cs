@@ -126,8 +126,10 @@ public class PauseGame : MonoBehaviour
     public void loadGameLevel1()
     {
 
-        // This also clears isShowAds and savedagame, so both read 0 afterwards.
+        // This also clears savedagame, so it reads 0 afterwards; isShowAds is written back.
+        isShowAds = PlayerPrefs.GetInt("isShowAds");
         PlayerPrefs.DeleteAll();
+        PlayerPrefs.SetInt("isShowAds", isShowAds);
 		vp_Timer.CancelAll();
 		vp_TimeUtility.TimeScale = 1f;
 		GamePaused = false;
