@@ -91,9 +91,8 @@ public class CraftingMissions : MonoBehaviour
 		BuildBed = PlayerPrefs.GetInt ("BuildBed");
 
 		TreasureCratesFound = PlayerPrefs.GetInt ("TreasureCratesFound");
-		// The count is shown as n/14. Values above 14 are only clamped to "14/14" in
-		// OpenMissionSummary and AddCrate.
-		TreasureCratesFoundText.text = TreasureCratesFound + "/14".ToString ();
+		// The count is shown as n/14. Values above 14 (15 once the goal is done) show as "14/14".
+		TreasureCratesFoundText.text = Mathf.Min (TreasureCratesFound, 14) + "/14".ToString ();
 
 
 		BuildFurnace = PlayerPrefs.GetInt ("BuildFurnace");
