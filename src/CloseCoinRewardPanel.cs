@@ -3,7 +3,7 @@ using UnityEngine.UI;
 
 /// <summary>
 /// Counts down and hides the coin reward panel on its own after timeLeft seconds, then resets the
-/// timer to 5.
+/// timer to 5, as closing it by hand does.
 /// </summary>
 public class CloseCoinRewardPanel : MonoBehaviour
 {
@@ -32,6 +32,7 @@ public class CloseCoinRewardPanel : MonoBehaviour
 
     public void close()
     {
+        timeLeft = 5.0f;
         ShowCoinsPanel.SetActive(false);
     }
 
