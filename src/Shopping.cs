@@ -321,6 +321,7 @@ public class Shopping : MonoBehaviour
             BuyWoodPlankCheck.SetActive(false);
 
             BuyStoneCheck.SetActive(false);
+            BuyMetalCheck.SetActive(false);
         }
 
 
