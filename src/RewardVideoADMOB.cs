@@ -11,6 +11,7 @@ public class RewardVideoADMOB : MonoBehaviour
 {
 
     private RewardBasedVideoAd rewardBasedVideo;
+    private bool adShown;
     public bool Adwatched;
     public int Coins;
 
@@ -32,7 +33,8 @@ public class RewardVideoADMOB : MonoBehaviour
     void Start()
     {
         // RewardBasedVideoAd.Instance is a singleton, so every script that subscribes here
-        // receives the same events, and each one that handles OnAdRewarded grants coins.
+        // receives the same events; only the one whose ShowAd showed the ad grants coins.
+        // OnDestroy takes the handlers off again.
         rewardBasedVideo = RewardBasedVideoAd.Instance;
         rewardBasedVideo.OnAdLoaded += HandlerOnAdLoaded;
         rewardBasedVideo.OnAdFailedToLoad += HandlerOnAdFailedToLoad;
@@ -45,6 +47,17 @@ public class RewardVideoADMOB : MonoBehaviour
         RequestRewardBasedVideo();
 
         Coins = PlayerPrefs.GetInt(COINS, Coins);
+    }
+
+    void OnDestroy()
+    {
+        RewardBasedVideoAd.Instance.OnAdLoaded -= HandlerOnAdLoaded;
+        RewardBasedVideoAd.Instance.OnAdFailedToLoad -= HandlerOnAdFailedToLoad;
+        RewardBasedVideoAd.Instance.OnAdOpening -= HandlerOnAdOpening;
+        RewardBasedVideoAd.Instance.OnAdStarted -= HandlerOnAdStarted;
+        RewardBasedVideoAd.Instance.OnAdRewarded -= HandlerOnAdRewarded;
+        RewardBasedVideoAd.Instance.OnAdClosed -= HandlerOnAdClosed;
+        RewardBasedVideoAd.Instance.OnAdLeavingApplication -= HandlerOnAdLeavingApplication;
     }
 
 
@@ -68,6 +81,7 @@ public class RewardVideoADMOB : MonoBehaviour
         // When no ad is ready the tap only starts a new load, and the player must tap again later.
         if (rewardBasedVideo.IsLoaded())
         {
+            adShown = true;
             rewardBasedVideo.Show();
         }
         else
@@ -114,7 +128,11 @@ public class RewardVideoADMOB : MonoBehaviour
     /// </summary>
     public void HandlerOnAdRewarded(object sender, Reward args)
     {
-        Adwatched = true;
+        if (adShown)
+        {
+            adShown = false;
+            Adwatched = true;
+        }
     }
 
 

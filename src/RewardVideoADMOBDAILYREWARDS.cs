@@ -12,6 +12,7 @@ public class RewardVideoADMOBDAILYREWARDS : MonoBehaviour
 {
 
     private RewardBasedVideoAd rewardBasedVideo;
+    private bool adShown;
     public bool Adwatched;
     public int Coins;
 
@@ -34,8 +35,8 @@ public class RewardVideoADMOBDAILYREWARDS : MonoBehaviour
 
     void Start()
     {
-        // Shares the singleton ad instance with the other reward scripts, so one watched ad can
-        // trigger a grant in each active subscriber.
+        // Shares the singleton ad instance with the other reward scripts, so a watched ad grants
+        // only in the script whose ShowAd showed it. OnDestroy takes the handlers off again.
         rewardBasedVideo = RewardBasedVideoAd.Instance;
         rewardBasedVideo.OnAdLoaded += HandlerOnAdLoaded;
         rewardBasedVideo.OnAdFailedToLoad += HandlerOnAdFailedToLoad;
@@ -48,6 +49,17 @@ public class RewardVideoADMOBDAILYREWARDS : MonoBehaviour
         RequestRewardBasedVideo();
 
         Coins = PlayerPrefs.GetInt(COINS, Coins);
+    }
+
+    void OnDestroy()
+    {
+        RewardBasedVideoAd.Instance.OnAdLoaded -= HandlerOnAdLoaded;
+        RewardBasedVideoAd.Instance.OnAdFailedToLoad -= HandlerOnAdFailedToLoad;
+        RewardBasedVideoAd.Instance.OnAdOpening -= HandlerOnAdOpening;
+        RewardBasedVideoAd.Instance.OnAdStarted -= HandlerOnAdStarted;
+        RewardBasedVideoAd.Instance.OnAdRewarded -= HandlerOnAdRewarded;
+        RewardBasedVideoAd.Instance.OnAdClosed -= HandlerOnAdClosed;
+        RewardBasedVideoAd.Instance.OnAdLeavingApplication -= HandlerOnAdLeavingApplication;
     }
 
 
@@ -71,6 +83,7 @@ public class RewardVideoADMOBDAILYREWARDS : MonoBehaviour
         // A tap with no loaded ad only requests one; nothing is shown on that tap.
         if (rewardBasedVideo.IsLoaded())
         {
+            adShown = true;
             rewardBasedVideo.Show();
         }
         else
@@ -117,7 +130,11 @@ public class RewardVideoADMOBDAILYREWARDS : MonoBehaviour
     /// </summary>
     public void HandlerOnAdRewarded(object sender, Reward args)
     {
-        Adwatched = true;
+        if (adShown)
+        {
+            adShown = false;
+            Adwatched = true;
+        }
     }
 
 

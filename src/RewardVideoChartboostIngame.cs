@@ -5,6 +5,7 @@ public class RewardVideoChartboostIngame : MonoBehaviour
 {//attached to Interact Canvas
 
 	private bool finishAd;
+	private bool adShown;
 	public GameObject CashSound;
 
 	void Start()
@@ -34,14 +35,19 @@ public class RewardVideoChartboostIngame : MonoBehaviour
 
 	void OnEnable()
 	{
-		// The handler is added on every enable and not removed here, so extra enables add extra
-		// handlers.
+		// The handler is added on every enable and removed on every disable.
 		ChartboostSDK.Chartboost.didCompleteRewardedVideo += didCompleteRewardedVideo;
+	}
+
+	void OnDisable()
+	{
+		ChartboostSDK.Chartboost.didCompleteRewardedVideo -= didCompleteRewardedVideo;
 	}
 
 
 	public void ShowRewardBasedAd()//show ad on chartboost.showinterstitial in inspector;
 	{
+		adShown = true;
 		ChartboostSDK.Chartboost.showRewardedVideo(ChartboostSDK.CBLocation.Default);
 
 	}
@@ -49,7 +55,11 @@ public class RewardVideoChartboostIngame : MonoBehaviour
 	//gives reward
 	public void didCompleteRewardedVideo(CBLocation location, int reward) {
 		Debug.Log("Completed video with reward: " + reward);
-		playerwatchedad = 1;
+		// Only a video this script showed pays: the other reward scripts get the same event.
+		if (adShown) {
+			adShown = false;
+			playerwatchedad = 1;
+		}
 	}
 
 

@@ -12,6 +12,7 @@ public class RewardVideoSpawn : MonoBehaviour {
 
 
 	private RewardBasedVideoAd rewardBasedVideoAd;
+	private bool adShown;
 
 
 
@@ -20,12 +21,16 @@ public class RewardVideoSpawn : MonoBehaviour {
 	{
 		rewardBasedVideoAd = RewardBasedVideoAd.Instance;
 
-		// The handler is never removed, so the singleton keeps a reference after this object is
-		// destroyed.
+		// OnDestroy removes the handler, so the singleton keeps no reference to a destroyed loader.
 		rewardBasedVideoAd.OnAdRewarded +=HandleOnAdRewarded;
 
 		LoadRewardBasedAd();
 
+	}
+
+	void OnDestroy()
+	{
+		rewardBasedVideoAd.OnAdRewarded -=HandleOnAdRewarded;
 	}
 
 	public void LoadRewardBasedAd()
@@ -39,6 +44,7 @@ public class RewardVideoSpawn : MonoBehaviour {
 		// Does nothing when the ad has not finished loading yet.
 		if(rewardBasedVideoAd.IsLoaded())
 		{
+			adShown = true;
 			rewardBasedVideoAd.Show();
 
 		}
@@ -48,7 +54,12 @@ public class RewardVideoSpawn : MonoBehaviour {
 		string type = args.Type;
 		double amount = args.Amount;
 
-		playerwatchedad();
+		// Only an ad this loader showed pays: the other reward scripts share the instance.
+		if(adShown)
+		{
+			adShown = false;
+			playerwatchedad();
+		}
 
 
 	}

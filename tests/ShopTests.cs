@@ -72,12 +72,14 @@ public class ShopTests : GameTest
         keeper.openshop();
         PlayerLoop.Tick(0.02f);
         Assert.Equal("2550", shop.CoinsText.text);
+        Assert.False(AudioListener.pause);
 
         shop.OpenShopMenu();
         PlayerLoop.Tick(0.02f);
         float time = Time.time;
         PlayerLoop.Run(1f);
         Assert.Equal(time, Time.time);
+        Assert.True(AudioListener.pause);
         Assert.True(shop.ShopMenu.activeSelf);
         Assert.False(shop.player.GetComponent<vp_SimpleHUD>().enabled);
 
@@ -297,13 +299,15 @@ public class ShopTests : GameTest
     }
 
     // The free-coins panels of the AdMob video: the reward reaches the shop's coin text through
-    // Shopping.CheckCoins.
+    // Shopping.CheckCoins, and the shop's own video script, on the same ad, pays nothing for it.
     [Theory]
     [InlineData(typeof(RewardVideoADMOB))]
     [InlineData(typeof(RewardVideoADMOBDAILYREWARDS))]
     public void AnAdMobVideoFromItsPanelPays500AndTheShopShowsTheTotal(Type script)
     {
         Shopping shop = Shop(300);
+        shop.admob = Make<AdMobScript>("AdMob").gameObject;
+        shop.admob.GetComponent<AdMobScript>().shop = shop.gameObject;
         dynamic video = Make("FreeCoinsButtons").AddComponent(script);
         video.Shop = shop.gameObject;
         video.CashSound = Make<AudioSource>("CashSound").gameObject;
