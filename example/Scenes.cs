@@ -237,6 +237,9 @@ public static partial class Scenes
         player.AddComponent<Starving>().AdvancedPlayerMobile = player;
         player.AddComponent<poisioned>().AdvancedPlayerMobile = player;
         player.AddComponent<vp_Degenerator>().AdvancedPlayerMobile = player;
+        // Poison and cold take 10 a tick, one tick every 5 seconds.
+        player.GetComponent<poisioned>().TickRate = 5f;
+        player.GetComponent<vp_Degenerator>().TickRate = 5f;
         player.GetComponent<Dehidrated>().enabled = false;
         player.GetComponent<Drowning>().enabled = false;
         player.GetComponent<Freezing>().enabled = false;

@@ -26,6 +26,9 @@ public class Dehidrated : MonoBehaviour
 	// keep track on when will the next tick be allowed to happen
 	protected float m_NextAllowedTickTime = 0;
 
+	// keep track of when the last tick hit, so that its own damage is not taken for damage from elsewhere
+	protected float m_LastTickTime = -1;
+
 	// registry of cached damage handler
 	protected vp_FPPlayerDamageHandler m_DamageHandler;
 
@@ -62,19 +65,20 @@ public class Dehidrated : MonoBehaviour
 			enabled = false;
 			return;
 		}
-        // This branch does not return, so the timing checks below still run in the same frame.
+        // This branch returns, so no tick follows the death in the same frame.
         if (DamageHandler.CurrentHealth <= 0)
         {
 			DamageHandler.CurrentHealth = 0;
             AdvancedPlayerMobile.GetComponent<vp_FPPlayerDamageHandler>().Die();
             AdvancedPlayerMobile.GetComponent<PlayerVitalsExample>().enabled = false;
 			AdvancedPlayerMobile.GetComponent<Dehidrated>().enabled = false;
+			return;
 		}
 		// for easier comparison of timestamps
 		float currentTime = Mathf.Abs(Time.time);
 
-        // if we have taken any damage lately
-        if (Mathf.Abs(currentTime - Mathf.Abs(DamageHandler.LastDamageTime)) < 0.1f)
+        // if we have taken any damage lately, other than the last tick's own
+        if (Mathf.Abs(currentTime - Mathf.Abs(DamageHandler.LastDamageTime)) < 0.1f && DamageHandler.LastDamageTime != m_LastTickTime)
         {
             // Each frame within 0.1 s of a hit pushes this back; a hit at t=20.0 holds ticks until
             // at least t=25.0 with the default delay.
@@ -99,6 +103,7 @@ public class Dehidrated : MonoBehaviour
 		}
 
 		// apply damage through regular damaging
+		m_LastTickTime = Time.time;
 		DamageHandler.Damage(1f);
 
 		// notify other players

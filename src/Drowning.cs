@@ -26,6 +26,9 @@ public class Drowning : MonoBehaviour
 	// keep track on when will the next tick be allowed to happen
 	protected float m_NextAllowedTickTime = 0;
 
+	// keep track of when the last tick hit, so that its own damage is not taken for damage from elsewhere
+	protected float m_LastTickTime = -1;
+
 	// registry of cached damage handler
 	protected vp_FPPlayerDamageHandler m_DamageHandler;
 
@@ -72,12 +75,13 @@ public class Drowning : MonoBehaviour
             AdvancedPlayerMobile.GetComponent<vp_FPPlayerDamageHandler>().Die();
             AdvancedPlayerMobile.GetComponent<PlayerVitalsExample>().enabled = false;
 			AdvancedPlayerMobile.GetComponent<Drowning>().enabled = false;
+			return;
 		}
 		// for easier comparison of timestamps
 		float currentTime = Mathf.Abs(Time.time);
 
-		// if we have taken any damage lately
-		if (Mathf.Abs(currentTime - Mathf.Abs(DamageHandler.LastDamageTime)) < 0.1f)
+		// if we have taken any damage lately, other than the last tick's own
+		if (Mathf.Abs(currentTime - Mathf.Abs(DamageHandler.LastDamageTime)) < 0.1f && DamageHandler.LastDamageTime != m_LastTickTime)
         {
 			// A hit at t=20.0 means ticks resume no earlier than t=25.0 with the default 5 s
 			// delay.
@@ -102,6 +106,7 @@ public class Drowning : MonoBehaviour
 		}
 
 		// apply damage through regular damaging
+		m_LastTickTime = Time.time;
 		DamageHandler.Damage(1f);
 
 		// notify other players

@@ -26,6 +26,9 @@ public class Freezing : MonoBehaviour
 	// keep track on when will the next tick be allowed to happen
 	protected float m_NextAllowedTickTime = 0;
 
+	// keep track of when the last tick hit, so that its own damage is not taken for damage from elsewhere
+	protected float m_LastTickTime = -1;
+
 	// registry of cached damage handler
 	protected vp_FPPlayerDamageHandler m_DamageHandler;
 
@@ -69,13 +72,14 @@ public class Freezing : MonoBehaviour
 			AdvancedPlayerMobile.GetComponent<PlayerVitalsExample>().enabled = false;
 			// Turning this component off stops further ticks after death.
 			AdvancedPlayerMobile.GetComponent<Freezing>().enabled = false;
+			return;
 		}
 
 		// for easier comparison of timestamps
 		float currentTime = Mathf.Abs(Time.time);
 
-		// if we have taken any damage lately
-		if (Mathf.Abs(currentTime - Mathf.Abs(DamageHandler.LastDamageTime)) < 0.1f)
+		// if we have taken any damage lately, other than the last tick's own
+		if (Mathf.Abs(currentTime - Mathf.Abs(DamageHandler.LastDamageTime)) < 0.1f && DamageHandler.LastDamageTime != m_LastTickTime)
 		{
 			// Every frame within 0.1 s of a hit resets this; a hit at t=20.0 keeps ticks away
 			// until t=25.0 or later.
@@ -100,6 +104,7 @@ public class Freezing : MonoBehaviour
 		}
 
 		// apply damage through regular damaging
+		m_LastTickTime = Time.time;
 		DamageHandler.Damage(1f);
 
 		// notify other players

@@ -26,6 +26,9 @@ public class Starving : MonoBehaviour
 	// keep track on when will the next tick be allowed to happen
 	protected float m_NextAllowedTickTime = 0;
 
+	// keep track of when the last tick hit, so that its own damage is not taken for damage from elsewhere
+	protected float m_LastTickTime = -1;
+
 	// registry of cached damage handler
 	protected vp_FPPlayerDamageHandler m_DamageHandler;
 
@@ -62,7 +65,7 @@ public class Starving : MonoBehaviour
 			enabled = false;
 			return;
 		}
-		// Does not return, so the tick logic below still runs this frame.
+		// Returns, so no tick follows the death in the same frame.
 		if (DamageHandler.CurrentHealth <= 0)
 		{
 			DamageHandler.CurrentHealth = 0;
@@ -70,12 +73,13 @@ public class Starving : MonoBehaviour
 			AdvancedPlayerMobile.GetComponent<PlayerVitalsExample>().enabled = false;
 			// Disabling this component ends its ticks from the next frame.
 			AdvancedPlayerMobile.GetComponent<Starving>().enabled = false;
+			return;
 		}
 		// for easier comparison of timestamps
 		float currentTime = Mathf.Abs(Time.time);
 
-		// if we have taken any damage lately
-		if (Mathf.Abs(currentTime - Mathf.Abs(DamageHandler.LastDamageTime)) < 0.1f)
+		// if we have taken any damage lately, other than the last tick's own
+		if (Mathf.Abs(currentTime - Mathf.Abs(DamageHandler.LastDamageTime)) < 0.1f && DamageHandler.LastDamageTime != m_LastTickTime)
 		{
 			// With the defaults, damage at t=20.0 means no tick before t=25.0.
 			m_NextAllowedTickTime = Time.time + DelayAfterDamage;
@@ -99,6 +103,7 @@ public class Starving : MonoBehaviour
 		}
 
 		// apply damage through regular damaging
+		m_LastTickTime = Time.time;
 		DamageHandler.Damage(1f);
 
 		// notify other players

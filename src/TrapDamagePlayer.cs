@@ -26,6 +26,9 @@ public class TrapDamagePlayer : MonoBehaviour
 	// keep track on when will the next tick be allowed to happen
 	protected float m_NextAllowedTickTime = 0;
 
+	// keep track of when the last tick hit, so that its own damage is not taken for damage from elsewhere
+	protected float m_LastTickTime = -1;
+
 	// registry of cached damage handler
 	protected vp_FPPlayerDamageHandler m_DamageHandler;
 
@@ -65,19 +68,21 @@ public class TrapDamagePlayer : MonoBehaviour
 			enabled = false;
 			return;
 		}
-		// Clamps health to zero and kills the player, but does not return.
+		// Clamps health to zero, kills the player once and turns this off.
 		if (DamageHandler.CurrentHealth <= 0)
         {
 			DamageHandler.CurrentHealth = 0;
             AdvancedPlayerMobile.GetComponent<vp_FPPlayerDamageHandler>().Die();
             AdvancedPlayerMobile.GetComponent<PlayerVitalsExample>().enabled = false;
 			AdvancedPlayerMobile.GetComponent<poisioned>().enabled = false;
+			enabled = false;
+			return;
 		}
 		// for easier comparison of timestamps
 		float currentTime = Mathf.Abs(Time.time);
 
-		// if we have taken any damage lately
-		if (Mathf.Abs(currentTime - Mathf.Abs(DamageHandler.LastDamageTime)) < 0.1f)
+		// if we have taken any damage lately, other than the last tick's own
+		if (Mathf.Abs(currentTime - Mathf.Abs(DamageHandler.LastDamageTime)) < 0.1f && DamageHandler.LastDamageTime != m_LastTickTime)
 		{
 			// A hit at t=20.0 delays the next tick to t=25.0 or later.
 			m_NextAllowedTickTime = Time.time + DelayAfterDamage;
@@ -101,6 +106,7 @@ public class TrapDamagePlayer : MonoBehaviour
 		}
 
 		// apply damage through regular damaging
+		m_LastTickTime = Time.time;
 		DamageHandler.Damage(10f);
 
 		// notify other players

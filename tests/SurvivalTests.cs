@@ -20,7 +20,7 @@ public class SurvivalTests : GameTest
     /// <summary>
     /// The weather (0 clear 72°F, 6 thunderstorm 50°F, 7 light snow 32°F, 8 snow 25°F), the HUD bars
     /// and the message canvas, and the player: health 100, its vitals, PlayerHealth1 and the harm
-    /// components off, as the scene holds them. Runs the first frame.
+    /// components off (poison and cold ticking every 5 s), as the scene holds them. Runs the first frame.
     /// </summary>
     PlayerVitalsExample Survivor(int weather = 0)
     {
@@ -48,8 +48,8 @@ public class SurvivalTests : GameTest
         Harm<Dehidrated>();
         Harm<Freezing>();
         Harm<Drowning>();
-        Harm<poisioned>();
-        Harm<vp_Degenerator>();
+        Harm<poisioned>().TickRate = 5f;
+        Harm<vp_Degenerator>().TickRate = 5f;
         m_Vitals = m_Player.AddComponent<PlayerVitalsExample>();
         m_Vitals.AdvancedPlayerMobile = m_Player;
         m_Vitals.GameCanvas = m_Canvas.gameObject;
@@ -270,6 +270,19 @@ public class SurvivalTests : GameTest
         Assert.True(m_Health.Dead);
         Assert.False(m_Vitals.enabled);
         Assert.False(On<vp_Degenerator>());
+    }
+
+    [Fact]
+    public void ATrapHurtsEachSecondAndTurnsItselfOffAtDeath()
+    {
+        Survivor();
+        PlayerLoop.Run(1f);
+        m_Health.CurrentHealth = 30f;
+        TrapDamagePlayer trap = Harm<TrapDamagePlayer>();
+        trap.enabled = true;
+        PlayerLoop.Run(2.5f);
+        Assert.True(m_Health.Dead);
+        Assert.False(trap.enabled);
     }
 
     // ------------------------------------------------------------------ 3. eating and drinking
@@ -637,6 +650,8 @@ public class SurvivalTests : GameTest
         PlayerLoop.Run(19f);
         Assert.True(On<Drowning>());
         Assert.True(m_Vitals.DrowningWarningMsg.activeSelf);
+        PlayerLoop.Run(3f);
+        Assert.Equal(96f, m_Health.CurrentHealth);
 
         water.playerinwater = false;
         water.FPSCamera.transform.position = new Vector3(0f, 1f, 0f);
@@ -790,14 +805,14 @@ public class SurvivalTests : GameTest
         SurvivalTime survival = Wire(Make<SurvivalTime>("SurvivalTime"));
         survival.DeathScreen.SetActive(false);
         m_Vitals.ReduceWater(100);
-        PlayerLoop.Run(500f);
+        PlayerLoop.Run(100f);
         Assert.False(survival.DeathScreen.activeSelf);
 
         PlayerLoop.Run(20f);
         Assert.True(m_Health.Dead);
         Assert.True(survival.DeathScreen.activeSelf);
-        Assert.Equal("00h:08m", survival.BestSurvivalTimeText.text);
-        Assert.InRange(PlayerPrefs.GetFloat("timer"), 505f, 515f);
+        Assert.Equal("00h:01m", survival.BestSurvivalTimeText.text);
+        Assert.InRange(PlayerPrefs.GetFloat("timer"), 100f, 110f);
     }
 
     [Fact]
