@@ -232,6 +232,7 @@ public class SurvivalTests : GameTest
     public void FreezingUnshelteredInTheColdTurnsOnTheDegeneratorUntilWarmingUp()
     {
         Survivor(weather: 8);
+        m_Weather.startTime = 8f + 57.5f / 60f; // sheltered at minute 58 too
         PlayerLoop.Run(1f);
         m_Vitals.inshelter();
         m_Vitals.damageplayer();
