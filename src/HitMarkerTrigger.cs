@@ -8,11 +8,13 @@ public class HitMarkerTrigger : MonoBehaviour {
 	GameObject hitMarker;
 	public bool gothit;
 	public float timeLeft = 0.5f;
+	float showTime;
 
 	public HitMarkerTrigger stop;
 
 	void Start(){
 	hitMarker = GameObject.FindWithTag ("Hitmark");
+	showTime = timeLeft;
 
 }
 	void Update () {
@@ -20,7 +22,7 @@ public class HitMarkerTrigger : MonoBehaviour {
 			timeLeft -= Time.deltaTime;
 			if (timeLeft < 0) {
 				hitMarker.GetComponent<RawImage> ().enabled = false;
-				// The timer is never reset, so the marker shows once per component.
+				// The next hit sets the timer again and turns this back on.
 				stop.enabled = false;
 				
 			}
@@ -32,5 +34,7 @@ public class HitMarkerTrigger : MonoBehaviour {
 		
 		hitMarker.GetComponent<RawImage>().enabled = true;
 		gothit=true;
+		timeLeft = showTime;
+		stop.enabled = true;
 	}
 }

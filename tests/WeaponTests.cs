@@ -294,6 +294,11 @@ public class WeaponTests : GameTest
         Assert.True(marker.enabled);
         PlayerLoop.Run(0.2f);
         Assert.False(marker.enabled);
+
+        target.SendMessage("OnCollisionEnter", Hit(Make("Bullet"), Vector3.zero));
+        Assert.True(marker.enabled);
+        PlayerLoop.Run(0.6f);
+        Assert.False(marker.enabled);
     }
 
     [Fact]
