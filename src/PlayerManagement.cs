@@ -73,7 +73,8 @@ public class PlayerManagement : MonoBehaviour
         }
         if (Input.GetButtonDown("Sleep"))//player goes to sleep
         {
-            // Movement and weapon stay off until wakywaky turns them back on five seconds later.
+            // Movement and weapon stay off until wakywaky turns them back on five seconds later
+            // (the weapon only with the sword out).
             GameObject.Find("Player").GetComponent<PlayerControl>().enabled = false;
             GameObject.Find("MainCamera").GetComponent<PlayerWeapon>().enabled = false;
             anim.SetBool(sleepBool, true);
@@ -132,17 +133,18 @@ public class PlayerManagement : MonoBehaviour
         anim.SetBool(wakeupBool, true);
         anim.Play("Elvin_Waking_up", -1, 0f);
         GameObject.Find("Player").GetComponent<PlayerControl>().enabled = true;
-        GameObject.Find("MainCamera").GetComponent<PlayerWeapon>().enabled = true;
+        GameObject.Find("MainCamera").GetComponent<PlayerWeapon>().enabled = swordoutt;
+        yield return new WaitForSeconds(1);
         anim.Play("Elvin_Idle", -1, 0f);
     }
 
     /// <summary>
-    /// Plays the death animation and disables movement and weapon; nothing in this class turns them
-    /// back on.
+    /// Plays the death animation and disables movement and weapon; it stops a pending wake-up or
+    /// sword swap, so nothing in this class turns them back on.
     /// </summary>
     public void playerDead()
     {
-        
+        StopAllCoroutines();
         anim.SetBool(deadBool, true);
         anim.Play("EH_archer_Dying", -1, 0f);
         GameObject.Find("Player").GetComponent<PlayerControl>().enabled = false;

@@ -86,8 +86,22 @@ public class ThirdPersonTests : GameTest
         Assert.False(m_Control.enabled);
         PlayerLoop.Run(0.2f);
         Assert.True(m_Control.enabled);
-        Assert.True(m_Weapon.enabled);
+        Assert.False(m_Weapon.enabled); // the sword is sheathed
+        Assert.Equal("Elvin_Waking_up", m_Anim.playing);
+        PlayerLoop.Run(1f);
         Assert.Equal("Elvin_Idle", m_Anim.playing);
+    }
+
+    [Fact]
+    public void DyingAsleepDoesNotWakeTheControlsAgain()
+    {
+        Character();
+        Press("Sleep");
+        PlayerLoop.Run(2f);
+        m_Manager.playerDead();
+        PlayerLoop.Run(4f);
+        Assert.False(m_Control.enabled);
+        Assert.Equal("EH_archer_Dying", m_Anim.playing);
     }
 
     [Fact]
@@ -118,6 +132,9 @@ public class ThirdPersonTests : GameTest
         Assert.Equal(0.5f, anim.GetFloat("inputH"));
         Assert.Equal(1f, anim.GetFloat("inputV"));
         Assert.Equal(0.2f, body.velocity.x, 4);
+        Assert.Equal(1f, body.velocity.z, 4);
+
+        PlayerLoop.Tick(0.01f);
         Assert.Equal(1f, body.velocity.z, 4);
 
         Input.SetAxis("Vertical", -1f);
