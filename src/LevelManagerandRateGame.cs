@@ -39,11 +39,8 @@ public class LevelManagerandRateGame: MonoBehaviour {
 
     public void loadGameLevel1()
     {
-        // Wiping all prefs clears "HasBackpack", so the new game grants the starter kit again; the
-        // ads-off setting "isShowAds" is written back as it was.
-        int isShowAds = PlayerPrefs.GetInt("isShowAds");
+        // Wiping all prefs clears "HasBackpack", so the new game grants the starter kit again.
         PlayerPrefs.DeleteAll();
-        PlayerPrefs.SetInt("isShowAds", isShowAds);
         
         isgameloadedfrommenu = 0;
 

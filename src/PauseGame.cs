@@ -126,10 +126,8 @@ public class PauseGame : MonoBehaviour
     public void loadGameLevel1()
     {
 
-        // This also clears savedagame, so it reads 0 afterwards; isShowAds is written back.
-        isShowAds = PlayerPrefs.GetInt("isShowAds");
+        // This also clears isShowAds and savedagame, so both read 0 afterwards.
         PlayerPrefs.DeleteAll();
-        PlayerPrefs.SetInt("isShowAds", isShowAds);
 		vp_Timer.CancelAll();
 		vp_TimeUtility.TimeScale = 1f;
 		GamePaused = false;

@@ -376,11 +376,9 @@ public class MenuTests : GameTest
         Find<HasSavedaGameCheck>().saved();
         Find<PauseGame>().Pause();
         PlayerLoop.Tick(0.02f);
-        PlayerPrefs.SetInt("isShowAds", 1);
         Find<PauseGame>().loadGameLevel1();
         Assert.Equal("HuntingForrest", Active);
         Assert.False(PlayerPrefs.HasKey("savedagame"));
-        Assert.Equal(1, PlayerPrefs.GetInt("isShowAds"));
         Assert.Equal(1f, Time.timeScale);
 
         Find<HasSavedaGameCheck>().saved();
