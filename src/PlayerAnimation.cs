@@ -40,10 +40,11 @@ public class PlayerAnimation : MonoBehaviour
         Johns3rdPlayerController.SetFloat("inputH", inputH);
         Johns3rdPlayerController.SetFloat("inputV", inputV);
 
-        // The velocity is per second, so it is not scaled by frame time: full forward input gives
-        // a velocity of 1 and full sideways input 0.4, what 50 and 20 gave at a deltaTime of 0.02.
-        float velocityX = inputH * 0.4f;
-        float velocityZ = inputV * 1f;
+        // The forward speed factor is 50 and the sideways factor is 20, scaled by the fixed physics
+        // step, not the frame time, so the speed is the same at any frame rate. At the default step
+        // of 0.02, full forward input gives a velocity of 1.
+        float velocityX = inputH * 20f * Time.fixedDeltaTime;
+        float velocityZ = inputV * 50f * Time.fixedDeltaTime;
 
         // Sideways movement is allowed only while moving forward. Because vertical velocity is
         // forced to 0 here, the player also loses gravity and upward motion.
