@@ -20,9 +20,9 @@ public class BurnShelter : MonoBehaviour
 
     public GameObject Ashpile;
 
-    MeshRenderer burnbabyburn;
-    MeshCollider burnbabyburn1;
-    BoxCollider burnbabyburn2;
+    MeshRenderer tentRenderer;
+    MeshCollider tentMeshCollider;
+    BoxCollider tentBoxCollider;
 
     public float Firetimer = 60;
 
@@ -31,9 +31,9 @@ public class BurnShelter : MonoBehaviour
     {
         // The tent is the object this script sits on, the one that burns.
         ShelterTent = gameObject;
-        burnbabyburn = ShelterTent.GetComponent<MeshRenderer>();
-        burnbabyburn1 = ShelterTent.GetComponent<MeshCollider>();
-        burnbabyburn2 = ShelterTent.GetComponent<BoxCollider>();
+        tentRenderer = ShelterTent.GetComponent<MeshRenderer>();
+        tentMeshCollider = ShelterTent.GetComponent<MeshCollider>();
+        tentBoxCollider = ShelterTent.GetComponent<BoxCollider>();
 
         FireEffectstent.SetActive(true);
 
@@ -57,9 +57,9 @@ public class BurnShelter : MonoBehaviour
                 // again each frame until the object is destroyed.
                 if (Firetimer < 2)
                 {
-                    burnbabyburn.enabled = false;
+                    tentRenderer.enabled = false;
 
-                    burnbabyburn2.enabled = false;
+                    tentBoxCollider.enabled = false;
 
                     cover.SetActive(false);
 
