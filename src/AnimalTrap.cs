@@ -134,7 +134,7 @@ public class AnimalTrap : MonoBehaviour
         HelpText.text = string.Empty;
         TrapTextInteract.text = ("Empty animal trap");
         handwater.GetComponent<Image>().enabled = false;
-        GameObject Ashpile = Instantiate(AnimalSpawn) as GameObject;
+        GameObject Ashpile = Instantiate(AnimalSpawn);
 
         inventory.GetComponent<UI_Inventory>().PickupItem(Ashpile);
 

@@ -34,7 +34,7 @@ public class BuildModeController : MonoBehaviour
 
 	public void showwoodbuild()
 	{
-		GameObject ManagerObject = Instantiate(EbsManagerWoodBuild) as GameObject;
+		GameObject ManagerObject = Instantiate(EbsManagerWoodBuild);
 
 		EbsUIWoodBuild.SetActive(true);
 		EbsUIStoneBuild.SetActive(false);
@@ -55,7 +55,7 @@ public class BuildModeController : MonoBehaviour
 
 	public void showstonebuild()
 	{
-		GameObject ManagerObject = Instantiate(EbsManagerStoneBuild) as GameObject;
+		GameObject ManagerObject = Instantiate(EbsManagerStoneBuild);
 
 		EbsUIWoodBuild.SetActive(false);
 		EbsUIStoneBuild.SetActive(true);
@@ -75,7 +75,7 @@ public class BuildModeController : MonoBehaviour
 
 	public void showfurniturebuild()
 	{
-		GameObject ManagerObject = Instantiate(EbsManagerFurnitureBuild) as GameObject;
+		GameObject ManagerObject = Instantiate(EbsManagerFurnitureBuild);
 
 		EbsUIWoodBuild.SetActive(false);
 		EbsUIStoneBuild.SetActive(false);
@@ -96,7 +96,7 @@ public class BuildModeController : MonoBehaviour
 
 	public void showsurvivalbuild()
 	{
-		GameObject ManagerObject = Instantiate(EbsManagerSurvival) as GameObject;
+		GameObject ManagerObject = Instantiate(EbsManagerSurvival);
 
 		EbsUIWoodBuild.SetActive(false);
 		EbsUIStoneBuild.SetActive(false);
