@@ -134,9 +134,9 @@ public class AnimalTrap : MonoBehaviour
         HelpText.text = string.Empty;
         TrapTextInteract.text = ("Empty animal trap");
         handwater.GetComponent<Image>().enabled = false;
-        GameObject Ashpile = Instantiate(AnimalSpawn);
+        GameObject caughtAnimal = Instantiate(AnimalSpawn);
 
-        inventory.GetComponent<UI_Inventory>().PickupItem(Ashpile);
+        inventory.GetComponent<UI_Inventory>().PickupItem(caughtAnimal);
 
         GameCanvas.GetComponent<CraftingAndHealthMsgs>().AddTrappedAnimalMsgs();
 
