@@ -92,7 +92,7 @@ public class CraftingMissions : MonoBehaviour
 
 		TreasureCratesFound = PlayerPrefs.GetInt ("TreasureCratesFound");
 		// The count is shown as n/14. Values above 14 (15 once the goal is done) show as "14/14".
-		TreasureCratesFoundText.text = Mathf.Min (TreasureCratesFound, 14) + "/14".ToString ();
+		TreasureCratesFoundText.text = Mathf.Min (TreasureCratesFound, 14) + "/14";
 
 
 		BuildFurnace = PlayerPrefs.GetInt ("BuildFurnace");
@@ -243,7 +243,7 @@ public class CraftingMissions : MonoBehaviour
 		BuildFishTrap = PlayerPrefs.GetInt ("BuildFishTrap");
 		KillBear = PlayerPrefs.GetInt ("KillBear");
 		KillRabbit = PlayerPrefs.GetInt ("KillRabbit");
-		TreasureCratesFoundText.text = TreasureCratesFound + "/14".ToString ();
+		TreasureCratesFoundText.text = TreasureCratesFound + "/14";
 
 		// Ticks are only switched on here, never off, so a tick stays visible until the scene
 		// reloads.
@@ -320,7 +320,7 @@ public class CraftingMissions : MonoBehaviour
 		// Uses >= because the stored count becomes 15 after completion and can grow further with
 		// later crates.
 		if (TreasureCratesFound >= 14) {
-			TreasureCratesFoundText.text = "14/14".ToString ();
+			TreasureCratesFoundText.text = "14/14";
 			CompleteTicks [23].SetActive (true);			
 		}	
 
@@ -756,14 +756,14 @@ public class CraftingMissions : MonoBehaviour
 		TreasureCratesFound = PlayerPrefs.GetInt ("TreasureCratesFound");
 		TreasureCratesFound = TreasureCratesFound + cratetoadd;
 		PlayerPrefs.SetInt ("TreasureCratesFound", TreasureCratesFound);
-		TreasureCratesFoundText.text = TreasureCratesFound + "/14".ToString ();
+		TreasureCratesFoundText.text = TreasureCratesFound + "/14";
 
 		if (TreasureCratesFound == 14) {
 			GamePaused = true;
 			// Storing 15 rather than 14 means a later reload or AddCrate no longer matches "==
 			// 14", so the 1000-coin reward is paid once.
 			TreasureCratesFound = 15;
-			TreasureCratesFoundText.text = "14/14".ToString ();
+			TreasureCratesFoundText.text = "14/14";
 			PlayerPrefs.SetInt ("TreasureCratesFound", TreasureCratesFound);
 			MissionSucces [23].SetActive (true);
 			Coins = PlayerPrefs.GetInt (COINS, Coins);
@@ -773,7 +773,7 @@ public class CraftingMissions : MonoBehaviour
 			CompletedSound.Play ();
 			StartCoroutine (ChartboostAdWait ());		
 		} else if (TreasureCratesFound >= 14) {
-			TreasureCratesFoundText.text = "14/14".ToString ();
+			TreasureCratesFoundText.text = "14/14";
 		}
 	}
 
