@@ -133,7 +133,7 @@ public class FishTrap : MonoBehaviour
         HelpText.text = string.Empty;
         TrapTextInteract.text = ("Empty fish trap");
         handwater.GetComponent<Image>().enabled = false;
-        GameObject Ashpile = Instantiate(FishSpawn) as GameObject;
+        GameObject Ashpile = Instantiate(FishSpawn);
 
         inventory.GetComponent<UI_Inventory>().PickupItem(Ashpile);
 

@@ -51,7 +51,7 @@ public class FuelFillBoat : MonoBehaviour
     {
 
         BoatEnterTrigger.GetComponent<EnterSpeedBoat>().FuelFiller(50);
-        GameObject loot = (GameObject)Instantiate(EmptyWaterBottle);
+        GameObject loot = Instantiate(EmptyWaterBottle);
         UltimateInventoryPro.GetComponent<UI_Inventory>().PickupItem(loot);
         UltimateInventoryPro.GetComponent<UI_Inventory>().UpdateInventoryUI();
     }

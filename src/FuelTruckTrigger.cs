@@ -49,7 +49,7 @@ public class FuelTruckTrigger : MonoBehaviour
 
         // Adds 50 fuel to the truck through EnterPickup on the assigned EnterTrigger object.
         EnterTrigger.GetComponent<EnterPickup>().FuelFiller(50);
-        GameObject loot = (GameObject)Instantiate(EmptyWaterBottle);
+        GameObject loot = Instantiate(EmptyWaterBottle);
 
         UltimateInventoryPro.GetComponent<UI_Inventory>().PickupItem(loot);
         // Removes one item with id 16 after the empty bottle has been added.
