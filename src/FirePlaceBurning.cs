@@ -74,7 +74,7 @@ public class FirePlaceBurning : MonoBehaviour
 
     public void spawn()
     {
-        GameObject SpawnCharcoal = Instantiate(Charcoal, spawncharcpos.transform.position, spawncharcpos.transform.rotation);
+        Instantiate(Charcoal, spawncharcpos.transform.position, spawncharcpos.transform.rotation);
 
         dospawn = true;
     }

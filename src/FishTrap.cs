@@ -133,9 +133,8 @@ public class FishTrap : MonoBehaviour
         HelpText.text = string.Empty;
         TrapTextInteract.text = ("Empty fish trap");
         handwater.GetComponent<Image>().enabled = false;
-        GameObject Ashpile = Instantiate(FishSpawn);
 
-        inventory.GetComponent<UI_Inventory>().PickupItem(Ashpile);
+        inventory.GetComponent<UI_Inventory>().PickupItem(Instantiate(FishSpawn));
 
         GameCanvas.GetComponent<CraftingAndHealthMsgs>().AddTrappedFishMsgs();
     }

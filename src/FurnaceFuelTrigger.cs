@@ -23,8 +23,7 @@ public class FurnaceFuelTrigger : MonoBehaviour
             SmeltFurnace.GetComponent<Furnace>().addbowdrill();
             // The dropped drill is parked under Binit, and a fresh item is given to the player.
             other.transform.parent = Binit.transform;
-            GameObject go = GameObject.Instantiate(bowdrill);
-            UltimateInventoryPro.GetComponent<UI_Inventory>().PickupItem(go);
+            UltimateInventoryPro.GetComponent<UI_Inventory>().PickupItem(GameObject.Instantiate(bowdrill));
             UltimateInventoryPro.GetComponent<UI_Inventory>().UpdateInventoryUI();
            
            

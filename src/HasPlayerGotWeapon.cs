@@ -46,26 +46,16 @@ public class HasPlayerGotWeapon : MonoBehaviour {
     {
         // Makes ten separate copies, each picked up on its own. No position is given, so each copy
         // appears at the prefab's own position. The UI is refreshed once, after the tenth.
-        var planks = Instantiate(WoodPlanks);
-        UltimateInventoryPro.GetComponent<UI_Inventory>().PickupItem(planks);
-        var planks2 = Instantiate(WoodPlanks);
-        UltimateInventoryPro.GetComponent<UI_Inventory>().PickupItem(planks2);
-        var planks3 = Instantiate(WoodPlanks);
-        UltimateInventoryPro.GetComponent<UI_Inventory>().PickupItem(planks3);
-        var planks4 = Instantiate(WoodPlanks);
-        UltimateInventoryPro.GetComponent<UI_Inventory>().PickupItem(planks4);
-        var planks5  = Instantiate(WoodPlanks);
-        UltimateInventoryPro.GetComponent<UI_Inventory>().PickupItem(planks5);
-        var planks6 = Instantiate(WoodPlanks);
-        UltimateInventoryPro.GetComponent<UI_Inventory>().PickupItem(planks6);
-        var planks7 = Instantiate(WoodPlanks);
-        UltimateInventoryPro.GetComponent<UI_Inventory>().PickupItem(planks7);
-        var planks8 = Instantiate(WoodPlanks);
-        UltimateInventoryPro.GetComponent<UI_Inventory>().PickupItem(planks8);
-        var planks9 = Instantiate(WoodPlanks);
-        UltimateInventoryPro.GetComponent<UI_Inventory>().PickupItem(planks9);
-        var planks10 = Instantiate(WoodPlanks);
-        UltimateInventoryPro.GetComponent<UI_Inventory>().PickupItem(planks10);
+        UltimateInventoryPro.GetComponent<UI_Inventory>().PickupItem(Instantiate(WoodPlanks));
+        UltimateInventoryPro.GetComponent<UI_Inventory>().PickupItem(Instantiate(WoodPlanks));
+        UltimateInventoryPro.GetComponent<UI_Inventory>().PickupItem(Instantiate(WoodPlanks));
+        UltimateInventoryPro.GetComponent<UI_Inventory>().PickupItem(Instantiate(WoodPlanks));
+        UltimateInventoryPro.GetComponent<UI_Inventory>().PickupItem(Instantiate(WoodPlanks));
+        UltimateInventoryPro.GetComponent<UI_Inventory>().PickupItem(Instantiate(WoodPlanks));
+        UltimateInventoryPro.GetComponent<UI_Inventory>().PickupItem(Instantiate(WoodPlanks));
+        UltimateInventoryPro.GetComponent<UI_Inventory>().PickupItem(Instantiate(WoodPlanks));
+        UltimateInventoryPro.GetComponent<UI_Inventory>().PickupItem(Instantiate(WoodPlanks));
+        UltimateInventoryPro.GetComponent<UI_Inventory>().PickupItem(Instantiate(WoodPlanks));
         UltimateInventoryPro.GetComponent<UI_Inventory>().UpdateInventoryUI();
 
     }
@@ -91,64 +81,64 @@ public class HasPlayerGotWeapon : MonoBehaviour {
 	/// </summary>
 	public void spawncrossbowboltammo()
     {
-		var Ammo = Instantiate(CrossbowBoltSpawn, player.transform.position, player.transform.rotation);
+		Instantiate(CrossbowBoltSpawn, player.transform.position, player.transform.rotation);
     }
 	
     public void spawnwoodarrowammo()
     {
-        var Ammo = Instantiate(WoodArrowSpawn, player.transform.position, player.transform.rotation);
+        Instantiate(WoodArrowSpawn, player.transform.position, player.transform.rotation);
     }
 	
 	public void spawnsmgammo()
     {
-        var Ammo = Instantiate(SMGAmmoSpawn, player.transform.position, player.transform.rotation);
+        Instantiate(SMGAmmoSpawn, player.transform.position, player.transform.rotation);
     }
 	public void spawnrevolverammo()
     {
-        var Ammo = Instantiate(RevolverSpawn, player.transform.position, player.transform.rotation);
+        Instantiate(RevolverSpawn, player.transform.position, player.transform.rotation);
     }
 	
 	public void spawnpistolammo()
     {
-        var Ammo = Instantiate(PistolAmmoSpawn, player.transform.position, player.transform.rotation);
+        Instantiate(PistolAmmoSpawn, player.transform.position, player.transform.rotation);
     }
 
     public void spawnsniperammo()
     {
-        var Ammo = Instantiate(SniperAmmoSpawn, player.transform.position, player.transform.rotation);
+        Instantiate(SniperAmmoSpawn, player.transform.position, player.transform.rotation);
     }
 	
 	public void spawnshotgunammo()
     {
-        var Ammo = Instantiate(ShotgunAmmoSpawn, player.transform.position, player.transform.rotation);
+        Instantiate(ShotgunAmmoSpawn, player.transform.position, player.transform.rotation);
     }
 	public void spawnGrenade()
 	{
-		 var Ammo = Instantiate(GrenadeAmmoSpawn, player.transform.position, player.transform.rotation);
+		 Instantiate(GrenadeAmmoSpawn, player.transform.position, player.transform.rotation);
 	}
 	
 	 public void spawnMotolov()
 	{
-		 var Ammo = Instantiate(MotolovAmmoSpawn, player.transform.position, player.transform.rotation);
+		 Instantiate(MotolovAmmoSpawn, player.transform.position, player.transform.rotation);
 	}
 	
 	 public void spawnC4()
 	{
-		 var Ammo = Instantiate(C4AmmoSpawn, player.transform.position, player.transform.rotation);
+		 Instantiate(C4AmmoSpawn, player.transform.position, player.transform.rotation);
 	}
 	
 	public void spawnBroadSword()
 	{
-		var Ammo = Instantiate(BroadSwordSpawn, player.transform.position, player.transform.rotation);
+		Instantiate(BroadSwordSpawn, player.transform.position, player.transform.rotation);
 	}
 	
 	public void spawnLongSword()
 	{
-		var Ammo = Instantiate(LongSwordSpawn, player.transform.position, player.transform.rotation);
+		Instantiate(LongSwordSpawn, player.transform.position, player.transform.rotation);
 	}
 	
 	public void spawnMetalAxe()
 	{
-		var Ammo = Instantiate(MetalAxeSpawn, player.transform.position, player.transform.rotation);
+		Instantiate(MetalAxeSpawn, player.transform.position, player.transform.rotation);
 	}
 }
