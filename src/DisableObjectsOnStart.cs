@@ -31,9 +31,9 @@ public class DisableObjectsOnStart : MonoBehaviour
     {
         yield return new WaitForSeconds(5);
 
-        foreach (GameObject g in stufftodisable)
+        foreach (GameObject stuff in stufftodisable)
         {
-            g.SetActive(false);
+            stuff.SetActive(false);
             DeadMan = false;
             StopCoroutine(Example());
         }

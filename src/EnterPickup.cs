@@ -292,7 +292,7 @@ public class EnterPickup : MonoBehaviour
 					// Every entry step sits in this loop, so it repeats once per stufftodisable
 					// element. An empty array leaves the player outside, though saved as in the
 					// car.
-					foreach(GameObject g in stufftodisable)
+					foreach(GameObject stuff in stufftodisable)
 					{
 									CarCamera.SetActive(true);
 									Pickup.GetComponent<car>().playerout = false;
@@ -313,7 +313,7 @@ public class EnterPickup : MonoBehaviour
 						Pickup.GetComponent<BoxCollider>().enabled = true;
 						doorhinge.GetComponent<AudioSource> ().Play ();
 									Enterbtn.SetActive(false);
-									g.SetActive(false);
+									stuff.SetActive(false);
 						SimpleStatusBar.GetComponent<Image> ().enabled = true;
 						fuelBar.GetComponent<Image> ().enabled = true;
 						fuelTxt.GetComponent<Text> ().enabled = true;
@@ -342,9 +342,9 @@ public class EnterPickup : MonoBehaviour
 						Pickup.GetComponent<Animation>().Play("Shutdoor");
 
 						doorhinge.transform.position = doorhingeshut.transform.position;
-					foreach(GameObject t in CarCamAndControllerOn)
+					foreach(GameObject camOrController in CarCamAndControllerOn)
 					{
-						t.SetActive(true);
+						camOrController.SetActive(true);
 					}
             }
 			public void exit()
@@ -361,7 +361,7 @@ public class EnterPickup : MonoBehaviour
 				
 					// As in enter, the exit steps repeat per stufftoenable element. An empty array
 					// does nothing here, while the saved flag is already cleared.
-					foreach(GameObject g in stufftoenable)
+					foreach(GameObject stuff in stufftoenable)
 					{
 						incar = false;
 						GameCanvas.GetComponent<CraftingAndHealthMsgs>().invehicle = false;
@@ -375,7 +375,7 @@ public class EnterPickup : MonoBehaviour
 						CarTouchController.SetActive (false);
 						handbrakeicon.SetActive (false);
 
-						g.SetActive (true);
+						stuff.SetActive (true);
 						weather.transform.parent = Player.transform;
 						incarplayer.SetActive(false);
 									CarCamera.SetActive(false);
@@ -387,9 +387,9 @@ public class EnterPickup : MonoBehaviour
             
 						StartCoroutine (playerinputon());
 					}
-				foreach(GameObject h in CarCamAndControllerOff)
+				foreach(GameObject camOrController in CarCamAndControllerOff)
 				{
-					h.SetActive(false);
+					camOrController.SetActive(false);
 				}
 				}
    /// <summary>

@@ -19,9 +19,9 @@ public class FishingModeController : MonoBehaviour
     {
         player.GetComponent<QM_Fishing>().enabled = true;
         // A null entry in Fishingobjs throws here, so the objects after it stay unchanged.
-        foreach (GameObject gameObject in Fishingobjs)
+        foreach (GameObject fishingObj in Fishingobjs)
         {
-            gameObject.SetActive(true);
+            fishingObj.SetActive(true);
 
         }
     }
@@ -29,9 +29,9 @@ public class FishingModeController : MonoBehaviour
     public void CloseFishing()
     {
         player.GetComponent<QM_Fishing>().enabled = false;
-        foreach (GameObject gameObject in Fishingobjs)
+        foreach (GameObject fishingObj in Fishingobjs)
         {
-            gameObject.SetActive(false);
+            fishingObj.SetActive(false);
 
         }
     }

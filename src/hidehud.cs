@@ -19,18 +19,18 @@ public class hidehud : MonoBehaviour
         if (!bnocs.activeSelf )
         {
             AdvancedPlayerMobile.GetComponent<vp_SimpleHUD>().enabled = true;
-            foreach (GameObject bb in stufftodisable)
+            foreach (GameObject stuff in stufftodisable)
             {
-                bb.SetActive(true);
+                stuff.SetActive(true);
             }
         }
         if (bnocs.activeSelf)
         {
             AdvancedPlayerMobile.GetComponent<vp_SimpleHUD>().enabled = false;
 
-            foreach (GameObject bb in stufftodisable)
+            foreach (GameObject stuff in stufftodisable)
             {
-                bb.SetActive(false);
+                stuff.SetActive(false);
             }
         }
         
