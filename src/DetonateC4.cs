@@ -15,15 +15,15 @@ public class DetonateC4 : MonoBehaviour
     {
         GameObject[] gos = GameObject.FindGameObjectsWithTag("C4Det");
 
-        foreach (GameObject v in gos)
+        foreach (GameObject c4 in gos)
         {
-          v.GetComponent<StickyGrenade>().PrefabExplode();
+          c4.GetComponent<StickyGrenade>().PrefabExplode();
         }
         DestroyAll("DetButton");
     }
-    void DestroyAll(string DetButton)
+    void DestroyAll(string tagName)
     {
-        GameObject[] gos = GameObject.FindGameObjectsWithTag(DetButton);
+        GameObject[] gos = GameObject.FindGameObjectsWithTag(tagName);
 
         for (var i = 0; i < gos.Length; i++)
             Destroy(gos[i]);
