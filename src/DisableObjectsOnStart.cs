@@ -27,7 +27,7 @@ public class DisableObjectsOnStart : MonoBehaviour
 
 
 
-    IEnumerator Example()
+    IEnumerator DisableAfterDelay()
     {
         yield return new WaitForSeconds(5);
 
@@ -35,7 +35,7 @@ public class DisableObjectsOnStart : MonoBehaviour
         {
             stuff.SetActive(false);
             DeadMan = false;
-            StopCoroutine(Example());
+            StopCoroutine(DisableAfterDelay());
         }
     }
 
@@ -48,7 +48,7 @@ public class DisableObjectsOnStart : MonoBehaviour
 
             // DeadMan is cleared as its one five-second routine starts, also for an empty array.
             DeadMan = false;
-            StartCoroutine(Example());
+            StartCoroutine(DisableAfterDelay());
 
 
 

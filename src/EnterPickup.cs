@@ -318,10 +318,10 @@ public class EnterPickup : MonoBehaviour
 						fuelBar.GetComponent<Image> ().enabled = true;
 						fuelTxt.GetComponent<Text> ().enabled = true;
             UltimateStatusBar.UpdateStatus("Fuel", Fuel, maxFuel);
-            StartCoroutine(Example());
+            StartCoroutine(SeatPlayer());
 					}
 				}
-				 IEnumerator Example()
+				 IEnumerator SeatPlayer()
             {
 				
 				// The start button shows only while the stop button is hidden, so an engine left
