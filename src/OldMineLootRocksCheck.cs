@@ -390,15 +390,15 @@ public class OldMineLootRocksCheck : MonoBehaviour
         if (LootName == "Gunpowderloot0")
         {
             // Each item is a fresh instance handed to the inventory; five calls give five items.
-            GameObject _gunpowder1 = (GameObject)Instantiate(gunpowder);
+            GameObject _gunpowder1 = Instantiate(gunpowder);
             inventory.GetComponent<UI_Inventory>().PickupItem(_gunpowder1);
-            GameObject _gunpowder2 = (GameObject)Instantiate(gunpowder);
+            GameObject _gunpowder2 = Instantiate(gunpowder);
             inventory.GetComponent<UI_Inventory>().PickupItem(_gunpowder2);
-            GameObject _gunpowder3 = (GameObject)Instantiate(gunpowder);
+            GameObject _gunpowder3 = Instantiate(gunpowder);
             inventory.GetComponent<UI_Inventory>().PickupItem(_gunpowder3);
-            GameObject _gunpowder4 = (GameObject)Instantiate(gunpowder);
+            GameObject _gunpowder4 = Instantiate(gunpowder);
             inventory.GetComponent<UI_Inventory>().PickupItem(_gunpowder4); 
-            GameObject _gunpowder5 = (GameObject)Instantiate(gunpowder);
+            GameObject _gunpowder5 = Instantiate(gunpowder);
             inventory.GetComponent<UI_Inventory>().PickupItem(_gunpowder5);
             // The flag is saved right after the items are given, so quitting before the next
             // PlayerPrefs save could keep the items but lose the flag, or the other way round,
@@ -412,15 +412,15 @@ public class OldMineLootRocksCheck : MonoBehaviour
         } else if (LootName == "Gunpowderloot1")
         {
             // This container gives sulfur, not gunpowder; the local names are only reused.
-            GameObject _gunpowder1 = (GameObject)Instantiate(sulfur);
+            GameObject _gunpowder1 = Instantiate(sulfur);
             inventory.GetComponent<UI_Inventory>().PickupItem(_gunpowder1);
-            GameObject _gunpowder2 = (GameObject)Instantiate(sulfur);
+            GameObject _gunpowder2 = Instantiate(sulfur);
             inventory.GetComponent<UI_Inventory>().PickupItem(_gunpowder2);
-            GameObject _gunpowder3 = (GameObject)Instantiate(sulfur);
+            GameObject _gunpowder3 = Instantiate(sulfur);
             inventory.GetComponent<UI_Inventory>().PickupItem(_gunpowder3);
-            GameObject _gunpowder4 = (GameObject)Instantiate(sulfur);
+            GameObject _gunpowder4 = Instantiate(sulfur);
             inventory.GetComponent<UI_Inventory>().PickupItem(_gunpowder4);
-            GameObject _gunpowder5 = (GameObject)Instantiate(sulfur);
+            GameObject _gunpowder5 = Instantiate(sulfur);
             inventory.GetComponent<UI_Inventory>().PickupItem(_gunpowder5);
             Gunpowderloot1 = 1;
             PlayerPrefs.SetInt("Gunpowderloot1", Gunpowderloot1);
@@ -430,15 +430,15 @@ public class OldMineLootRocksCheck : MonoBehaviour
             Searching = false;
         } else if (LootName == "Gunpowderloot2")
         {
-            GameObject _gunpowder1 = (GameObject)Instantiate(gunpowder);
+            GameObject _gunpowder1 = Instantiate(gunpowder);
             inventory.GetComponent<UI_Inventory>().PickupItem(_gunpowder1);
-            GameObject _gunpowder2 = (GameObject)Instantiate(gunpowder);
+            GameObject _gunpowder2 = Instantiate(gunpowder);
             inventory.GetComponent<UI_Inventory>().PickupItem(_gunpowder2);
-            GameObject _gunpowder3 = (GameObject)Instantiate(gunpowder);
+            GameObject _gunpowder3 = Instantiate(gunpowder);
             inventory.GetComponent<UI_Inventory>().PickupItem(_gunpowder3);
-            GameObject _gunpowder4 = (GameObject)Instantiate(gunpowder);
+            GameObject _gunpowder4 = Instantiate(gunpowder);
             inventory.GetComponent<UI_Inventory>().PickupItem(_gunpowder4);
-            GameObject _gunpowder5 = (GameObject)Instantiate(gunpowder);
+            GameObject _gunpowder5 = Instantiate(gunpowder);
             inventory.GetComponent<UI_Inventory>().PickupItem(_gunpowder5);
             Gunpowderloot2 = 1;
             PlayerPrefs.SetInt("Gunpowderloot2", Gunpowderloot2);
@@ -448,15 +448,15 @@ public class OldMineLootRocksCheck : MonoBehaviour
             Searching = false;
         } else if (LootName == "Gunpowderloot3")
         {
-            GameObject _gunpowder1 = (GameObject)Instantiate(sulfur);
+            GameObject _gunpowder1 = Instantiate(sulfur);
             inventory.GetComponent<UI_Inventory>().PickupItem(_gunpowder1);
-            GameObject _gunpowder2 = (GameObject)Instantiate(sulfur);
+            GameObject _gunpowder2 = Instantiate(sulfur);
             inventory.GetComponent<UI_Inventory>().PickupItem(_gunpowder2);
-            GameObject _gunpowder3 = (GameObject)Instantiate(sulfur);
+            GameObject _gunpowder3 = Instantiate(sulfur);
             inventory.GetComponent<UI_Inventory>().PickupItem(_gunpowder3);
-            GameObject _gunpowder4 = (GameObject)Instantiate(sulfur);
+            GameObject _gunpowder4 = Instantiate(sulfur);
             inventory.GetComponent<UI_Inventory>().PickupItem(_gunpowder4);
-            GameObject _gunpowder5 = (GameObject)Instantiate(sulfur);
+            GameObject _gunpowder5 = Instantiate(sulfur);
             inventory.GetComponent<UI_Inventory>().PickupItem(_gunpowder5);
             Gunpowderloot3 = 1;
             PlayerPrefs.SetInt("Gunpowderloot3", Gunpowderloot3);
@@ -466,27 +466,27 @@ public class OldMineLootRocksCheck : MonoBehaviour
             Searching = false;
         } else if (LootName == "CaveBarrelloot0")
         {
-            GameObject _Apple1 = (GameObject)Instantiate(Apple);
+            GameObject _Apple1 = Instantiate(Apple);
             inventory.GetComponent<UI_Inventory>().PickupItem(_Apple1);
-            GameObject _Apple2 = (GameObject)Instantiate(Apple);
+            GameObject _Apple2 = Instantiate(Apple);
             inventory.GetComponent<UI_Inventory>().PickupItem(_Apple2);
-            GameObject _Apple3 = (GameObject)Instantiate(Apple);
+            GameObject _Apple3 = Instantiate(Apple);
             inventory.GetComponent<UI_Inventory>().PickupItem(_Apple3);
             
-            GameObject _Banana1 = (GameObject)Instantiate(Banana);
+            GameObject _Banana1 = Instantiate(Banana);
             inventory.GetComponent<UI_Inventory>().PickupItem(_Banana1);
-            GameObject _Banana2 = (GameObject)Instantiate(Banana);
+            GameObject _Banana2 = Instantiate(Banana);
             inventory.GetComponent<UI_Inventory>().PickupItem(_Banana2);
-            GameObject _Banana3 = (GameObject)Instantiate(Banana);
+            GameObject _Banana3 = Instantiate(Banana);
             inventory.GetComponent<UI_Inventory>().PickupItem(_Banana3);
 
-            GameObject _animalfat1 = (GameObject)Instantiate(animalfat);
+            GameObject _animalfat1 = Instantiate(animalfat);
             inventory.GetComponent<UI_Inventory>().PickupItem(_animalfat1);
-            GameObject _animalfat2 = (GameObject)Instantiate(animalfat);
+            GameObject _animalfat2 = Instantiate(animalfat);
             inventory.GetComponent<UI_Inventory>().PickupItem(_animalfat2);
-            GameObject _animalfat3 = (GameObject)Instantiate(animalfat);
+            GameObject _animalfat3 = Instantiate(animalfat);
             inventory.GetComponent<UI_Inventory>().PickupItem(_animalfat3);
-            GameObject _animalfat4 = (GameObject)Instantiate(animalfat);
+            GameObject _animalfat4 = Instantiate(animalfat);
             inventory.GetComponent<UI_Inventory>().PickupItem(_animalfat4);
 
             CaveBarrelloot0 = 1;
@@ -498,37 +498,37 @@ public class OldMineLootRocksCheck : MonoBehaviour
         } else if (LootName == "CaveBarrelloot1")
         {
             // Five gunpowder, five sulfur and five glass bottles: fifteen items in total.
-            GameObject _bootle1 = (GameObject)Instantiate(gunpowder);
+            GameObject _bootle1 = Instantiate(gunpowder);
             inventory.GetComponent<UI_Inventory>().PickupItem(_bootle1);
-            GameObject _bootle2 = (GameObject)Instantiate(gunpowder);
+            GameObject _bootle2 = Instantiate(gunpowder);
             inventory.GetComponent<UI_Inventory>().PickupItem(_bootle2);
-            GameObject _bootle3 = (GameObject)Instantiate(gunpowder);
+            GameObject _bootle3 = Instantiate(gunpowder);
             inventory.GetComponent<UI_Inventory>().PickupItem(_bootle3);
-            GameObject _bootle4 = (GameObject)Instantiate(gunpowder);
+            GameObject _bootle4 = Instantiate(gunpowder);
             inventory.GetComponent<UI_Inventory>().PickupItem(_bootle4);
-            GameObject _bootle5 = (GameObject)Instantiate(gunpowder);
+            GameObject _bootle5 = Instantiate(gunpowder);
             inventory.GetComponent<UI_Inventory>().PickupItem(_bootle5);
 
-            GameObject _sulfur1 = (GameObject)Instantiate(sulfur);
+            GameObject _sulfur1 = Instantiate(sulfur);
             inventory.GetComponent<UI_Inventory>().PickupItem(_sulfur1);
-            GameObject _sulfur2 = (GameObject)Instantiate(sulfur);
+            GameObject _sulfur2 = Instantiate(sulfur);
             inventory.GetComponent<UI_Inventory>().PickupItem(_sulfur2);
-            GameObject _sulfur3 = (GameObject)Instantiate(sulfur);
+            GameObject _sulfur3 = Instantiate(sulfur);
             inventory.GetComponent<UI_Inventory>().PickupItem(_sulfur3);
-            GameObject _sulfur4 = (GameObject)Instantiate(sulfur);
+            GameObject _sulfur4 = Instantiate(sulfur);
             inventory.GetComponent<UI_Inventory>().PickupItem(_sulfur4);
-            GameObject _sulfur5 = (GameObject)Instantiate(sulfur);
+            GameObject _sulfur5 = Instantiate(sulfur);
             inventory.GetComponent<UI_Inventory>().PickupItem(_sulfur5);
 
-            GameObject _boot1 = (GameObject)Instantiate(Glasbottle);
+            GameObject _boot1 = Instantiate(Glasbottle);
             inventory.GetComponent<UI_Inventory>().PickupItem(_boot1);
-            GameObject _boot2 = (GameObject)Instantiate(Glasbottle);
+            GameObject _boot2 = Instantiate(Glasbottle);
             inventory.GetComponent<UI_Inventory>().PickupItem(_boot2);
-            GameObject _boot3 = (GameObject)Instantiate(Glasbottle);
+            GameObject _boot3 = Instantiate(Glasbottle);
             inventory.GetComponent<UI_Inventory>().PickupItem(_boot3);
-            GameObject _boot4 = (GameObject)Instantiate(Glasbottle);
+            GameObject _boot4 = Instantiate(Glasbottle);
             inventory.GetComponent<UI_Inventory>().PickupItem(_boot4);
-            GameObject _boot5 = (GameObject)Instantiate(Glasbottle);
+            GameObject _boot5 = Instantiate(Glasbottle);
             inventory.GetComponent<UI_Inventory>().PickupItem(_boot5);
             CaveBarrelloot1 = 1;
             PlayerPrefs.SetInt("CaveBarrelloot1", CaveBarrelloot1);
@@ -571,27 +571,27 @@ public class OldMineLootRocksCheck : MonoBehaviour
         } else if (LootName == "CaveChestloot0")
         {
             // Ten c4 items plus 5000 coins; the local names are only reused.
-            GameObject _Apple1 = (GameObject)Instantiate(c4);
+            GameObject _Apple1 = Instantiate(c4);
             inventory.GetComponent<UI_Inventory>().PickupItem(_Apple1);
-            GameObject _Apple2 = (GameObject)Instantiate(c4);
+            GameObject _Apple2 = Instantiate(c4);
             inventory.GetComponent<UI_Inventory>().PickupItem(_Apple2);
-            GameObject _Apple3 = (GameObject)Instantiate(c4);
+            GameObject _Apple3 = Instantiate(c4);
             inventory.GetComponent<UI_Inventory>().PickupItem(_Apple3);
             
-            GameObject _Banana1 = (GameObject)Instantiate(c4);
+            GameObject _Banana1 = Instantiate(c4);
             inventory.GetComponent<UI_Inventory>().PickupItem(_Banana1);
-            GameObject _Banana2 = (GameObject)Instantiate(c4);
+            GameObject _Banana2 = Instantiate(c4);
             inventory.GetComponent<UI_Inventory>().PickupItem(_Banana2);
-            GameObject _Banana3 = (GameObject)Instantiate(c4);
+            GameObject _Banana3 = Instantiate(c4);
             inventory.GetComponent<UI_Inventory>().PickupItem(_Banana3);
 
-            GameObject _animalfat1 = (GameObject)Instantiate(c4);
+            GameObject _animalfat1 = Instantiate(c4);
             inventory.GetComponent<UI_Inventory>().PickupItem(_animalfat1);
-            GameObject _animalfat2 = (GameObject)Instantiate(c4);
+            GameObject _animalfat2 = Instantiate(c4);
             inventory.GetComponent<UI_Inventory>().PickupItem(_animalfat2);
-            GameObject _animalfat3 = (GameObject)Instantiate(c4);
+            GameObject _animalfat3 = Instantiate(c4);
             inventory.GetComponent<UI_Inventory>().PickupItem(_animalfat3);
-            GameObject _animalfat4 = (GameObject)Instantiate(c4);
+            GameObject _animalfat4 = Instantiate(c4);
             inventory.GetComponent<UI_Inventory>().PickupItem(_animalfat4);
             Coins = PlayerPrefs.GetInt(COINS, Coins);
             Coins = Coins + 5000;
@@ -606,26 +606,26 @@ public class OldMineLootRocksCheck : MonoBehaviour
             Searching = false;
         } else if (LootName == "Crateloot0")
         {
-            GameObject _bootle1 = (GameObject)Instantiate(Water);
+            GameObject _bootle1 = Instantiate(Water);
             inventory.GetComponent<UI_Inventory>().PickupItem(_bootle1);
-            GameObject _bootle2 = (GameObject)Instantiate(Water);
+            GameObject _bootle2 = Instantiate(Water);
             inventory.GetComponent<UI_Inventory>().PickupItem(_bootle2);
-            GameObject _bootle3 = (GameObject)Instantiate(Water);
+            GameObject _bootle3 = Instantiate(Water);
             inventory.GetComponent<UI_Inventory>().PickupItem(_bootle3);
-            GameObject _bootle4 = (GameObject)Instantiate(Water);
+            GameObject _bootle4 = Instantiate(Water);
             inventory.GetComponent<UI_Inventory>().PickupItem(_bootle4);
-            GameObject _bootle5 = (GameObject)Instantiate(Water);
+            GameObject _bootle5 = Instantiate(Water);
             inventory.GetComponent<UI_Inventory>().PickupItem(_bootle5);
 
-            GameObject _sulfur1 = (GameObject)Instantiate(fish);
+            GameObject _sulfur1 = Instantiate(fish);
             inventory.GetComponent<UI_Inventory>().PickupItem(_sulfur1);
-            GameObject _sulfur2 = (GameObject)Instantiate(fish);
+            GameObject _sulfur2 = Instantiate(fish);
             inventory.GetComponent<UI_Inventory>().PickupItem(_sulfur2);
-            GameObject _sulfur3 = (GameObject)Instantiate(fish);
+            GameObject _sulfur3 = Instantiate(fish);
             inventory.GetComponent<UI_Inventory>().PickupItem(_sulfur3);
-            GameObject _sulfur4 = (GameObject)Instantiate(fish);
+            GameObject _sulfur4 = Instantiate(fish);
             inventory.GetComponent<UI_Inventory>().PickupItem(_sulfur4);
-            GameObject _sulfur5 = (GameObject)Instantiate(fish);
+            GameObject _sulfur5 = Instantiate(fish);
             inventory.GetComponent<UI_Inventory>().PickupItem(_sulfur5);
             Crateloot0 = 1;
             PlayerPrefs.SetInt("Crateloot0", Crateloot0);
