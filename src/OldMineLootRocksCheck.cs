@@ -411,17 +411,17 @@ public class OldMineLootRocksCheck : MonoBehaviour
             Searching = false;
         } else if (LootName == "Gunpowderloot1")
         {
-            // This container gives sulfur, not gunpowder; the local names are only reused.
-            GameObject _gunpowder1 = Instantiate(sulfur);
-            inventory.GetComponent<UI_Inventory>().PickupItem(_gunpowder1);
-            GameObject _gunpowder2 = Instantiate(sulfur);
-            inventory.GetComponent<UI_Inventory>().PickupItem(_gunpowder2);
-            GameObject _gunpowder3 = Instantiate(sulfur);
-            inventory.GetComponent<UI_Inventory>().PickupItem(_gunpowder3);
-            GameObject _gunpowder4 = Instantiate(sulfur);
-            inventory.GetComponent<UI_Inventory>().PickupItem(_gunpowder4);
-            GameObject _gunpowder5 = Instantiate(sulfur);
-            inventory.GetComponent<UI_Inventory>().PickupItem(_gunpowder5);
+            // This container gives sulfur, not gunpowder.
+            GameObject _sulfur1 = Instantiate(sulfur);
+            inventory.GetComponent<UI_Inventory>().PickupItem(_sulfur1);
+            GameObject _sulfur2 = Instantiate(sulfur);
+            inventory.GetComponent<UI_Inventory>().PickupItem(_sulfur2);
+            GameObject _sulfur3 = Instantiate(sulfur);
+            inventory.GetComponent<UI_Inventory>().PickupItem(_sulfur3);
+            GameObject _sulfur4 = Instantiate(sulfur);
+            inventory.GetComponent<UI_Inventory>().PickupItem(_sulfur4);
+            GameObject _sulfur5 = Instantiate(sulfur);
+            inventory.GetComponent<UI_Inventory>().PickupItem(_sulfur5);
             Gunpowderloot1 = 1;
             PlayerPrefs.SetInt("Gunpowderloot1", Gunpowderloot1);
             Loot[1].SetActive(false);
@@ -448,16 +448,16 @@ public class OldMineLootRocksCheck : MonoBehaviour
             Searching = false;
         } else if (LootName == "Gunpowderloot3")
         {
-            GameObject _gunpowder1 = Instantiate(sulfur);
-            inventory.GetComponent<UI_Inventory>().PickupItem(_gunpowder1);
-            GameObject _gunpowder2 = Instantiate(sulfur);
-            inventory.GetComponent<UI_Inventory>().PickupItem(_gunpowder2);
-            GameObject _gunpowder3 = Instantiate(sulfur);
-            inventory.GetComponent<UI_Inventory>().PickupItem(_gunpowder3);
-            GameObject _gunpowder4 = Instantiate(sulfur);
-            inventory.GetComponent<UI_Inventory>().PickupItem(_gunpowder4);
-            GameObject _gunpowder5 = Instantiate(sulfur);
-            inventory.GetComponent<UI_Inventory>().PickupItem(_gunpowder5);
+            GameObject _sulfur1 = Instantiate(sulfur);
+            inventory.GetComponent<UI_Inventory>().PickupItem(_sulfur1);
+            GameObject _sulfur2 = Instantiate(sulfur);
+            inventory.GetComponent<UI_Inventory>().PickupItem(_sulfur2);
+            GameObject _sulfur3 = Instantiate(sulfur);
+            inventory.GetComponent<UI_Inventory>().PickupItem(_sulfur3);
+            GameObject _sulfur4 = Instantiate(sulfur);
+            inventory.GetComponent<UI_Inventory>().PickupItem(_sulfur4);
+            GameObject _sulfur5 = Instantiate(sulfur);
+            inventory.GetComponent<UI_Inventory>().PickupItem(_sulfur5);
             Gunpowderloot3 = 1;
             PlayerPrefs.SetInt("Gunpowderloot3", Gunpowderloot3);
             Loot[3].SetActive(false);
@@ -498,16 +498,16 @@ public class OldMineLootRocksCheck : MonoBehaviour
         } else if (LootName == "CaveBarrelloot1")
         {
             // Five gunpowder, five sulfur and five glass bottles: fifteen items in total.
-            GameObject _bootle1 = Instantiate(gunpowder);
-            inventory.GetComponent<UI_Inventory>().PickupItem(_bootle1);
-            GameObject _bootle2 = Instantiate(gunpowder);
-            inventory.GetComponent<UI_Inventory>().PickupItem(_bootle2);
-            GameObject _bootle3 = Instantiate(gunpowder);
-            inventory.GetComponent<UI_Inventory>().PickupItem(_bootle3);
-            GameObject _bootle4 = Instantiate(gunpowder);
-            inventory.GetComponent<UI_Inventory>().PickupItem(_bootle4);
-            GameObject _bootle5 = Instantiate(gunpowder);
-            inventory.GetComponent<UI_Inventory>().PickupItem(_bootle5);
+            GameObject _gunpowder1 = Instantiate(gunpowder);
+            inventory.GetComponent<UI_Inventory>().PickupItem(_gunpowder1);
+            GameObject _gunpowder2 = Instantiate(gunpowder);
+            inventory.GetComponent<UI_Inventory>().PickupItem(_gunpowder2);
+            GameObject _gunpowder3 = Instantiate(gunpowder);
+            inventory.GetComponent<UI_Inventory>().PickupItem(_gunpowder3);
+            GameObject _gunpowder4 = Instantiate(gunpowder);
+            inventory.GetComponent<UI_Inventory>().PickupItem(_gunpowder4);
+            GameObject _gunpowder5 = Instantiate(gunpowder);
+            inventory.GetComponent<UI_Inventory>().PickupItem(_gunpowder5);
 
             GameObject _sulfur1 = Instantiate(sulfur);
             inventory.GetComponent<UI_Inventory>().PickupItem(_sulfur1);
@@ -520,16 +520,16 @@ public class OldMineLootRocksCheck : MonoBehaviour
             GameObject _sulfur5 = Instantiate(sulfur);
             inventory.GetComponent<UI_Inventory>().PickupItem(_sulfur5);
 
-            GameObject _boot1 = Instantiate(Glasbottle);
-            inventory.GetComponent<UI_Inventory>().PickupItem(_boot1);
-            GameObject _boot2 = Instantiate(Glasbottle);
-            inventory.GetComponent<UI_Inventory>().PickupItem(_boot2);
-            GameObject _boot3 = Instantiate(Glasbottle);
-            inventory.GetComponent<UI_Inventory>().PickupItem(_boot3);
-            GameObject _boot4 = Instantiate(Glasbottle);
-            inventory.GetComponent<UI_Inventory>().PickupItem(_boot4);
-            GameObject _boot5 = Instantiate(Glasbottle);
-            inventory.GetComponent<UI_Inventory>().PickupItem(_boot5);
+            GameObject _Glasbottle1 = Instantiate(Glasbottle);
+            inventory.GetComponent<UI_Inventory>().PickupItem(_Glasbottle1);
+            GameObject _Glasbottle2 = Instantiate(Glasbottle);
+            inventory.GetComponent<UI_Inventory>().PickupItem(_Glasbottle2);
+            GameObject _Glasbottle3 = Instantiate(Glasbottle);
+            inventory.GetComponent<UI_Inventory>().PickupItem(_Glasbottle3);
+            GameObject _Glasbottle4 = Instantiate(Glasbottle);
+            inventory.GetComponent<UI_Inventory>().PickupItem(_Glasbottle4);
+            GameObject _Glasbottle5 = Instantiate(Glasbottle);
+            inventory.GetComponent<UI_Inventory>().PickupItem(_Glasbottle5);
             CaveBarrelloot1 = 1;
             PlayerPrefs.SetInt("CaveBarrelloot1", CaveBarrelloot1);
             Loot[5].SetActive(false);
@@ -570,29 +570,29 @@ public class OldMineLootRocksCheck : MonoBehaviour
             Searching = false;
         } else if (LootName == "CaveChestloot0")
         {
-            // Ten c4 items plus 5000 coins; the local names are only reused.
-            GameObject _Apple1 = Instantiate(c4);
-            inventory.GetComponent<UI_Inventory>().PickupItem(_Apple1);
-            GameObject _Apple2 = Instantiate(c4);
-            inventory.GetComponent<UI_Inventory>().PickupItem(_Apple2);
-            GameObject _Apple3 = Instantiate(c4);
-            inventory.GetComponent<UI_Inventory>().PickupItem(_Apple3);
+            // Ten c4 items plus 5000 coins.
+            GameObject _c4_1 = Instantiate(c4);
+            inventory.GetComponent<UI_Inventory>().PickupItem(_c4_1);
+            GameObject _c4_2 = Instantiate(c4);
+            inventory.GetComponent<UI_Inventory>().PickupItem(_c4_2);
+            GameObject _c4_3 = Instantiate(c4);
+            inventory.GetComponent<UI_Inventory>().PickupItem(_c4_3);
             
-            GameObject _Banana1 = Instantiate(c4);
-            inventory.GetComponent<UI_Inventory>().PickupItem(_Banana1);
-            GameObject _Banana2 = Instantiate(c4);
-            inventory.GetComponent<UI_Inventory>().PickupItem(_Banana2);
-            GameObject _Banana3 = Instantiate(c4);
-            inventory.GetComponent<UI_Inventory>().PickupItem(_Banana3);
+            GameObject _c4_4 = Instantiate(c4);
+            inventory.GetComponent<UI_Inventory>().PickupItem(_c4_4);
+            GameObject _c4_5 = Instantiate(c4);
+            inventory.GetComponent<UI_Inventory>().PickupItem(_c4_5);
+            GameObject _c4_6 = Instantiate(c4);
+            inventory.GetComponent<UI_Inventory>().PickupItem(_c4_6);
 
-            GameObject _animalfat1 = Instantiate(c4);
-            inventory.GetComponent<UI_Inventory>().PickupItem(_animalfat1);
-            GameObject _animalfat2 = Instantiate(c4);
-            inventory.GetComponent<UI_Inventory>().PickupItem(_animalfat2);
-            GameObject _animalfat3 = Instantiate(c4);
-            inventory.GetComponent<UI_Inventory>().PickupItem(_animalfat3);
-            GameObject _animalfat4 = Instantiate(c4);
-            inventory.GetComponent<UI_Inventory>().PickupItem(_animalfat4);
+            GameObject _c4_7 = Instantiate(c4);
+            inventory.GetComponent<UI_Inventory>().PickupItem(_c4_7);
+            GameObject _c4_8 = Instantiate(c4);
+            inventory.GetComponent<UI_Inventory>().PickupItem(_c4_8);
+            GameObject _c4_9 = Instantiate(c4);
+            inventory.GetComponent<UI_Inventory>().PickupItem(_c4_9);
+            GameObject _c4_10 = Instantiate(c4);
+            inventory.GetComponent<UI_Inventory>().PickupItem(_c4_10);
             Coins = PlayerPrefs.GetInt(COINS, Coins);
             Coins = Coins + 5000;
             PlayerPrefs.SetInt(COINS, Coins);
@@ -606,27 +606,27 @@ public class OldMineLootRocksCheck : MonoBehaviour
             Searching = false;
         } else if (LootName == "Crateloot0")
         {
-            GameObject _bootle1 = Instantiate(Water);
-            inventory.GetComponent<UI_Inventory>().PickupItem(_bootle1);
-            GameObject _bootle2 = Instantiate(Water);
-            inventory.GetComponent<UI_Inventory>().PickupItem(_bootle2);
-            GameObject _bootle3 = Instantiate(Water);
-            inventory.GetComponent<UI_Inventory>().PickupItem(_bootle3);
-            GameObject _bootle4 = Instantiate(Water);
-            inventory.GetComponent<UI_Inventory>().PickupItem(_bootle4);
-            GameObject _bootle5 = Instantiate(Water);
-            inventory.GetComponent<UI_Inventory>().PickupItem(_bootle5);
+            GameObject _Water1 = Instantiate(Water);
+            inventory.GetComponent<UI_Inventory>().PickupItem(_Water1);
+            GameObject _Water2 = Instantiate(Water);
+            inventory.GetComponent<UI_Inventory>().PickupItem(_Water2);
+            GameObject _Water3 = Instantiate(Water);
+            inventory.GetComponent<UI_Inventory>().PickupItem(_Water3);
+            GameObject _Water4 = Instantiate(Water);
+            inventory.GetComponent<UI_Inventory>().PickupItem(_Water4);
+            GameObject _Water5 = Instantiate(Water);
+            inventory.GetComponent<UI_Inventory>().PickupItem(_Water5);
 
-            GameObject _sulfur1 = Instantiate(fish);
-            inventory.GetComponent<UI_Inventory>().PickupItem(_sulfur1);
-            GameObject _sulfur2 = Instantiate(fish);
-            inventory.GetComponent<UI_Inventory>().PickupItem(_sulfur2);
-            GameObject _sulfur3 = Instantiate(fish);
-            inventory.GetComponent<UI_Inventory>().PickupItem(_sulfur3);
-            GameObject _sulfur4 = Instantiate(fish);
-            inventory.GetComponent<UI_Inventory>().PickupItem(_sulfur4);
-            GameObject _sulfur5 = Instantiate(fish);
-            inventory.GetComponent<UI_Inventory>().PickupItem(_sulfur5);
+            GameObject _fish1 = Instantiate(fish);
+            inventory.GetComponent<UI_Inventory>().PickupItem(_fish1);
+            GameObject _fish2 = Instantiate(fish);
+            inventory.GetComponent<UI_Inventory>().PickupItem(_fish2);
+            GameObject _fish3 = Instantiate(fish);
+            inventory.GetComponent<UI_Inventory>().PickupItem(_fish3);
+            GameObject _fish4 = Instantiate(fish);
+            inventory.GetComponent<UI_Inventory>().PickupItem(_fish4);
+            GameObject _fish5 = Instantiate(fish);
+            inventory.GetComponent<UI_Inventory>().PickupItem(_fish5);
             Crateloot0 = 1;
             PlayerPrefs.SetInt("Crateloot0", Crateloot0);
             Loot[9].SetActive(false);
