@@ -69,7 +69,7 @@ public class RewardCoinsVideo : MonoBehaviour
 
         Rewardpanel.SetActive(true);
 
-        GameObject reward = Instantiate(spwnreward) as GameObject;
+        Instantiate(spwnreward);
     }
 
     public void Closepanel()

@@ -65,7 +65,7 @@ public class RewardVideoPlayerShop : MonoBehaviour
 
         // The spawned object must carry the "NewReward" tag for Closepanel and ShowRewardVideo to
         // find it.
-        GameObject reward = Instantiate(spwnreward) as GameObject;
+        Instantiate(spwnreward);
     }
 
     public void Closepanel()
