@@ -51,8 +51,6 @@ public class RewardVideoSpawn : MonoBehaviour {
 	}
 	public void HandleOnAdRewarded(object sender, Reward args)
 	{  
-		string type = args.Type;
-		double amount = args.Amount;
 
 		// Only an ad this loader showed pays: the other reward scripts share the instance.
 		if(adShown)
