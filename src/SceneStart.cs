@@ -28,7 +28,7 @@ public class SceneStart : MonoBehaviour {
 
 	public void SpawnLevel()
 	{
-		var clone = Instantiate(Level);
+		Instantiate(Level);
 	}
 
 	public void ActivatePlayer()

@@ -23,6 +23,6 @@ public class SpawnScene : MonoBehaviour {
 
 	public void SpawnLevel()
 	{
-		var clone = Instantiate(thisobj);
+		Instantiate(thisobj);
 	}
 }

@@ -189,7 +189,7 @@ public class WorkStation : MonoBehaviour
             gunpowderText.text = gunpowder.ToString();
             metalText.text = metal.ToString();
 
-            GameObject ProjectileL = Instantiate(PistolAmmo, SpawnPos.transform.position, SpawnPos.transform.rotation);
+            Instantiate(PistolAmmo, SpawnPos.transform.position, SpawnPos.transform.rotation);
             msgText.text = "You Crafted Pistol Ammo";
         }
         else
@@ -217,7 +217,7 @@ public class WorkStation : MonoBehaviour
             gunpowderText.text = gunpowder.ToString();
             metalText.text = metal.ToString();
 
-            GameObject ProjectileL = Instantiate(SniperAmmo, SpawnPos.transform.position, SpawnPos.transform.rotation);
+            Instantiate(SniperAmmo, SpawnPos.transform.position, SpawnPos.transform.rotation);
             msgText.text = "You Crafted Sniper Ammo";
         }
         else
@@ -245,7 +245,7 @@ public class WorkStation : MonoBehaviour
             gunpowderText.text = gunpowder.ToString();
             metalText.text = metal.ToString();
 
-            GameObject ProjectileL = Instantiate(ShotgunAmmo, SpawnPos.transform.position, SpawnPos.transform.rotation);
+            Instantiate(ShotgunAmmo, SpawnPos.transform.position, SpawnPos.transform.rotation);
             msgText.text = "You Crafted Shotgun Ammo";
         }
         else
@@ -276,7 +276,7 @@ public class WorkStation : MonoBehaviour
             woodText.text = wood.ToString();
             metalText.text = metal.ToString();
 
-            GameObject ProjectileL = Instantiate(broadSword, SpawnPos.transform.position, SpawnPos.transform.rotation);
+            Instantiate(broadSword, SpawnPos.transform.position, SpawnPos.transform.rotation);
             msgText.text = "You Crafted a BroadSword";
         }
         else
@@ -306,7 +306,7 @@ public class WorkStation : MonoBehaviour
             woodText.text = wood.ToString();
             metalText.text = metal.ToString();
 
-            GameObject ProjectileL = Instantiate(longSword, SpawnPos.transform.position, SpawnPos.transform.rotation);
+            Instantiate(longSword, SpawnPos.transform.position, SpawnPos.transform.rotation);
             msgText.text = "You Crafted a LongSword";
         }
         else
@@ -343,7 +343,7 @@ public class WorkStation : MonoBehaviour
             fuelText.text = fuel.ToString();
             clothText.text = cloth.ToString();
 
-            GameObject ProjectileL = Instantiate(C4Ammo, SpawnPos.transform.position, SpawnPos.transform.rotation);
+            Instantiate(C4Ammo, SpawnPos.transform.position, SpawnPos.transform.rotation);
             msgText.text = "You Crafted a C4 Explosive";
         }
         else
@@ -373,7 +373,7 @@ public class WorkStation : MonoBehaviour
             metalText.text = metal.ToString();
             
 
-            GameObject ProjectileL = Instantiate(GrenadeAmmo, SpawnPos.transform.position, SpawnPos.transform.rotation);
+            Instantiate(GrenadeAmmo, SpawnPos.transform.position, SpawnPos.transform.rotation);
             msgText.text = "You Crafted a Grenade";
         }
         else
@@ -403,7 +403,7 @@ public class WorkStation : MonoBehaviour
             clothText.text = cloth.ToString();
 
 
-            GameObject ProjectileL = Instantiate(MotoloveAmmo, SpawnPos.transform.position, SpawnPos.transform.rotation);
+            Instantiate(MotoloveAmmo, SpawnPos.transform.position, SpawnPos.transform.rotation);
             msgText.text = "You Crafted Motolov Cocktail";
         }
         else
