@@ -58,7 +58,7 @@ public class SparkFire : MonoBehaviour
             // back into the inventory.
             other.transform.parent = Binit.transform;
 
-            GameObject Ashpile = Instantiate(bowdrill) as GameObject;
+            GameObject Ashpile = Instantiate(bowdrill);
 
             UltimateInventoryPro.GetComponent<UI_Inventory>().PickupItem(Ashpile);
             UltimateInventoryPro.GetComponent<UI_Inventory>().UpdateInventoryUI();
