@@ -58,9 +58,9 @@ public class SparkFire : MonoBehaviour
             // back into the inventory.
             other.transform.parent = Binit.transform;
 
-            GameObject Ashpile = Instantiate(bowdrill);
+            GameObject bowDrillCopy = Instantiate(bowdrill);
 
-            UltimateInventoryPro.GetComponent<UI_Inventory>().PickupItem(Ashpile);
+            UltimateInventoryPro.GetComponent<UI_Inventory>().PickupItem(bowDrillCopy);
             UltimateInventoryPro.GetComponent<UI_Inventory>().UpdateInventoryUI();
 
         }
