@@ -208,15 +208,12 @@ public class TreasureItem : MonoBehaviour {
 
 			// Each pickup is a fresh clone of the prefab field, so the prefab itself is never
 			// handed to the inventory.
-			GameObject newEge =Instantiate (shotgun);
-			inventory.GetComponent<UI_Inventory>().PickupItem(newEge);
+			inventory.GetComponent<UI_Inventory>().PickupItem(Instantiate (shotgun));
 
 			// Weapon crates give the gun plus two ammo pickups.
-			GameObject newEge1 =Instantiate (shotgunammo);
-			inventory.GetComponent<UI_Inventory>().PickupItem(newEge1);
+			inventory.GetComponent<UI_Inventory>().PickupItem(Instantiate (shotgunammo));
 
-			GameObject newEge2 =Instantiate (shotgunammo);
-			inventory.GetComponent<UI_Inventory>().PickupItem(newEge2);
+			inventory.GetComponent<UI_Inventory>().PickupItem(Instantiate (shotgunammo));
 
 			HookPickupsMsgs.GetComponent<HookLootMsgs>().Showshotgunmsg();
 			Pickupsound.Play ();
@@ -228,13 +225,10 @@ public class TreasureItem : MonoBehaviour {
 
 			PlayerPrefs.SetInt ("foundcrossbow", foundcrossbow);
 
-			GameObject newEge =Instantiate (crossbow);
-			inventory.GetComponent<UI_Inventory>().PickupItem(newEge);
+			inventory.GetComponent<UI_Inventory>().PickupItem(Instantiate (crossbow));
 
-			GameObject newEge1 =Instantiate (crossbowammo);
-			inventory.GetComponent<UI_Inventory>().PickupItem(newEge1);
-			GameObject newEge2 =Instantiate (crossbowammo);
-			inventory.GetComponent<UI_Inventory>().PickupItem(newEge2);
+			inventory.GetComponent<UI_Inventory>().PickupItem(Instantiate (crossbowammo));
+			inventory.GetComponent<UI_Inventory>().PickupItem(Instantiate (crossbowammo));
 
 			HookPickupsMsgs.GetComponent<HookLootMsgs>().Showcrossbowmsg();
 			Pickupsound.Play ();
@@ -246,13 +240,10 @@ public class TreasureItem : MonoBehaviour {
 
 			PlayerPrefs.SetInt ("foundsmg", foundsmg);
 
-			GameObject newEge =Instantiate (smg);
-			inventory.GetComponent<UI_Inventory>().PickupItem(newEge);
+			inventory.GetComponent<UI_Inventory>().PickupItem(Instantiate (smg));
 
-			GameObject newEge1 =Instantiate (smgammo);
-			inventory.GetComponent<UI_Inventory>().PickupItem(newEge1);
-			GameObject newEge2 =Instantiate (smgammo);
-			inventory.GetComponent<UI_Inventory>().PickupItem(newEge2);
+			inventory.GetComponent<UI_Inventory>().PickupItem(Instantiate (smgammo));
+			inventory.GetComponent<UI_Inventory>().PickupItem(Instantiate (smgammo));
 
 			HookPickupsMsgs.GetComponent<HookLootMsgs>().Showsmgmsg();
 			Pickupsound.Play ();
@@ -266,19 +257,14 @@ public class TreasureItem : MonoBehaviour {
 			PlayerPrefs.SetInt ("foundc4", foundc4);
 
 			// Throwable and medical crates give five of the same prefab.
-			GameObject newEge =Instantiate (c4);
-			inventory.GetComponent<UI_Inventory>().PickupItem(newEge);
+			inventory.GetComponent<UI_Inventory>().PickupItem(Instantiate (c4));
 
-			GameObject newEge1 =Instantiate (c4);
-			inventory.GetComponent<UI_Inventory>().PickupItem(newEge1);
-			GameObject newEge2 =Instantiate (c4);
-			inventory.GetComponent<UI_Inventory>().PickupItem(newEge2);
+			inventory.GetComponent<UI_Inventory>().PickupItem(Instantiate (c4));
+			inventory.GetComponent<UI_Inventory>().PickupItem(Instantiate (c4));
 
-			GameObject newEge3 =Instantiate (c4);
-			inventory.GetComponent<UI_Inventory>().PickupItem(newEge3);
+			inventory.GetComponent<UI_Inventory>().PickupItem(Instantiate (c4));
 
-			GameObject newEge4 =Instantiate (c4);
-			inventory.GetComponent<UI_Inventory>().PickupItem(newEge4);
+			inventory.GetComponent<UI_Inventory>().PickupItem(Instantiate (c4));
 
 			HookPickupsMsgs.GetComponent<HookLootMsgs>().Showc4cratemsg();
 			Pickupsound.Play ();
@@ -291,19 +277,14 @@ public class TreasureItem : MonoBehaviour {
 
 			PlayerPrefs.SetInt ("foundgrenade", foundgrenade);
 
-			GameObject newEge =Instantiate (grenade);
-			inventory.GetComponent<UI_Inventory>().PickupItem(newEge);
+			inventory.GetComponent<UI_Inventory>().PickupItem(Instantiate (grenade));
 
-			GameObject newEge1 =Instantiate (grenade);
-			inventory.GetComponent<UI_Inventory>().PickupItem(newEge1);
-			GameObject newEge2 =Instantiate (grenade);
-			inventory.GetComponent<UI_Inventory>().PickupItem(newEge2);
+			inventory.GetComponent<UI_Inventory>().PickupItem(Instantiate (grenade));
+			inventory.GetComponent<UI_Inventory>().PickupItem(Instantiate (grenade));
 
-			GameObject newEge3 =Instantiate (grenade);
-			inventory.GetComponent<UI_Inventory>().PickupItem(newEge3);
+			inventory.GetComponent<UI_Inventory>().PickupItem(Instantiate (grenade));
 
-			GameObject newEge4 =Instantiate (grenade);
-			inventory.GetComponent<UI_Inventory>().PickupItem(newEge4);
+			inventory.GetComponent<UI_Inventory>().PickupItem(Instantiate (grenade));
 
 			HookPickupsMsgs.GetComponent<HookLootMsgs>().Showgrenadecratemsg();
 			Pickupsound.Play ();
@@ -316,19 +297,14 @@ public class TreasureItem : MonoBehaviour {
 
 			PlayerPrefs.SetInt ("foundbottlebomb", foundbottlebomb);
 
-			GameObject newEge =Instantiate (bottlebomb);
-			inventory.GetComponent<UI_Inventory>().PickupItem(newEge);
+			inventory.GetComponent<UI_Inventory>().PickupItem(Instantiate (bottlebomb));
 
-			GameObject newEge1 =Instantiate (bottlebomb);
-			inventory.GetComponent<UI_Inventory>().PickupItem(newEge1);
-			GameObject newEge2 =Instantiate (bottlebomb);
-			inventory.GetComponent<UI_Inventory>().PickupItem(newEge2);
+			inventory.GetComponent<UI_Inventory>().PickupItem(Instantiate (bottlebomb));
+			inventory.GetComponent<UI_Inventory>().PickupItem(Instantiate (bottlebomb));
 
-			GameObject newEge3 =Instantiate (bottlebomb);
-			inventory.GetComponent<UI_Inventory>().PickupItem(newEge3);
+			inventory.GetComponent<UI_Inventory>().PickupItem(Instantiate (bottlebomb));
 
-			GameObject newEge4 =Instantiate (bottlebomb);
-			inventory.GetComponent<UI_Inventory>().PickupItem(newEge4);
+			inventory.GetComponent<UI_Inventory>().PickupItem(Instantiate (bottlebomb));
 
 			HookPickupsMsgs.GetComponent<HookLootMsgs>().Showbottlebombcratemsg();
 			Pickupsound.Play ();
@@ -341,19 +317,14 @@ public class TreasureItem : MonoBehaviour {
 
 			PlayerPrefs.SetInt ("foundmedpack", foundmedpack);
 
-			GameObject newEge =Instantiate (medpack);
-			inventory.GetComponent<UI_Inventory>().PickupItem(newEge);
+			inventory.GetComponent<UI_Inventory>().PickupItem(Instantiate (medpack));
 
-			GameObject newEge1 =Instantiate (medpack);
-			inventory.GetComponent<UI_Inventory>().PickupItem(newEge1);
-			GameObject newEge2 =Instantiate (medpack);
-			inventory.GetComponent<UI_Inventory>().PickupItem(newEge2);
+			inventory.GetComponent<UI_Inventory>().PickupItem(Instantiate (medpack));
+			inventory.GetComponent<UI_Inventory>().PickupItem(Instantiate (medpack));
 
-			GameObject newEge3 =Instantiate (medpack);
-			inventory.GetComponent<UI_Inventory>().PickupItem(newEge3);
+			inventory.GetComponent<UI_Inventory>().PickupItem(Instantiate (medpack));
 
-			GameObject newEge4 =Instantiate (medpack);
-			inventory.GetComponent<UI_Inventory>().PickupItem(newEge4);
+			inventory.GetComponent<UI_Inventory>().PickupItem(Instantiate (medpack));
 
 			HookPickupsMsgs.GetComponent<HookLootMsgs>().Showmedicalcratemsg();
 			Pickupsound.Play ();
@@ -368,35 +339,25 @@ public class TreasureItem : MonoBehaviour {
 
 			// The ammo crate gives five shotgun ammo and five smg ammo; it has no ammo prefab of
 			// its own.
-			GameObject newEge =Instantiate (shotgunammo);
-			inventory.GetComponent<UI_Inventory>().PickupItem(newEge);
+			inventory.GetComponent<UI_Inventory>().PickupItem(Instantiate (shotgunammo));
 
-			GameObject newEge1 =Instantiate (shotgunammo);
-			inventory.GetComponent<UI_Inventory>().PickupItem(newEge1);
-			GameObject newEge2 =Instantiate (shotgunammo);
-			inventory.GetComponent<UI_Inventory>().PickupItem(newEge2);
+			inventory.GetComponent<UI_Inventory>().PickupItem(Instantiate (shotgunammo));
+			inventory.GetComponent<UI_Inventory>().PickupItem(Instantiate (shotgunammo));
 
-			GameObject newEge3 =Instantiate (shotgunammo);
-			inventory.GetComponent<UI_Inventory>().PickupItem(newEge3);
+			inventory.GetComponent<UI_Inventory>().PickupItem(Instantiate (shotgunammo));
 
-			GameObject newEge4 =Instantiate (shotgunammo);
-			inventory.GetComponent<UI_Inventory>().PickupItem(newEge4);
+			inventory.GetComponent<UI_Inventory>().PickupItem(Instantiate (shotgunammo));
 
 
 
-			GameObject newEgec =Instantiate (smgammo);
-			inventory.GetComponent<UI_Inventory>().PickupItem(newEgec);
+			inventory.GetComponent<UI_Inventory>().PickupItem(Instantiate (smgammo));
 
-			GameObject newEgec1 =Instantiate (smgammo);
-			inventory.GetComponent<UI_Inventory>().PickupItem(newEgec1);
-			GameObject newEgec2 =Instantiate (smgammo);
-			inventory.GetComponent<UI_Inventory>().PickupItem(newEgec2);
+			inventory.GetComponent<UI_Inventory>().PickupItem(Instantiate (smgammo));
+			inventory.GetComponent<UI_Inventory>().PickupItem(Instantiate (smgammo));
 
-			GameObject newEgec3 =Instantiate (smgammo);
-			inventory.GetComponent<UI_Inventory>().PickupItem(newEgec3);
+			inventory.GetComponent<UI_Inventory>().PickupItem(Instantiate (smgammo));
 
-			GameObject newEgec4 =Instantiate (smgammo);
-			inventory.GetComponent<UI_Inventory>().PickupItem(newEgec4);
+			inventory.GetComponent<UI_Inventory>().PickupItem(Instantiate (smgammo));
 
 
 
