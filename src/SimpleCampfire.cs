@@ -12,18 +12,18 @@ public class SimpleCampfire : MonoBehaviour
     public ParticleSystem[] FireParticles;
 
     /// <summary>
-    /// IsActive true means the fire is out. The first Interaction therefore switches the light,
+    /// IsPutOut starts false, so the first Interaction puts the fire out: it switches the light,
     /// sound and particles off.
     /// </summary>
-    private bool IsActive;
+    private bool IsPutOut;
 
 
     public void Interaction()
     {
         // Toggled before the branch, so the branch acts on the new state.
-        IsActive = !IsActive;
+        IsPutOut = !IsPutOut;
 
-        if (IsActive)
+        if (IsPutOut)
         {
             if (FireLight != null)
             {
