@@ -46,7 +46,7 @@ public class SurvivalTime : MonoBehaviour
             // Seconds and days are dropped: 3725 s shows "01h:02m", and 90000 s shows "01h:00m".
             timerFormatted = String.Format("{0:D2}h:{1:D2}m",
              time.Hours,
-             System.Convert.ToInt32(time.Minutes));
+             time.Minutes);
         }
         else
         {
