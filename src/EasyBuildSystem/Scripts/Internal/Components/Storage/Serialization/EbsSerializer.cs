@@ -71,8 +71,7 @@ namespace EasyBuildSystem.Scripts.Internal.Components.Storage.Serialization
         /// </summary>
         public static Vector3 ParseToVector3(SerializeVector3 vector)
         {
-            var a_rVector = new Vector3(vector.X, vector.Y, vector.Z);
-            return a_rVector;
+            return new Vector3(vector.X, vector.Y, vector.Z);
         }
 
         /// <summary>
@@ -80,27 +79,23 @@ namespace EasyBuildSystem.Scripts.Internal.Components.Storage.Serialization
         /// </summary>
         public static SerializeVector3 ParseToSerializedVector3(Vector3 vector)
         {
-            var p_serializedVector3 = new SerializeVector3
+            return new SerializeVector3
             {
                 X = vector.x,
                 Y = vector.y,
                 Z = vector.z
             };
-
-            return p_serializedVector3;
         }
 
         public static SerializeQuaternion ParseToSerializeQuaternion(Quaternion quaternion)
         {
-            var serializeQuaternion = new SerializeQuaternion
+            return new SerializeQuaternion
             {
                 X = quaternion.x,
                 Y = quaternion.y,
                 Z = quaternion.z,
                 W = quaternion.w
             };
-
-            return serializeQuaternion;
         }
 
         /// <summary>
@@ -108,8 +103,7 @@ namespace EasyBuildSystem.Scripts.Internal.Components.Storage.Serialization
         /// </summary>
         public static Quaternion ParseToQuaternion(SerializeQuaternion quaternion)
         {
-            var _quaternion = new Quaternion(quaternion.X, quaternion.Y, quaternion.Z, quaternion.W);
-            return _quaternion;
+            return new Quaternion(quaternion.X, quaternion.Y, quaternion.Z, quaternion.W);
         }
     }
 
@@ -128,10 +122,8 @@ namespace EasyBuildSystem.Scripts.Internal.Components.Storage.Serialization
             // unknown type name.
             if (!string.IsNullOrEmpty(assemblyName) && !string.IsNullOrEmpty(typeName))
             {
-                var typeToDeserialize = (System.Type)null;
                 assemblyName = Assembly.GetExecutingAssembly().FullName;
-                typeToDeserialize = System.Type.GetType(String.Format("{0}, {1}", typeName, assemblyName));
-                return typeToDeserialize;
+                return System.Type.GetType(String.Format("{0}, {1}", typeName, assemblyName));
             }
 
             return null;
