@@ -31,10 +31,10 @@ namespace EasyBuildSystem.Scripts.Internal.Components.Utils
         {
             // Default flags hide the component from hierarchy and inspector and keep it out of
             // saved scenes. A GameObject holds at most one Rigidbody, so a second call adds none.
-            var a_rigidBody             = gameObject.AddComponent<Rigidbody>();
-            a_rigidBody.useGravity      = useGravity;
-            a_rigidBody.isKinematic     = isKinematic;
-            a_rigidBody.hideFlags       = flag;
+            var rigidBody               = gameObject.AddComponent<Rigidbody>();
+            rigidBody.useGravity        = useGravity;
+            rigidBody.isKinematic       = isKinematic;
+            rigidBody.hideFlags         = flag;
         }
 
         /// <summary>
@@ -43,10 +43,10 @@ namespace EasyBuildSystem.Scripts.Internal.Components.Utils
         public void AddCustomSphereCollider(float radius, bool isTrigger, HideFlags flag = HideFlags.HideAndDontSave)
         {
             // Each call adds a further collider; existing ones are kept.
-            var a_sphereCollider            = gameObject.AddComponent<SphereCollider>();
-            a_sphereCollider.radius         = radius;
-            a_sphereCollider.isTrigger      = isTrigger;
-            a_sphereCollider.hideFlags      = flag;
+            var sphereCollider              = gameObject.AddComponent<SphereCollider>();
+            sphereCollider.radius           = radius;
+            sphereCollider.isTrigger        = isTrigger;
+            sphereCollider.hideFlags        = flag;
         }
 
         /// <summary>
@@ -54,11 +54,11 @@ namespace EasyBuildSystem.Scripts.Internal.Components.Utils
         /// </summary>
         public void AddCustomBoxCollider(Vector3 size, Vector3 center, bool isTrigger, HideFlags flag = HideFlags.HideAndDontSave)
         {
-            var a_SquareCollider           = gameObject.AddComponent<BoxCollider>();
-            a_SquareCollider.size          = size;
-            a_SquareCollider.center        = center;
-            a_SquareCollider.isTrigger     = isTrigger;
-            a_SquareCollider.hideFlags     = flag;
+            var boxCollider                = gameObject.AddComponent<BoxCollider>();
+            boxCollider.size               = size;
+            boxCollider.center             = center;
+            boxCollider.isTrigger          = isTrigger;
+            boxCollider.hideFlags          = flag;
         }
     }
 }
