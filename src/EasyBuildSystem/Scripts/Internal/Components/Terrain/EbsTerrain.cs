@@ -66,9 +66,9 @@ namespace EasyBuildSystem.Scripts.Internal.Components.Terrain
                 {
                     // Tree positions are 0–1 fractions of the terrain; (0.5, 0, 0.25) on a
                     // 1000×600×1000 terrain at the origin is world (500, 0, 250).
-                    var a_wPos = Vector3.Scale(t.position, terrain.terrainData.size) + terrain.transform.position;
+                    var worldPosition = Vector3.Scale(t.position, terrain.terrainData.size) + terrain.transform.position;
 
-                    if (Vector3.Distance(a_wPos, position) < radius)
+                    if (Vector3.Distance(worldPosition, position) < radius)
                         return true;
                 }
             }

@@ -63,9 +63,9 @@ namespace EasyBuildSystem.Scripts.Internal.Components.Terrain
                 {
                     // Normalized tree position scaled by terrain size plus terrain origin; e.g.
                     // 0.25 of 1000 units is 250.
-                    var a_wPos = Vector3.Scale(t.position, terrain.terrainData.size) + terrain.transform.position;
+                    var worldPosition = Vector3.Scale(t.position, terrain.terrainData.size) + terrain.transform.position;
 
-                    if (Vector3.Distance(a_wPos, position) < radius)
+                    if (Vector3.Distance(worldPosition, position) < radius)
                         return true;
                 }
             }
