@@ -93,11 +93,11 @@ namespace EasyBuildSystem.Scripts.Internal.Components.Virtualizer
 
             foreach (EbsArea area in areasList)
             {
-                var _primitve = GameObject.CreatePrimitive(PrimitiveType.Sphere);
+                var _primitive = GameObject.CreatePrimitive(PrimitiveType.Sphere);
 
                 // CreatePrimitive adds a collider; it is removed so the helper shape cannot block
                 // raycasts or placement.
-                EbsUtility.RemoveAllCollidersInChildren(_primitve);
+                EbsUtility.RemoveAllCollidersInChildren(_primitive);
 
                 // A copy per shape lets each carry its own color without changing PreviewMaterial.
                 var _previewMat = new Material(PreviewMaterial);
@@ -107,13 +107,13 @@ namespace EasyBuildSystem.Scripts.Internal.Components.Virtualizer
                 else
                     _previewMat.color = new Color(255f, 0, 0, PreviewAlpha);
 
-                EbsUtility.ChangeAllMaterialsInChildren(_primitve, _previewMat);
+                EbsUtility.ChangeAllMaterialsInChildren(_primitive, _previewMat);
                 // Parented without keeping world pose, so the sphere sits at the area's center and
                 // its scale of Radius is multiplied by the area's own scale. The default sphere is
                 // 1 unit across.
-                _primitve.transform.SetParent(area.transform, false);
-                _primitve.transform.localScale = _primitve.transform.localScale * area.Radius;
-                VirtualizedAreas.Add(_primitve);
+                _primitive.transform.SetParent(area.transform, false);
+                _primitive.transform.localScale = _primitive.transform.localScale * area.Radius;
+                VirtualizedAreas.Add(_primitive);
             }
         }
 
