@@ -73,20 +73,20 @@ namespace EasyBuildSystem.Scripts.Internal
                 return null;
 
             // Construct prefab
-            var tempPrefab = Instantiate(prefab, position, rotation);
+            var placedPrefab = Instantiate(prefab, position, rotation);
 
             // Instantiate appends "(Clone)" to the name, so the catalogue name is copied back to
             // keep name lookups matching.
-            tempPrefab.name = prefab.name;
+            placedPrefab.name = prefab.name;
 
             // A destroyed parent is treated as absent. SetParent keeps world space, so the given
             // position and rotation survive parenting.
             if (parent)
             {
-                tempPrefab.transform.SetParent(parent);
+                placedPrefab.transform.SetParent(parent);
             }
 
-            AllPrefabsInScene.Add(tempPrefab);
+            AllPrefabsInScene.Add(placedPrefab);
 
             // The attachment event is raised before the general placed event, so its handlers run
             // first.
@@ -95,9 +95,9 @@ namespace EasyBuildSystem.Scripts.Internal
                 EbsEvents.BuildPrefabPlacedOnAttachment(prefab, attachment);
             }
 
-            EbsEvents.BuildPrefabPlaced(prefab, tempPrefab);
+            EbsEvents.BuildPrefabPlaced(prefab, placedPrefab);
 
-            return tempPrefab;
+            return placedPrefab;
         }
 
         /// <summary>
