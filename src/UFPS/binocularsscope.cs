@@ -55,17 +55,17 @@ namespace UFPS
                     
                     // The crosshair component is turned off only inside the loop, so with an empty
                     // stufftodisable it stays on while zoomed.
-                    foreach (GameObject bb in stufftodisable)
+                    foreach (GameObject stuff in stufftodisable)
                     {
-                        bb.SetActive(false);
+                        stuff.SetActive(false);
                         AdvancedPlayerMobile.GetComponent<vp_SimpleCrosshair>().enabled = false;
                     }
                 }
                 else
                 {
-                    foreach (GameObject bb in stufftodisable)
+                    foreach (GameObject stuff in stufftodisable)
                     {
-                        bb.SetActive(true);
+                        stuff.SetActive(true);
                        
                     }
                     // hide our sniper cross hair
