@@ -53,7 +53,7 @@ namespace UnityStandardAssets.Vehicles.Aeroplane
         public void fill()
         {
             EnterPlane.GetComponent<EnterAirPlane>().FuelFiller(50);
-            GameObject loot = (GameObject)Instantiate(EmptyWaterBottle);
+            GameObject loot = Instantiate(EmptyWaterBottle);
             UltimateInventoryPro.GetComponent<UI_Inventory>().PickupItem(loot);
             UltimateInventoryPro.GetComponent<UI_Inventory>().UpdateInventoryUI();
         }
