@@ -67,8 +67,7 @@ namespace UnityEngine
             // A ray that starts inside a collider does not hit it, as in Unity.
             if (tMin < 0f || tMin > tMax)
                 return false;
-            float t = tMin;
-            Vector3 hitWorld = transform.TransformPoint(o + d * t);
+            Vector3 hitWorld = transform.TransformPoint(o + d * tMin);
             distance = Vector3.Distance(ray.origin, hitWorld);
             Vector3 n = Vector3.zero;
             n[axisHit] = -Math.Sign(d[axisHit]);

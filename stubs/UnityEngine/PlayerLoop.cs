@@ -319,8 +319,7 @@ namespace UnityEngine
                     t.Cancelled = true;
                     t.Target.m_Invokes.Remove(t);
                 }
-                MethodInfo m = Messages.Find(t.Target.GetType(), t.Method);
-                if (m == null)
+                if (Messages.Find(t.Target.GetType(), t.Method) == null)
                     Debug.LogError("Trying to Invoke method: " + t.Target.GetType().Name + "." + t.Method + " couldn't be called.");
                 else
                     Messages.Send(t.Target, t.Method, null);

@@ -37,8 +37,7 @@ namespace UnityEngine.SceneManagement
 
         public static void LoadScene(string sceneName)
         {
-            int index = BuildSettings.IndexOf(sceneName);
-            s_Pending = new Scene { m_Name = sceneName, m_BuildIndex = index, m_Loaded = true };
+            s_Pending = new Scene { m_Name = sceneName, m_BuildIndex = BuildSettings.IndexOf(sceneName), m_Loaded = true };
             if (!PlayerLoop.InFrame)
                 FinishLoad();
         }
