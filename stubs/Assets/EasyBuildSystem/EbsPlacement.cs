@@ -245,8 +245,7 @@ namespace EasyBuildSystem.Scripts.Internal
         /// <summary>Turned about the vertical axis only, to face the way the camera looks.</summary>
         private Quaternion Facing()
         {
-            Camera camera;
-            return Quaternion.Euler(0f, Eye(out camera).eulerAngles.y, 0f);
+            return Quaternion.Euler(0f, Eye(out _).eulerAngles.y, 0f);
         }
     }
 }
