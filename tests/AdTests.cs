@@ -8,7 +8,7 @@ using Xunit;
 using static Scene;
 
 /// <summary>
-/// Jobs 5 to 7: the interstitials and banners, the daily reward popup, and the rate, share and
+/// The interstitials and banners, the daily reward popup, and the rate, share and
 /// promote prompts.
 /// </summary>
 public class AdTests : GameTest
@@ -34,7 +34,7 @@ public class AdTests : GameTest
         return go;
     }
 
-    // ---- Job 5: ads
+    // ---- Ads
 
     [Fact]
     public void TheNoAdsButtonsTurnTheAdsOffAndOnAgain()
@@ -168,7 +168,7 @@ public class AdTests : GameTest
         Assert.Equal("MainMenu", SceneManager.GetActiveScene().name);
     }
 
-    // ---- Job 6: the daily reward popup
+    // ---- The daily reward popup
 
     [Theory]
     [InlineData(true)]
@@ -205,7 +205,7 @@ public class AdTests : GameTest
         Assert.False(closer.ShowCoinsPanel.activeSelf);
     }
 
-    // ---- Job 7: rate, share and promote
+    // ---- Rate, share and promote
 
     // The rate popup asks on launches 3, 6, 10 and 15, the promote popup on launches 2, 5, 9 and 14.
     [Theory]

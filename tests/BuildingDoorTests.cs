@@ -50,7 +50,8 @@ public class BuildingDoorTests : GameTest
         return hand;
     }
 
-    // Job 8 (mend): one press opened the tent's zip and closed it again in the same frame.
+    // One press of the hand key opens the tent's zip (and does not close it in the same frame);
+    // the next press closes it.
     [Fact]
     public void HandKeyOpensTheTentZipThenClosesIt()
     {
@@ -78,7 +79,7 @@ public class BuildingDoorTests : GameTest
         Assert.False(hand.enabled);
     }
 
-    // Job 8: the hand key swings a door open with its sound, and shut again.
+    // The hand key swings a door open with its sound, and shut again.
     [Fact]
     public void HandKeySwingsTheDoorOpenThenShut()
     {
@@ -97,7 +98,7 @@ public class BuildingDoorTests : GameTest
         Assert.True(Quaternion.Angle(Quaternion.identity, door.transform.localRotation) < 0.01f);
     }
 
-    // Job 8: the hand key moves a tent flap shut with its sound.
+    // The hand key moves a tent flap shut with its sound.
     [Fact]
     public void HandKeyMovesTheFlapShut()
     {
@@ -113,7 +114,7 @@ public class BuildingDoorTests : GameTest
         Assert.Equal(flap.FlapSound, flap.Source.lastOneShot);
     }
 
-    // Job 8: the key inside each trigger opens its door or window, then shuts it; its collider is
+    // The key inside each trigger opens its door or window, then shuts it; its collider is
     // off for two seconds after each; outside the trigger the key does nothing.
     [Fact]
     public void KeyInsideEachTriggerOpensThenShutsItsDoorOrWindow()
@@ -171,7 +172,7 @@ public class BuildingDoorTests : GameTest
             Assert.Equal(l.close, l.leaf.GetComponent<Animation>().playing);
     }
 
-    // Job 8: a locked door asks for the key on entry, answers the key with its sound and the
+    // A locked door asks for the key on entry, answers the key with its sound and the
     // helper's text, and clears the message on exit.
     [Fact]
     public void LockedDoorAnswersTheKeyWithItsHelperText()
@@ -195,7 +196,7 @@ public class BuildingDoorTests : GameTest
         Assert.Equal("", msgs.MsgText.text);
     }
 
-    // Job 8: the base gate and the camp gate open as the player comes and shut as the player goes.
+    // The base gate and the camp gate open as the player comes and shut as the player goes.
     [Fact]
     public void GatesOpenAsThePlayerComesAndShutAsThePlayerGoes()
     {
@@ -220,8 +221,8 @@ public class BuildingDoorTests : GameTest
         Assert.Equal("shutgate", campGate.HuntersCamp.GetComponent<Animation>().playing);
     }
 
-    // Job 7 (mend): a tent over a fire burns: flames, more flames, then ash and burnt poles, and
-    // the tent is gone 30 seconds later; a tent placed before it stays (it burned, or was hidden).
+    // A tent over a fire burns: flames, more flames, then ash and burnt poles, and
+    // the tent is gone 30 seconds later; a tent placed before it is neither burned nor hidden.
     [Fact]
     public void TentOverAFireBurnsToAshAndPoles()
     {

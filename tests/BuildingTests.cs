@@ -214,7 +214,7 @@ public class BuildingTests : GameTest
         Press(KeyCode.E);
     }
 
-    // Job 1: the wood set's first piece, placed with the validate key, costs 5 planks and
+    // The wood set's first piece, placed with the validate key, costs 5 planks and
     // reports the foundation mission.
     [Fact]
     public void ValidatePlacesTheChosenPieceWhereThePlayerLooksAndTakesItsCost()
@@ -236,7 +236,7 @@ public class BuildingTests : GameTest
         Assert.Equal(250, PlayerPrefs.GetInt(CraftingMissions.COINS));
     }
 
-    // Job 1: a two-item cost with one item short places nothing and takes neither item.
+    // A two-item cost with one item short places nothing and takes neither item.
     [Fact]
     public void TooLittleOfEitherItemPlacesNothingAndTakesNothing()
     {
@@ -259,7 +259,7 @@ public class BuildingTests : GameTest
         Assert.True(w.Missions.MissionSucces[12].activeSelf);
     }
 
-    // Job 1: the arrow chooses the next piece; cancel leaves placement; R and validate remove.
+    // The arrow chooses the next piece; cancel leaves placement; R and validate remove.
     [Fact]
     public void ArrowChoosesThePieceCancelLeavesAndRRemovesAPlacedPiece()
     {
@@ -286,7 +286,7 @@ public class BuildingTests : GameTest
         Assert.Equal(0, Placed("Wood Wall"));
     }
 
-    // Job 1: the build menu opens a set (its panel and manager), goes back and closes.
+    // The build menu opens a set (its panel and manager), goes back and closes.
     [Fact]
     public void BuildMenuOpensEachSetGoesBackAndCloses()
     {
@@ -318,8 +318,8 @@ public class BuildingTests : GameTest
         Assert.Empty(GameObject.FindGameObjectsWithTag("BuildManager"));
     }
 
-    // Job 1 (mend): the third-person keys: E places, the wheel chooses while placing (it chose
-    // only outside placement), R removes, cancel leaves.
+    // The third-person keys: E places, the wheel chooses while placing (not only outside
+    // placement), R removes, cancel leaves.
     [Fact]
     public void ThirdPersonEPlacesTheWheelChoosesRRemoves()
     {
@@ -341,7 +341,7 @@ public class BuildingTests : GameTest
         Assert.Equal(EbsModeEnum.None, placement.CurrentMode);
     }
 
-    // Job 1 (mend): a manager that woke with no collection threw in Awake instead of warning.
+    // A manager that wakes with no collection warns in Awake instead of throwing.
     [Fact]
     public void ManagerWithoutACollectionWarnsInsteadOfThrowing()
     {
@@ -351,7 +351,7 @@ public class BuildingTests : GameTest
         Assert.DoesNotContain("Exception", printed);
     }
 
-    // Job 2 (mend): the stone panel showed 3 rocks for the window that takes 2.
+    // The stone panel shows the window's cost as placement takes it: 2 rocks.
     [Fact]
     public void StonePanelShowsTheWindowsCostAsPlacementTakesIt()
     {
@@ -367,7 +367,7 @@ public class BuildingTests : GameTest
         Assert.Equal(0, w.Inventory.CountItem(Rock));
     }
 
-    // Job 2 (mend): the survival panel showed 5 long leaves for the bed that takes 6.
+    // The survival panel shows the bed's cost as placement takes it: 6 long leaves.
     [Fact]
     public void SurvivalPanelShowsTheLongLeafBedsCostAsPlacementTakesIt()
     {
@@ -381,7 +381,7 @@ public class BuildingTests : GameTest
         Assert.Equal(0, w.Inventory.CountItem(LongLeaf));
     }
 
-    // Job 2 (mend): a panel that woke before the player's placement existed threw in Awake.
+    // A panel that wakes before the player's placement exists does not throw in Awake.
     [Fact]
     public void PanelWokenBeforeThePlacementDrawsOnceItExists()
     {
@@ -393,8 +393,8 @@ public class BuildingTests : GameTest
         Assert.Equal("Placement Mode : None", panel.TextControlMode.text);
     }
 
-    // Job 2 (mend): SimpleUI showed 3 rocks for the stone window (2 taken) and the stone stair
-    // (10 taken), and 5 long leaves for the bed (6 taken).
+    // SimpleUI shows each cost as placement takes it: 2 rocks for the stone window, 10 for the
+    // stone stair, 6 long leaves for the bed.
     [Fact]
     public void SimplePanelShowsEachCostAsPlacementTakesIt()
     {
@@ -440,7 +440,7 @@ public class BuildingTests : GameTest
         return menu;
     }
 
-    // Job 3 (fill): I opens the list; a click makes the piece the one to place and closes it.
+    // I opens the list; a click makes the piece the one to place and closes it.
     [Fact]
     public void SelectionMenuClickMakesThePieceTheOneToPlace()
     {
@@ -466,8 +466,8 @@ public class BuildingTests : GameTest
         Assert.Equal(0, w.Inventory.CountItem(Rock));
     }
 
-    // Job 3 (mend): a piece picked in the list while placing showed the old piece's name and cost,
-    // and validate charged by them.
+    // A piece picked in the list while placing shows its own name and cost, and validate charges
+    // by them.
     [Fact]
     public void SelectionMenuClickWhilePlacingShowsThePieceAndValidateTakesItsCost()
     {
@@ -486,7 +486,7 @@ public class BuildingTests : GameTest
         Assert.Equal(0, w.Inventory.CountItem(Rock));
     }
 
-    // Job 4: each piece's mission check reports its mission when the piece is placed.
+    // Each piece's mission check reports its mission when the piece is placed.
     [Theory]
     [InlineData(typeof(MissionCheckFoundationPlaced), "BuildFoundation", 9)]
     [InlineData(typeof(MissionCheckStorageCratePlaced), "BuildStorageCrate", 10)]
@@ -518,7 +518,7 @@ public class BuildingTests : GameTest
         Assert.Equal(250, PlayerPrefs.GetInt(CraftingMissions.COINS));
     }
 
-    // Job 4: a mission done in an earlier run is not reported (nor paid) again.
+    // A mission done in an earlier run is not reported (nor paid) again.
     [Fact]
     public void MissionDoneEarlierIsNotReportedAgain()
     {
@@ -537,7 +537,7 @@ public class BuildingTests : GameTest
         Assert.Equal(0, PlayerPrefs.GetInt(CraftingMissions.COINS));
     }
 
-    // Job 4: DestroyBuilderScripts turns the placed piece into scenery that R cannot remove.
+    // DestroyBuilderScripts turns the placed piece into scenery that R cannot remove.
     [Fact]
     public void PieceMadeSceneryCannotBeRemoved()
     {
@@ -588,7 +588,7 @@ public class BuildingTests : GameTest
         Clear();
     }
 
-    // Job 5: the pieces placed in one run are there again in the next, where they were.
+    // The pieces placed in one run are there again in the next, where they were.
     [Fact]
     public void PlacedPiecesAreThereAgainInTheNextRun()
     {
@@ -602,7 +602,7 @@ public class BuildingTests : GameTest
         Assert.True(Quaternion.Angle(Quaternion.Euler(0f, 90f, 0f), wall.rotation) < 0.1f);
     }
 
-    // Job 5: on the network host each loaded piece becomes a network entity, placed once.
+    // On the network host each loaded piece becomes a network entity, placed once.
     [Fact]
     public void NetworkHostRecordsEachLoadedPieceWithoutPlacingItTwice()
     {
@@ -616,7 +616,7 @@ public class BuildingTests : GameTest
         Assert.True(Vector3.Distance(new Vector3(1.6f, 0f, 0f), entity.Position) < 0.01f);
     }
 
-    // Job 6: the terrain helpers keep the grass layers and put them back when the game quits.
+    // The terrain helpers keep the grass layers and put them back when the game quits.
     [Fact]
     public void TerrainGrassCutInPlayIsRestoredOnQuit()
     {
@@ -655,7 +655,7 @@ public class BuildingTests : GameTest
                 Assert.Equal(1, cell);
     }
 
-    // Job 6: while a preview exists the areas show as see-through spheres, green where building
+    // While a preview exists the areas show as see-through spheres, green where building
     // is allowed, red where not; they have no collider, so the piece still lands on the ground.
     [Fact]
     public void AreasShowWhileAPreviewExists()

@@ -32,7 +32,7 @@ public class GatheringTests : GameTest
     [InlineData(typeof(AddSmallAnimalLootInventory), "Meat x1\nFat x1\nCloth x1", "Picked up 1 x Meat, 1 x Animal Fat, 1 x Cloth")]
     [InlineData(typeof(AddMediumAnimalLootInventory), "Meat x2\nFat x2\nCloth x2", "Picked up 2 x Meat, 2 x Animal Fat, 2 x Cloth")]
     [InlineData(typeof(AddBigAnimalLootInventory), "Meat x4\nFat x3\nCloth x3", "Picked up 4 x Meat, 3 x Animal Fat, 3 x Cloth")]
-    // The mend: the monster's message names the 8 metal it gives (it said 5).
+    // The monster's message names the 8 metal it gives.
     [InlineData(typeof(AddMonsterLootInventory), "Bbomb x2\nMetal x8\nC4 x2", "Picked up 2 x Bottle Bomb, 8 x Metal, 2 x C4")]
     public void ALootObjectPutsItsItemsInTheInventoryAndSaysSo(Type loot, string contents, string message)
     {
@@ -242,7 +242,7 @@ public class GatheringTests : GameTest
         PlayerLoop.Tick(0.02f);
         Assert.Equal(5, Has("Water"));
         Assert.Equal(5, Has("fish"));
-        // The mend: the crate's own message, not the barrel's apples.
+        // The crate's own message, not the barrel's apples.
         Assert.Equal("You Found 5 x Clean Water , 5 x Cooked Fish", m_Msg.text);
         Assert.Equal(1, PlayerPrefs.GetInt("Crateloot0"));
         Assert.False(mine.Loot[9].activeSelf);

@@ -5,7 +5,7 @@ using UnityEngine;
 using Xunit;
 using static Scene;
 
-/// <summary>Job 1: the missions, from the scripts that report them to the summary panel.</summary>
+/// <summary>The missions, from the scripts that report them to the summary panel.</summary>
 public class MissionTests : GameTest
 {
     // The mission canvas as the scene holds it: tagged "missioncanvas", 26 hidden success panels and

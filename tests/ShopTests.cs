@@ -6,7 +6,7 @@ using Xunit;
 using static Scene;
 
 /// <summary>
-/// Jobs 2 to 4: the coin shop, the rewarded videos that pay into it and the in-app purchases.
+/// The coin shop, the rewarded videos that pay into it and the in-app purchases.
 /// </summary>
 public class ShopTests : GameTest
 {
@@ -61,7 +61,7 @@ public class ShopTests : GameTest
     }
 
 
-    // ---- Job 2: the coin shop
+    // ---- The coin shop
 
     [Fact]
     public void TheOpenShopStopsTimeAndItsBuyButtonsTakeThePriceAndGiveTheGoods()
@@ -278,7 +278,7 @@ public class ShopTests : GameTest
         Assert.Contains(removed ? "AdsManager: banner hidden" : "AdsManager: banner shown", closed);
     }
 
-    // ---- Job 3: rewarded videos
+    // ---- Rewarded videos
 
     [Fact]
     public void AnAdMobVideoWatchedInTheShopPays500AndTheNextVideoPaysAgain()
@@ -389,7 +389,7 @@ public class ShopTests : GameTest
         Assert.Equal(ingame ? "800" : "", shop.CoinsText.text);
     }
 
-    // ---- Job 4: in-app purchases
+    // ---- In-app purchases
 
     static IAPManager Store(int coins)
     {
