@@ -132,7 +132,7 @@ public static partial class Scenes
         for (int i = 0; i < charges.Length; i++)
         {
             Vector3 aim = bear.transform.position - player.transform.position;
-            charges[i] = (GameObject)Object.Instantiate(s_HuntC4, player.transform.position + Vector3.up, Quaternion.LookRotation(aim));
+            charges[i] = Object.Instantiate(s_HuntC4, player.transform.position + Vector3.up, Quaternion.LookRotation(aim));
             Play(0.1f);
             Say("a charge flies at " + charges[i].GetComponent<Rigidbody>().velocity.magnitude + " m/s");
             // Physics carries it to the bear and reports the contact.
@@ -165,7 +165,7 @@ public static partial class Scenes
     /// <summary>A pistol shot that hits: the bullet's contact, and the damage the weapon deals.</summary>
     static void HuntShoot(GameObject target, int damage)
     {
-        GameObject bullet = (GameObject)Object.Instantiate(s_HuntBullet, target.transform.position, Quaternion.identity);
+        GameObject bullet = Object.Instantiate(s_HuntBullet, target.transform.position, Quaternion.identity);
         target.SendMessage("OnCollisionEnter", new Collision(bullet.GetComponent<Collider>(), Vector3.forward * 300f));
         target.GetComponent<Emerald_Animal_AI>().Damage(damage);
         Object.Destroy(bullet);

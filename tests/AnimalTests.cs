@@ -119,7 +119,7 @@ public class AnimalTests : GameTest
         prefab.AddComponent<SpiderDeadMsgandCleanup>();
         PlayerLoop.Tick(0.02f);
 
-        GameObject spider = (GameObject)UnityEngine.Object.Instantiate(prefab);
+        GameObject spider = UnityEngine.Object.Instantiate(prefab);
         PlayerLoop.Tick(0.02f);
         Assert.Equal("Spider Killed Exp+10", text.text);
         Assert.True(panel.enabled);

@@ -191,7 +191,7 @@ public class WeaponTests : GameTest
     [Fact]
     public void AThrownC4SticksWhereItHitsAnEnemy()
     {
-        GameObject thrown = (GameObject)UnityEngine.Object.Instantiate(C4Prefab(), new Vector3(0f, 1f, 0f), Quaternion.identity);
+        GameObject thrown = UnityEngine.Object.Instantiate(C4Prefab(), new Vector3(0f, 1f, 0f), Quaternion.identity);
         PlayerLoop.Tick(0.02f);
         Assert.Equal(new Vector3(0f, 0f, 10f), thrown.GetComponent<Rigidbody>().velocity);
 
@@ -213,7 +213,7 @@ public class WeaponTests : GameTest
     {
         GameObject prefab = C4Prefab();
         prefab.GetComponent<StickyGrenade>().layerToStickTo = "Water";
-        GameObject thrown = (GameObject)UnityEngine.Object.Instantiate(prefab);
+        GameObject thrown = UnityEngine.Object.Instantiate(prefab);
         PlayerLoop.Tick(0.02f);
 
         GameObject rock = Make("Rock");
@@ -234,9 +234,9 @@ public class WeaponTests : GameTest
     public void TheDetonatorExplodesEveryPlacedC4AndRemovesItsButtons()
     {
         GameObject prefab = C4Prefab();
-        GameObject first = (GameObject)UnityEngine.Object.Instantiate(prefab, new Vector3(1f, 0f, 0f), Quaternion.identity);
-        GameObject second = (GameObject)UnityEngine.Object.Instantiate(prefab, new Vector3(2f, 0f, 0f), Quaternion.identity);
-        GameObject dud = (GameObject)UnityEngine.Object.Instantiate(C4Prefab(withExplosion: false));
+        GameObject first = UnityEngine.Object.Instantiate(prefab, new Vector3(1f, 0f, 0f), Quaternion.identity);
+        GameObject second = UnityEngine.Object.Instantiate(prefab, new Vector3(2f, 0f, 0f), Quaternion.identity);
+        GameObject dud = UnityEngine.Object.Instantiate(C4Prefab(withExplosion: false));
         DetonateC4 detonator = Make<DetonateC4>("Detonator");
         Button button = Button("DetonateButton", null, detonator.explode);
         button.gameObject.tag = "DetButton";
