@@ -145,31 +145,31 @@ public class BuildingDoorTests : GameTest
         };
         PlayerLoop.Tick(0.02f);
 
-        foreach (var l in leaves)
-            l.trigger.SendMessage("OnTriggerEnter", player);
+        foreach (var entry in leaves)
+            entry.trigger.SendMessage("OnTriggerEnter", player);
         Press(KeyCode.E);
-        foreach (var l in leaves)
+        foreach (var entry in leaves)
         {
-            Assert.Equal(l.open, l.leaf.GetComponent<Animation>().playing);
-            Assert.True(l.leaf.GetComponent<AudioSource>().isPlaying);
-            Assert.False(l.leaf.GetComponent<BoxCollider>().enabled);
+            Assert.Equal(entry.open, entry.leaf.GetComponent<Animation>().playing);
+            Assert.True(entry.leaf.GetComponent<AudioSource>().isPlaying);
+            Assert.False(entry.leaf.GetComponent<BoxCollider>().enabled);
         }
         PlayerLoop.Run(2.1f);
-        foreach (var l in leaves)
-            Assert.True(l.leaf.GetComponent<BoxCollider>().enabled);
+        foreach (var entry in leaves)
+            Assert.True(entry.leaf.GetComponent<BoxCollider>().enabled);
 
         Press(KeyCode.E);
-        foreach (var l in leaves)
+        foreach (var entry in leaves)
         {
-            Assert.Equal(l.close, l.leaf.GetComponent<Animation>().playing);
-            Assert.True(l.shut.GetComponent<AudioSource>().isPlaying);
+            Assert.Equal(entry.close, entry.leaf.GetComponent<Animation>().playing);
+            Assert.True(entry.shut.GetComponent<AudioSource>().isPlaying);
         }
 
-        foreach (var l in leaves)
-            l.trigger.SendMessage("OnTriggerExit", player);
+        foreach (var entry in leaves)
+            entry.trigger.SendMessage("OnTriggerExit", player);
         Press(KeyCode.E);
-        foreach (var l in leaves)
-            Assert.Equal(l.close, l.leaf.GetComponent<Animation>().playing);
+        foreach (var entry in leaves)
+            Assert.Equal(entry.close, entry.leaf.GetComponent<Animation>().playing);
     }
 
     // A locked door asks for the key on entry, answers the key with its sound and the

@@ -140,19 +140,19 @@ public class BuildingTests : GameTest
     /// Start looks up by tag.</summary>
     static World Player()
     {
-        World w = new World();
+        World world = new World();
         GameObject player = Make("AdvancedPlayerMobile");
         player.tag = "Player";
         player.AddComponent<UFPSControlFreak2Input>();
         Camera eye = Eye("FPSCamera");
         eye.transform.SetParent(player.transform, true);
-        w.Placement = eye.gameObject.AddComponent<EbsFirstPersonPlacement>();
-        w.Placement.enabled = false;
-        w.Inventory = Make<UI_Inventory>("Inventory");
-        w.Inventory.gameObject.tag = "UltimateInv";
-        w.Missions = Missions();
+        world.Placement = eye.gameObject.AddComponent<EbsFirstPersonPlacement>();
+        world.Placement.enabled = false;
+        world.Inventory = Make<UI_Inventory>("Inventory");
+        world.Inventory.gameObject.tag = "UltimateInv";
+        world.Missions = Missions();
         Label("MsgText").gameObject.tag = "messagetext";
-        return w;
+        return world;
     }
 
     static GameObject[] Icons(Transform panel)
@@ -163,14 +163,14 @@ public class BuildingTests : GameTest
         return icons;
     }
 
-    static T Panel<T>(World w, string name) where T : Component
+    static T Panel<T>(World world, string name) where T : Component
     {
         GameObject panel = Make(name);
         panel.tag = "EbsSelectedUIPrefab";
         T ui = panel.AddComponent<T>();
         typeof(T).GetField("BuildItemsImages").SetValue(ui, Icons(panel.transform));
         typeof(T).GetField("TextControlSelectedPrefab").SetValue(ui, Label(name + "Selected", panel.transform));
-        typeof(T).GetField("thescript").SetValue(ui, w.Placement);
+        typeof(T).GetField("thescript").SetValue(ui, world.Placement);
         Wire(ui);
         panel.SetActive(false);
         return ui;
@@ -178,38 +178,38 @@ public class BuildingTests : GameTest
 
     static World Build()
     {
-        World w = Player();
-        w.Wood = Panel<WoodBuildUI>(w, "EbsUIWoodBuild");
-        w.Stone = Panel<StoneBuildUi>(w, "EbsUIStoneBuild");
-        w.Furniture = Panel<FurnitureBuildUI>(w, "EbsUIFurnitureBuild");
-        w.Survival = Panel<SurvivaBuildUI>(w, "EbsUISurvival");
-        w.Placement.SelectedPrefab = w.Wood.TextControlSelectedPrefab;
-        w.Placement.SelectedPrefabstone = w.Stone.TextControlSelectedPrefab;
-        w.Placement.SelectedPrefabfurn = w.Furniture.TextControlSelectedPrefab;
-        w.Placement.SelectedPrefabsurv = w.Survival.TextControlSelectedPrefab;
+        World world = Player();
+        world.Wood = Panel<WoodBuildUI>(world, "EbsUIWoodBuild");
+        world.Stone = Panel<StoneBuildUi>(world, "EbsUIStoneBuild");
+        world.Furniture = Panel<FurnitureBuildUI>(world, "EbsUIFurnitureBuild");
+        world.Survival = Panel<SurvivaBuildUI>(world, "EbsUISurvival");
+        world.Placement.SelectedPrefab = world.Wood.TextControlSelectedPrefab;
+        world.Placement.SelectedPrefabstone = world.Stone.TextControlSelectedPrefab;
+        world.Placement.SelectedPrefabfurn = world.Furniture.TextControlSelectedPrefab;
+        world.Placement.SelectedPrefabsurv = world.Survival.TextControlSelectedPrefab;
 
-        w.Menu = Make<BuildModeController>("BuildMenu");
-        w.Menu.FPSCamera = w.Placement.gameObject;
-        w.Menu.player = GameObject.FindWithTag("Player");
-        w.Menu.EbsManagerWoodBuild = ManagerPrefab("WoodManager", Piece("Wood Foundation", 1), Piece("Wood Wall", 2));
-        w.Menu.EbsManagerStoneBuild = ManagerPrefab("StoneManager", Piece("Stone Foundation", 10), Piece("Stone Window", 11));
-        w.Menu.EbsManagerFurnitureBuild = ManagerPrefab("FurnitureManager", Piece("Wood Bed", 20));
-        w.Menu.EbsManagerSurvival = ManagerPrefab("SurvivalManager", Piece("LongLeafBed", 30), Piece("Furnace", 31));
-        w.Menu.EbsUIWoodBuild = w.Wood.gameObject;
-        w.Menu.EbsUIStoneBuild = w.Stone.gameObject;
-        w.Menu.EbsUIFurnitureBuild = w.Furniture.gameObject;
-        w.Menu.EbsUISurvival = w.Survival.gameObject;
-        Wire(w.Menu);
-        w.Menu.RadiulMenu.SetActive(false);
-        w.Menu.BuilderArm.SetActive(false);
-        w.Menu.MenuButtons[0].SetActive(false);
-        return w;
+        world.Menu = Make<BuildModeController>("BuildMenu");
+        world.Menu.FPSCamera = world.Placement.gameObject;
+        world.Menu.player = GameObject.FindWithTag("Player");
+        world.Menu.EbsManagerWoodBuild = ManagerPrefab("WoodManager", Piece("Wood Foundation", 1), Piece("Wood Wall", 2));
+        world.Menu.EbsManagerStoneBuild = ManagerPrefab("StoneManager", Piece("Stone Foundation", 10), Piece("Stone Window", 11));
+        world.Menu.EbsManagerFurnitureBuild = ManagerPrefab("FurnitureManager", Piece("Wood Bed", 20));
+        world.Menu.EbsManagerSurvival = ManagerPrefab("SurvivalManager", Piece("LongLeafBed", 30), Piece("Furnace", 31));
+        world.Menu.EbsUIWoodBuild = world.Wood.gameObject;
+        world.Menu.EbsUIStoneBuild = world.Stone.gameObject;
+        world.Menu.EbsUIFurnitureBuild = world.Furniture.gameObject;
+        world.Menu.EbsUISurvival = world.Survival.gameObject;
+        Wire(world.Menu);
+        world.Menu.RadiulMenu.SetActive(false);
+        world.Menu.BuilderArm.SetActive(false);
+        world.Menu.MenuButtons[0].SetActive(false);
+        return world;
     }
 
     /// <summary>The build button, then one of the four sets, then E to start placing.</summary>
-    static void Open(World w, Action set)
+    static void Open(World world, Action set)
     {
-        Tap(w.Menu.ShowBuildMenu);
+        Tap(world.Menu.ShowBuildMenu);
         Tap(set);
         Press(KeyCode.E);
     }
@@ -219,20 +219,20 @@ public class BuildingTests : GameTest
     [Fact]
     public void ValidatePlacesTheChosenPieceWhereThePlayerLooksAndTakesItsCost()
     {
-        World w = Build();
-        Give(w.Inventory, Plank, 6);
-        Open(w, w.Menu.showwoodbuild);
+        World world = Build();
+        Give(world.Inventory, Plank, 6);
+        Open(world, world.Menu.showwoodbuild);
 
-        Assert.Equal("Selected Prefab : Wood Foundation", w.Wood.TextControlSelectedPrefab.text);
-        Assert.Equal("5 x Wood Plank", w.Wood.Resources.text);
-        Assert.Equal("Placement Mode : Placement", w.Wood.TextControlMode.text);
-        Assert.Equal("Validate Action : Mouse0", w.Wood.TextInformationValidatePrefab.text);
+        Assert.Equal("Selected Prefab : Wood Foundation", world.Wood.TextControlSelectedPrefab.text);
+        Assert.Equal("5 x Wood Plank", world.Wood.Resources.text);
+        Assert.Equal("Placement Mode : Placement", world.Wood.TextControlMode.text);
+        Assert.Equal("Validate Action : Mouse0", world.Wood.TextInformationValidatePrefab.text);
 
         Press(KeyCode.Mouse0);
         Assert.Equal(1, Placed("Wood Foundation"));
         Assert.True(Vector3.Distance(Aimed, GameObject.Find("Wood Foundation").transform.position) < 0.01f);
-        Assert.Equal(1, w.Inventory.CountItem(Plank));
-        Assert.True(w.Missions.MissionSucces[9].activeSelf);
+        Assert.Equal(1, world.Inventory.CountItem(Plank));
+        Assert.True(world.Missions.MissionSucces[9].activeSelf);
         Assert.Equal(250, PlayerPrefs.GetInt(CraftingMissions.COINS));
     }
 
@@ -240,48 +240,48 @@ public class BuildingTests : GameTest
     [Fact]
     public void TooLittleOfEitherItemPlacesNothingAndTakesNothing()
     {
-        World w = Build();
-        Give(w.Inventory, Cloth, 20);
-        Give(w.Inventory, Plank, 19);
-        Open(w, w.Menu.showfurniturebuild);
-        Assert.Equal("20 x Cloth , 20 x Wood Plank", w.Furniture.Resources.text);
+        World world = Build();
+        Give(world.Inventory, Cloth, 20);
+        Give(world.Inventory, Plank, 19);
+        Open(world, world.Menu.showfurniturebuild);
+        Assert.Equal("20 x Cloth , 20 x Wood Plank", world.Furniture.Resources.text);
 
         Press(KeyCode.Mouse0);
         Assert.Equal(0, Placed("Wood Bed"));
-        Assert.Equal(20, w.Inventory.CountItem(Cloth));
-        Assert.Equal(19, w.Inventory.CountItem(Plank));
-        Assert.False(w.Missions.MissionSucces[12].activeSelf);
+        Assert.Equal(20, world.Inventory.CountItem(Cloth));
+        Assert.Equal(19, world.Inventory.CountItem(Plank));
+        Assert.False(world.Missions.MissionSucces[12].activeSelf);
 
-        Give(w.Inventory, Plank, 1);
+        Give(world.Inventory, Plank, 1);
         Press(KeyCode.Mouse0);
         Assert.Equal(1, Placed("Wood Bed"));
-        Assert.Equal(0, w.Inventory.CountItem(Cloth) + w.Inventory.CountItem(Plank));
-        Assert.True(w.Missions.MissionSucces[12].activeSelf);
+        Assert.Equal(0, world.Inventory.CountItem(Cloth) + world.Inventory.CountItem(Plank));
+        Assert.True(world.Missions.MissionSucces[12].activeSelf);
     }
 
     // The arrow chooses the next piece; cancel leaves placement; R and validate remove.
     [Fact]
     public void ArrowChoosesThePieceCancelLeavesAndRRemovesAPlacedPiece()
     {
-        World w = Build();
-        Give(w.Inventory, Plank, 3);
-        Open(w, w.Menu.showwoodbuild);
-        Tap(w.Placement.rghtarrow);
+        World world = Build();
+        Give(world.Inventory, Plank, 3);
+        Open(world, world.Menu.showwoodbuild);
+        Tap(world.Placement.rghtarrow);
         Press(KeyCode.E);
-        Assert.Equal("Selected Prefab : Wood Wall", w.Wood.TextControlSelectedPrefab.text);
-        Assert.Equal("3 x Wood Plank", w.Wood.Resources.text);
+        Assert.Equal("Selected Prefab : Wood Wall", world.Wood.TextControlSelectedPrefab.text);
+        Assert.Equal("3 x Wood Plank", world.Wood.Resources.text);
 
         Press(KeyCode.Mouse0);
         Assert.Equal(1, Placed("Wood Wall"));
-        Assert.Equal(0, w.Inventory.CountItem(Plank));
+        Assert.Equal(0, world.Inventory.CountItem(Plank));
         Assert.NotNull(GameObject.Find("Wood Wall (Preview)"));
 
         Press(KeyCode.Mouse1);
-        Assert.Equal(EbsModeEnum.None, w.Placement.CurrentMode);
+        Assert.Equal(EbsModeEnum.None, world.Placement.CurrentMode);
         Assert.Null(GameObject.Find("Wood Wall (Preview)"));
 
         Press(KeyCode.R);
-        Assert.Equal("Placement Mode : Destruction", w.Wood.TextControlMode.text);
+        Assert.Equal("Placement Mode : Destruction", world.Wood.TextControlMode.text);
         Press(KeyCode.Mouse0);
         Assert.Equal(0, Placed("Wood Wall"));
     }
@@ -290,31 +290,31 @@ public class BuildingTests : GameTest
     [Fact]
     public void BuildMenuOpensEachSetGoesBackAndCloses()
     {
-        World w = Build();
-        Tap(w.Menu.ShowBuildMenu);
-        Assert.True(w.Menu.RadiulMenu.activeSelf);
-        Assert.True(w.Menu.BuilderArm.activeSelf);
+        World world = Build();
+        Tap(world.Menu.ShowBuildMenu);
+        Assert.True(world.Menu.RadiulMenu.activeSelf);
+        Assert.True(world.Menu.BuilderArm.activeSelf);
 
-        Tap(w.Menu.showstonebuild);
-        Assert.True(w.Stone.gameObject.activeSelf);
-        Assert.False(w.Wood.gameObject.activeSelf);
-        Assert.False(w.Menu.RadiulMenu.activeSelf);
-        Assert.True(w.Menu.MenuButtons[0].activeSelf);
-        Assert.Equal("Stone Foundation", w.Placement.CurrentPrefab.name);
+        Tap(world.Menu.showstonebuild);
+        Assert.True(world.Stone.gameObject.activeSelf);
+        Assert.False(world.Wood.gameObject.activeSelf);
+        Assert.False(world.Menu.RadiulMenu.activeSelf);
+        Assert.True(world.Menu.MenuButtons[0].activeSelf);
+        Assert.Equal("Stone Foundation", world.Placement.CurrentPrefab.name);
 
-        Tap(w.Menu.BacktoMenuStoneBuild);
-        Assert.False(w.Stone.gameObject.activeSelf);
-        Assert.True(w.Menu.RadiulMenu.activeSelf);
+        Tap(world.Menu.BacktoMenuStoneBuild);
+        Assert.False(world.Stone.gameObject.activeSelf);
+        Assert.True(world.Menu.RadiulMenu.activeSelf);
         Assert.Empty(GameObject.FindGameObjectsWithTag("BuildManager"));
-        Assert.False(w.Placement.enabled);
+        Assert.False(world.Placement.enabled);
 
-        Tap(w.Menu.showsurvivalbuild);
-        Assert.True(w.Survival.gameObject.activeSelf);
-        Assert.Equal("LongLeafBed", w.Placement.CurrentPrefab.name);
-        Tap(w.Menu.CloseBuildMenu);
-        Assert.False(w.Survival.gameObject.activeSelf);
-        Assert.False(w.Menu.RadiulMenu.activeSelf);
-        Assert.False(w.Menu.BuilderArm.activeSelf);
+        Tap(world.Menu.showsurvivalbuild);
+        Assert.True(world.Survival.gameObject.activeSelf);
+        Assert.Equal("LongLeafBed", world.Placement.CurrentPrefab.name);
+        Tap(world.Menu.CloseBuildMenu);
+        Assert.False(world.Survival.gameObject.activeSelf);
+        Assert.False(world.Menu.RadiulMenu.activeSelf);
+        Assert.False(world.Menu.BuilderArm.activeSelf);
         Assert.Empty(GameObject.FindGameObjectsWithTag("BuildManager"));
     }
 
@@ -355,30 +355,30 @@ public class BuildingTests : GameTest
     [Fact]
     public void StonePanelShowsTheWindowsCostAsPlacementTakesIt()
     {
-        World w = Build();
-        Give(w.Inventory, Rock, 2);
-        Open(w, w.Menu.showstonebuild);
-        Tap(w.Placement.rghtarrow);
+        World world = Build();
+        Give(world.Inventory, Rock, 2);
+        Open(world, world.Menu.showstonebuild);
+        Tap(world.Placement.rghtarrow);
         Press(KeyCode.E);
-        Assert.Equal("2 x Rocks", w.Stone.Resources.text);
+        Assert.Equal("2 x Rocks", world.Stone.Resources.text);
 
         Press(KeyCode.Mouse0);
         Assert.Equal(1, Placed("Stone Window"));
-        Assert.Equal(0, w.Inventory.CountItem(Rock));
+        Assert.Equal(0, world.Inventory.CountItem(Rock));
     }
 
     // The survival panel shows the bed's cost as placement takes it: 6 long leaves.
     [Fact]
     public void SurvivalPanelShowsTheLongLeafBedsCostAsPlacementTakesIt()
     {
-        World w = Build();
-        Give(w.Inventory, LongLeaf, 6);
-        Open(w, w.Menu.showsurvivalbuild);
-        Assert.Equal("6 x Long Leaf", w.Survival.Resources.text);
+        World world = Build();
+        Give(world.Inventory, LongLeaf, 6);
+        Open(world, world.Menu.showsurvivalbuild);
+        Assert.Equal("6 x Long Leaf", world.Survival.Resources.text);
 
         Press(KeyCode.Mouse0);
         Assert.Equal(1, Placed("LongLeafBed"));
-        Assert.Equal(0, w.Inventory.CountItem(LongLeaf));
+        Assert.Equal(0, world.Inventory.CountItem(LongLeaf));
     }
 
     // A panel that wakes before the player's placement exists does not throw in Awake.
@@ -398,14 +398,14 @@ public class BuildingTests : GameTest
     [Fact]
     public void SimplePanelShowsEachCostAsPlacementTakesIt()
     {
-        World w = Player();
+        World world = Player();
         Manager(Make("EbsManager"), Piece("Stone Window", 11), Piece("Stone Stair", 12), Piece("LongLeafBed", 30));
         SimpleUI panel = Make<SimpleUI>("SimpleUI");
         panel.gameObject.tag = "EbsSelectedUIPrefab";
         panel.BuildItemsImages = Icons(panel.transform);
         Wire(panel);
-        w.Placement.SelectedPrefab = w.Placement.SelectedPrefabstone = w.Placement.SelectedPrefabfurn = w.Placement.SelectedPrefabsurv = panel.TextControlSelectedPrefab;
-        w.Placement.enabled = true;
+        world.Placement.SelectedPrefab = world.Placement.SelectedPrefabstone = world.Placement.SelectedPrefabfurn = world.Placement.SelectedPrefabsurv = panel.TextControlSelectedPrefab;
+        world.Placement.enabled = true;
         Press(KeyCode.E);
         Assert.Equal("Validate Action : Mouse0", panel.TextInformationValidatePrefab.text);
 
@@ -414,28 +414,28 @@ public class BuildingTests : GameTest
         {
             Assert.Equal("Selected Prefab : " + name, panel.TextControlSelectedPrefab.text);
             Assert.Equal(shown, panel.Resources.text);
-            Give(w.Inventory, item, cost);
+            Give(world.Inventory, item, cost);
             Press(KeyCode.Mouse0);
             Assert.Equal(1, Placed(name));
-            Assert.Equal(0, w.Inventory.CountItem(item));
-            w.Placement.rghtarrow();
+            Assert.Equal(0, world.Inventory.CountItem(item));
+            world.Placement.rghtarrow();
             PlayerLoop.Tick(0.02f);
         }
     }
 
     /// <summary>The survival set's selection menu (I) with one entry, the furnace.</summary>
-    static UISelectionMenu SelectionMenu(World w)
+    static UISelectionMenu SelectionMenu(World world)
     {
         GameObject entry = Prefab("Entry");
         UISelectionMenuSlot slot = entry.AddComponent<UISelectionMenuSlot>();
         slot.Title = Label("Title", entry.transform);
         slot.Icon = Make<Image>("Icon", entry.transform);
         slot.Handle = Button("Handle", entry.transform);
-        UISelectionMenu menu = Make<UISelectionMenu>("SelectionMenu", w.Survival.transform);
+        UISelectionMenu menu = Make<UISelectionMenu>("SelectionMenu", world.Survival.transform);
         menu.Entry = entry;
         menu.Panel = Make("List", menu.transform);
         menu.Content = Make("Content", menu.Panel.transform).transform;
-        EbsPrefab furnace = w.Menu.EbsManagerSurvival.GetComponent<EbsManager>().Collection.Prefabs[1];
+        EbsPrefab furnace = world.Menu.EbsManagerSurvival.GetComponent<EbsManager>().Collection.Prefabs[1];
         menu.Items = new[] { new UISelectionMenuItem { Prefab = furnace } };
         return menu;
     }
@@ -444,12 +444,12 @@ public class BuildingTests : GameTest
     [Fact]
     public void SelectionMenuClickMakesThePieceTheOneToPlace()
     {
-        World w = Build();
-        UISelectionMenu menu = SelectionMenu(w);
-        Give(w.Inventory, Rock, 20);
+        World world = Build();
+        UISelectionMenu menu = SelectionMenu(world);
+        Give(world.Inventory, Rock, 20);
 
-        Tap(w.Menu.ShowBuildMenu);
-        Tap(w.Menu.showsurvivalbuild);
+        Tap(world.Menu.ShowBuildMenu);
+        Tap(world.Menu.showsurvivalbuild);
         PlayerLoop.Tick(0.02f);
         Assert.False(menu.Panel.activeSelf);
         Press(KeyCode.I);
@@ -460,10 +460,10 @@ public class BuildingTests : GameTest
         furnaceEntry.Handle.onClick.Invoke();
         Assert.False(menu.Panel.activeSelf);
         Press(KeyCode.E);
-        Assert.Equal("Selected Prefab : Furnace", w.Survival.TextControlSelectedPrefab.text);
+        Assert.Equal("Selected Prefab : Furnace", world.Survival.TextControlSelectedPrefab.text);
         Press(KeyCode.Mouse0);
         Assert.Equal(1, Placed("Furnace"));
-        Assert.Equal(0, w.Inventory.CountItem(Rock));
+        Assert.Equal(0, world.Inventory.CountItem(Rock));
     }
 
     // A piece picked in the list while placing shows its own name and cost, and validate charges
@@ -471,19 +471,19 @@ public class BuildingTests : GameTest
     [Fact]
     public void SelectionMenuClickWhilePlacingShowsThePieceAndValidateTakesItsCost()
     {
-        World w = Build();
-        UISelectionMenu menu = SelectionMenu(w);
-        Give(w.Inventory, Rock, 20);
-        Open(w, w.Menu.showsurvivalbuild);
-        Assert.Equal("Selected Prefab : LongLeafBed", w.Survival.TextControlSelectedPrefab.text);
+        World world = Build();
+        UISelectionMenu menu = SelectionMenu(world);
+        Give(world.Inventory, Rock, 20);
+        Open(world, world.Menu.showsurvivalbuild);
+        Assert.Equal("Selected Prefab : LongLeafBed", world.Survival.TextControlSelectedPrefab.text);
 
         Press(KeyCode.I);
         menu.Content.GetChild(0).GetComponent<UISelectionMenuSlot>().Handle.onClick.Invoke();
-        Assert.Equal("Selected Prefab : Furnace", w.Survival.TextControlSelectedPrefab.text);
-        Assert.Equal("20 x Rocks", w.Survival.Resources.text);
+        Assert.Equal("Selected Prefab : Furnace", world.Survival.TextControlSelectedPrefab.text);
+        Assert.Equal("20 x Rocks", world.Survival.Resources.text);
         Press(KeyCode.Mouse0);
         Assert.Equal(1, Placed("Furnace"));
-        Assert.Equal(0, w.Inventory.CountItem(Rock));
+        Assert.Equal(0, world.Inventory.CountItem(Rock));
     }
 
     // Each piece's mission check reports its mission when the piece is placed.

@@ -70,9 +70,9 @@ public class CraftingTests : GameTest
     // A thrown resource that the trigger sends to the bin (its PassToBin finds the bin at Start).
     static Collider Binnable(string tag)
     {
-        Collider c = Thrown(tag);
-        c.gameObject.AddComponent<PassToBin>().BinIt = c.gameObject;
-        return c;
+        Collider resource = Thrown(tag);
+        resource.gameObject.AddComponent<PassToBin>().BinIt = resource.gameObject;
+        return resource;
     }
 
     static void Enter(Component trigger, Component other)
