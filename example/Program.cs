@@ -40,8 +40,7 @@ public static class Program
 
         Scenes.PlayAreas();
         Say("the player walks to the old camp");
-        GameObject player = Scenes.Game.Player;
-        player.transform.position = GameObject.Find("OldCamp").transform.position;
+        Scenes.Game.Player.transform.position = GameObject.Find("OldCamp").transform.position;
         Walk("OldCampZone", true);
         Walk("CampSign", true);
         Play(3f);
