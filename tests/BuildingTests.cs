@@ -140,19 +140,19 @@ public class BuildingTests : GameTest
     /// Start looks up by tag.</summary>
     static World Player()
     {
-        World w = new World();
+        World world = new World();
         GameObject player = Make("AdvancedPlayerMobile");
         player.tag = "Player";
         player.AddComponent<UFPSControlFreak2Input>();
         Camera eye = Eye("FPSCamera");
         eye.transform.SetParent(player.transform, true);
-        w.Placement = eye.gameObject.AddComponent<EbsFirstPersonPlacement>();
-        w.Placement.enabled = false;
-        w.Inventory = Make<UI_Inventory>("Inventory");
-        w.Inventory.gameObject.tag = "UltimateInv";
-        w.Missions = Missions();
+        world.Placement = eye.gameObject.AddComponent<EbsFirstPersonPlacement>();
+        world.Placement.enabled = false;
+        world.Inventory = Make<UI_Inventory>("Inventory");
+        world.Inventory.gameObject.tag = "UltimateInv";
+        world.Missions = Missions();
         Label("MsgText").gameObject.tag = "messagetext";
-        return w;
+        return world;
     }
 
     static GameObject[] Icons(Transform panel)
@@ -163,14 +163,14 @@ public class BuildingTests : GameTest
         return icons;
     }
 
-    static T Panel<T>(World w, string name) where T : Component
+    static T Panel<T>(World world, string name) where T : Component
     {
         GameObject panel = Make(name);
         panel.tag = "EbsSelectedUIPrefab";
         T ui = panel.AddComponent<T>();
         typeof(T).GetField("BuildItemsImages").SetValue(ui, Icons(panel.transform));
         typeof(T).GetField("TextControlSelectedPrefab").SetValue(ui, Label(name + "Selected", panel.transform));
-        typeof(T).GetField("thescript").SetValue(ui, w.Placement);
+        typeof(T).GetField("thescript").SetValue(ui, world.Placement);
         Wire(ui);
         panel.SetActive(false);
         return ui;
@@ -178,148 +178,148 @@ public class BuildingTests : GameTest
 
     static World Build()
     {
-        World w = Player();
-        w.Wood = Panel<WoodBuildUI>(w, "EbsUIWoodBuild");
-        w.Stone = Panel<StoneBuildUi>(w, "EbsUIStoneBuild");
-        w.Furniture = Panel<FurnitureBuildUI>(w, "EbsUIFurnitureBuild");
-        w.Survival = Panel<SurvivaBuildUI>(w, "EbsUISurvival");
-        w.Placement.SelectedPrefab = w.Wood.TextControlSelectedPrefab;
-        w.Placement.SelectedPrefabstone = w.Stone.TextControlSelectedPrefab;
-        w.Placement.SelectedPrefabfurn = w.Furniture.TextControlSelectedPrefab;
-        w.Placement.SelectedPrefabsurv = w.Survival.TextControlSelectedPrefab;
+        World world = Player();
+        world.Wood = Panel<WoodBuildUI>(world, "EbsUIWoodBuild");
+        world.Stone = Panel<StoneBuildUi>(world, "EbsUIStoneBuild");
+        world.Furniture = Panel<FurnitureBuildUI>(world, "EbsUIFurnitureBuild");
+        world.Survival = Panel<SurvivaBuildUI>(world, "EbsUISurvival");
+        world.Placement.SelectedPrefab = world.Wood.TextControlSelectedPrefab;
+        world.Placement.SelectedPrefabstone = world.Stone.TextControlSelectedPrefab;
+        world.Placement.SelectedPrefabfurn = world.Furniture.TextControlSelectedPrefab;
+        world.Placement.SelectedPrefabsurv = world.Survival.TextControlSelectedPrefab;
 
-        w.Menu = Make<BuildModeController>("BuildMenu");
-        w.Menu.FPSCamera = w.Placement.gameObject;
-        w.Menu.player = GameObject.FindWithTag("Player");
-        w.Menu.EbsManagerWoodBuild = ManagerPrefab("WoodManager", Piece("Wood Foundation", 1), Piece("Wood Wall", 2));
-        w.Menu.EbsManagerStoneBuild = ManagerPrefab("StoneManager", Piece("Stone Foundation", 10), Piece("Stone Window", 11));
-        w.Menu.EbsManagerFurnitureBuild = ManagerPrefab("FurnitureManager", Piece("Wood Bed", 20));
-        w.Menu.EbsManagerSurvival = ManagerPrefab("SurvivalManager", Piece("LongLeafBed", 30), Piece("Furnace", 31));
-        w.Menu.EbsUIWoodBuild = w.Wood.gameObject;
-        w.Menu.EbsUIStoneBuild = w.Stone.gameObject;
-        w.Menu.EbsUIFurnitureBuild = w.Furniture.gameObject;
-        w.Menu.EbsUISurvival = w.Survival.gameObject;
-        Wire(w.Menu);
-        w.Menu.RadiulMenu.SetActive(false);
-        w.Menu.BuilderArm.SetActive(false);
-        w.Menu.MenuButtons[0].SetActive(false);
-        return w;
+        world.Menu = Make<BuildModeController>("BuildMenu");
+        world.Menu.FPSCamera = world.Placement.gameObject;
+        world.Menu.player = GameObject.FindWithTag("Player");
+        world.Menu.EbsManagerWoodBuild = ManagerPrefab("WoodManager", Piece("Wood Foundation", 1), Piece("Wood Wall", 2));
+        world.Menu.EbsManagerStoneBuild = ManagerPrefab("StoneManager", Piece("Stone Foundation", 10), Piece("Stone Window", 11));
+        world.Menu.EbsManagerFurnitureBuild = ManagerPrefab("FurnitureManager", Piece("Wood Bed", 20));
+        world.Menu.EbsManagerSurvival = ManagerPrefab("SurvivalManager", Piece("LongLeafBed", 30), Piece("Furnace", 31));
+        world.Menu.EbsUIWoodBuild = world.Wood.gameObject;
+        world.Menu.EbsUIStoneBuild = world.Stone.gameObject;
+        world.Menu.EbsUIFurnitureBuild = world.Furniture.gameObject;
+        world.Menu.EbsUISurvival = world.Survival.gameObject;
+        Wire(world.Menu);
+        world.Menu.RadiulMenu.SetActive(false);
+        world.Menu.BuilderArm.SetActive(false);
+        world.Menu.MenuButtons[0].SetActive(false);
+        return world;
     }
 
     /// <summary>The build button, then one of the four sets, then E to start placing.</summary>
-    static void Open(World w, Action set)
+    static void Open(World world, Action set)
     {
-        Tap(w.Menu.ShowBuildMenu);
+        Tap(world.Menu.ShowBuildMenu);
         Tap(set);
         Press(KeyCode.E);
     }
 
-    // Job 1: the wood set's first piece, placed with the validate key, costs 5 planks and
+    // The wood set's first piece, placed with the validate key, costs 5 planks and
     // reports the foundation mission.
     [Fact]
     public void ValidatePlacesTheChosenPieceWhereThePlayerLooksAndTakesItsCost()
     {
-        World w = Build();
-        Give(w.Inventory, Plank, 6);
-        Open(w, w.Menu.showwoodbuild);
+        World world = Build();
+        Give(world.Inventory, Plank, 6);
+        Open(world, world.Menu.showwoodbuild);
 
-        Assert.Equal("Selected Prefab : Wood Foundation", w.Wood.TextControlSelectedPrefab.text);
-        Assert.Equal("5 x Wood Plank", w.Wood.Resources.text);
-        Assert.Equal("Placement Mode : Placement", w.Wood.TextControlMode.text);
-        Assert.Equal("Validate Action : Mouse0", w.Wood.TextInformationValidatePrefab.text);
+        Assert.Equal("Selected Prefab : Wood Foundation", world.Wood.TextControlSelectedPrefab.text);
+        Assert.Equal("5 x Wood Plank", world.Wood.Resources.text);
+        Assert.Equal("Placement Mode : Placement", world.Wood.TextControlMode.text);
+        Assert.Equal("Validate Action : Mouse0", world.Wood.TextInformationValidatePrefab.text);
 
         Press(KeyCode.Mouse0);
         Assert.Equal(1, Placed("Wood Foundation"));
         Assert.True(Vector3.Distance(Aimed, GameObject.Find("Wood Foundation").transform.position) < 0.01f);
-        Assert.Equal(1, w.Inventory.CountItem(Plank));
-        Assert.True(w.Missions.MissionSucces[9].activeSelf);
+        Assert.Equal(1, world.Inventory.CountItem(Plank));
+        Assert.True(world.Missions.MissionSucces[9].activeSelf);
         Assert.Equal(250, PlayerPrefs.GetInt(CraftingMissions.COINS));
     }
 
-    // Job 1: a two-item cost with one item short places nothing and takes neither item.
+    // A two-item cost with one item short places nothing and takes neither item.
     [Fact]
     public void TooLittleOfEitherItemPlacesNothingAndTakesNothing()
     {
-        World w = Build();
-        Give(w.Inventory, Cloth, 20);
-        Give(w.Inventory, Plank, 19);
-        Open(w, w.Menu.showfurniturebuild);
-        Assert.Equal("20 x Cloth , 20 x Wood Plank", w.Furniture.Resources.text);
+        World world = Build();
+        Give(world.Inventory, Cloth, 20);
+        Give(world.Inventory, Plank, 19);
+        Open(world, world.Menu.showfurniturebuild);
+        Assert.Equal("20 x Cloth , 20 x Wood Plank", world.Furniture.Resources.text);
 
         Press(KeyCode.Mouse0);
         Assert.Equal(0, Placed("Wood Bed"));
-        Assert.Equal(20, w.Inventory.CountItem(Cloth));
-        Assert.Equal(19, w.Inventory.CountItem(Plank));
-        Assert.False(w.Missions.MissionSucces[12].activeSelf);
+        Assert.Equal(20, world.Inventory.CountItem(Cloth));
+        Assert.Equal(19, world.Inventory.CountItem(Plank));
+        Assert.False(world.Missions.MissionSucces[12].activeSelf);
 
-        Give(w.Inventory, Plank, 1);
+        Give(world.Inventory, Plank, 1);
         Press(KeyCode.Mouse0);
         Assert.Equal(1, Placed("Wood Bed"));
-        Assert.Equal(0, w.Inventory.CountItem(Cloth) + w.Inventory.CountItem(Plank));
-        Assert.True(w.Missions.MissionSucces[12].activeSelf);
+        Assert.Equal(0, world.Inventory.CountItem(Cloth) + world.Inventory.CountItem(Plank));
+        Assert.True(world.Missions.MissionSucces[12].activeSelf);
     }
 
-    // Job 1: the arrow chooses the next piece; cancel leaves placement; R and validate remove.
+    // The arrow chooses the next piece; cancel leaves placement; R and validate remove.
     [Fact]
     public void ArrowChoosesThePieceCancelLeavesAndRRemovesAPlacedPiece()
     {
-        World w = Build();
-        Give(w.Inventory, Plank, 3);
-        Open(w, w.Menu.showwoodbuild);
-        Tap(w.Placement.rghtarrow);
+        World world = Build();
+        Give(world.Inventory, Plank, 3);
+        Open(world, world.Menu.showwoodbuild);
+        Tap(world.Placement.rghtarrow);
         Press(KeyCode.E);
-        Assert.Equal("Selected Prefab : Wood Wall", w.Wood.TextControlSelectedPrefab.text);
-        Assert.Equal("3 x Wood Plank", w.Wood.Resources.text);
+        Assert.Equal("Selected Prefab : Wood Wall", world.Wood.TextControlSelectedPrefab.text);
+        Assert.Equal("3 x Wood Plank", world.Wood.Resources.text);
 
         Press(KeyCode.Mouse0);
         Assert.Equal(1, Placed("Wood Wall"));
-        Assert.Equal(0, w.Inventory.CountItem(Plank));
+        Assert.Equal(0, world.Inventory.CountItem(Plank));
         Assert.NotNull(GameObject.Find("Wood Wall (Preview)"));
 
         Press(KeyCode.Mouse1);
-        Assert.Equal(EbsModeEnum.None, w.Placement.CurrentMode);
+        Assert.Equal(EbsModeEnum.None, world.Placement.CurrentMode);
         Assert.Null(GameObject.Find("Wood Wall (Preview)"));
 
         Press(KeyCode.R);
-        Assert.Equal("Placement Mode : Destruction", w.Wood.TextControlMode.text);
+        Assert.Equal("Placement Mode : Destruction", world.Wood.TextControlMode.text);
         Press(KeyCode.Mouse0);
         Assert.Equal(0, Placed("Wood Wall"));
     }
 
-    // Job 1: the build menu opens a set (its panel and manager), goes back and closes.
+    // The build menu opens a set (its panel and manager), goes back and closes.
     [Fact]
     public void BuildMenuOpensEachSetGoesBackAndCloses()
     {
-        World w = Build();
-        Tap(w.Menu.ShowBuildMenu);
-        Assert.True(w.Menu.RadiulMenu.activeSelf);
-        Assert.True(w.Menu.BuilderArm.activeSelf);
+        World world = Build();
+        Tap(world.Menu.ShowBuildMenu);
+        Assert.True(world.Menu.RadiulMenu.activeSelf);
+        Assert.True(world.Menu.BuilderArm.activeSelf);
 
-        Tap(w.Menu.showstonebuild);
-        Assert.True(w.Stone.gameObject.activeSelf);
-        Assert.False(w.Wood.gameObject.activeSelf);
-        Assert.False(w.Menu.RadiulMenu.activeSelf);
-        Assert.True(w.Menu.MenuButtons[0].activeSelf);
-        Assert.Equal("Stone Foundation", w.Placement.CurrentPrefab.name);
+        Tap(world.Menu.showstonebuild);
+        Assert.True(world.Stone.gameObject.activeSelf);
+        Assert.False(world.Wood.gameObject.activeSelf);
+        Assert.False(world.Menu.RadiulMenu.activeSelf);
+        Assert.True(world.Menu.MenuButtons[0].activeSelf);
+        Assert.Equal("Stone Foundation", world.Placement.CurrentPrefab.name);
 
-        Tap(w.Menu.BacktoMenuStoneBuild);
-        Assert.False(w.Stone.gameObject.activeSelf);
-        Assert.True(w.Menu.RadiulMenu.activeSelf);
+        Tap(world.Menu.BacktoMenuStoneBuild);
+        Assert.False(world.Stone.gameObject.activeSelf);
+        Assert.True(world.Menu.RadiulMenu.activeSelf);
         Assert.Empty(GameObject.FindGameObjectsWithTag("BuildManager"));
-        Assert.False(w.Placement.enabled);
+        Assert.False(world.Placement.enabled);
 
-        Tap(w.Menu.showsurvivalbuild);
-        Assert.True(w.Survival.gameObject.activeSelf);
-        Assert.Equal("LongLeafBed", w.Placement.CurrentPrefab.name);
-        Tap(w.Menu.CloseBuildMenu);
-        Assert.False(w.Survival.gameObject.activeSelf);
-        Assert.False(w.Menu.RadiulMenu.activeSelf);
-        Assert.False(w.Menu.BuilderArm.activeSelf);
+        Tap(world.Menu.showsurvivalbuild);
+        Assert.True(world.Survival.gameObject.activeSelf);
+        Assert.Equal("LongLeafBed", world.Placement.CurrentPrefab.name);
+        Tap(world.Menu.CloseBuildMenu);
+        Assert.False(world.Survival.gameObject.activeSelf);
+        Assert.False(world.Menu.RadiulMenu.activeSelf);
+        Assert.False(world.Menu.BuilderArm.activeSelf);
         Assert.Empty(GameObject.FindGameObjectsWithTag("BuildManager"));
     }
 
-    // Job 1 (mend): the third-person keys: E places, the wheel chooses while placing (it chose
-    // only outside placement), R removes, cancel leaves.
+    // The third-person keys: E places, the wheel chooses while placing (not only outside
+    // placement), R removes, cancel leaves.
     [Fact]
     public void ThirdPersonEPlacesTheWheelChoosesRRemoves()
     {
@@ -341,7 +341,7 @@ public class BuildingTests : GameTest
         Assert.Equal(EbsModeEnum.None, placement.CurrentMode);
     }
 
-    // Job 1 (mend): a manager that woke with no collection threw in Awake instead of warning.
+    // A manager that wakes with no collection warns in Awake instead of throwing.
     [Fact]
     public void ManagerWithoutACollectionWarnsInsteadOfThrowing()
     {
@@ -351,37 +351,37 @@ public class BuildingTests : GameTest
         Assert.DoesNotContain("Exception", printed);
     }
 
-    // Job 2 (mend): the stone panel showed 3 rocks for the window that takes 2.
+    // The stone panel shows the window's cost as placement takes it: 2 rocks.
     [Fact]
     public void StonePanelShowsTheWindowsCostAsPlacementTakesIt()
     {
-        World w = Build();
-        Give(w.Inventory, Rock, 2);
-        Open(w, w.Menu.showstonebuild);
-        Tap(w.Placement.rghtarrow);
+        World world = Build();
+        Give(world.Inventory, Rock, 2);
+        Open(world, world.Menu.showstonebuild);
+        Tap(world.Placement.rghtarrow);
         Press(KeyCode.E);
-        Assert.Equal("2 x Rocks", w.Stone.Resources.text);
+        Assert.Equal("2 x Rocks", world.Stone.Resources.text);
 
         Press(KeyCode.Mouse0);
         Assert.Equal(1, Placed("Stone Window"));
-        Assert.Equal(0, w.Inventory.CountItem(Rock));
+        Assert.Equal(0, world.Inventory.CountItem(Rock));
     }
 
-    // Job 2 (mend): the survival panel showed 5 long leaves for the bed that takes 6.
+    // The survival panel shows the bed's cost as placement takes it: 6 long leaves.
     [Fact]
     public void SurvivalPanelShowsTheLongLeafBedsCostAsPlacementTakesIt()
     {
-        World w = Build();
-        Give(w.Inventory, LongLeaf, 6);
-        Open(w, w.Menu.showsurvivalbuild);
-        Assert.Equal("6 x Long Leaf", w.Survival.Resources.text);
+        World world = Build();
+        Give(world.Inventory, LongLeaf, 6);
+        Open(world, world.Menu.showsurvivalbuild);
+        Assert.Equal("6 x Long Leaf", world.Survival.Resources.text);
 
         Press(KeyCode.Mouse0);
         Assert.Equal(1, Placed("LongLeafBed"));
-        Assert.Equal(0, w.Inventory.CountItem(LongLeaf));
+        Assert.Equal(0, world.Inventory.CountItem(LongLeaf));
     }
 
-    // Job 2 (mend): a panel that woke before the player's placement existed threw in Awake.
+    // A panel that wakes before the player's placement exists does not throw in Awake.
     [Fact]
     public void PanelWokenBeforeThePlacementDrawsOnceItExists()
     {
@@ -393,19 +393,19 @@ public class BuildingTests : GameTest
         Assert.Equal("Placement Mode : None", panel.TextControlMode.text);
     }
 
-    // Job 2 (mend): SimpleUI showed 3 rocks for the stone window (2 taken) and the stone stair
-    // (10 taken), and 5 long leaves for the bed (6 taken).
+    // SimpleUI shows each cost as placement takes it: 2 rocks for the stone window, 10 for the
+    // stone stair, 6 long leaves for the bed.
     [Fact]
     public void SimplePanelShowsEachCostAsPlacementTakesIt()
     {
-        World w = Player();
+        World world = Player();
         Manager(Make("EbsManager"), Piece("Stone Window", 11), Piece("Stone Stair", 12), Piece("LongLeafBed", 30));
         SimpleUI panel = Make<SimpleUI>("SimpleUI");
         panel.gameObject.tag = "EbsSelectedUIPrefab";
         panel.BuildItemsImages = Icons(panel.transform);
         Wire(panel);
-        w.Placement.SelectedPrefab = w.Placement.SelectedPrefabstone = w.Placement.SelectedPrefabfurn = w.Placement.SelectedPrefabsurv = panel.TextControlSelectedPrefab;
-        w.Placement.enabled = true;
+        world.Placement.SelectedPrefab = world.Placement.SelectedPrefabstone = world.Placement.SelectedPrefabfurn = world.Placement.SelectedPrefabsurv = panel.TextControlSelectedPrefab;
+        world.Placement.enabled = true;
         Press(KeyCode.E);
         Assert.Equal("Validate Action : Mouse0", panel.TextInformationValidatePrefab.text);
 
@@ -414,42 +414,42 @@ public class BuildingTests : GameTest
         {
             Assert.Equal("Selected Prefab : " + name, panel.TextControlSelectedPrefab.text);
             Assert.Equal(shown, panel.Resources.text);
-            Give(w.Inventory, item, cost);
+            Give(world.Inventory, item, cost);
             Press(KeyCode.Mouse0);
             Assert.Equal(1, Placed(name));
-            Assert.Equal(0, w.Inventory.CountItem(item));
-            w.Placement.rghtarrow();
+            Assert.Equal(0, world.Inventory.CountItem(item));
+            world.Placement.rghtarrow();
             PlayerLoop.Tick(0.02f);
         }
     }
 
     /// <summary>The survival set's selection menu (I) with one entry, the furnace.</summary>
-    static UISelectionMenu SelectionMenu(World w)
+    static UISelectionMenu SelectionMenu(World world)
     {
         GameObject entry = Prefab("Entry");
         UISelectionMenuSlot slot = entry.AddComponent<UISelectionMenuSlot>();
         slot.Title = Label("Title", entry.transform);
         slot.Icon = Make<Image>("Icon", entry.transform);
         slot.Handle = Button("Handle", entry.transform);
-        UISelectionMenu menu = Make<UISelectionMenu>("SelectionMenu", w.Survival.transform);
+        UISelectionMenu menu = Make<UISelectionMenu>("SelectionMenu", world.Survival.transform);
         menu.Entry = entry;
         menu.Panel = Make("List", menu.transform);
         menu.Content = Make("Content", menu.Panel.transform).transform;
-        EbsPrefab furnace = w.Menu.EbsManagerSurvival.GetComponent<EbsManager>().Collection.Prefabs[1];
+        EbsPrefab furnace = world.Menu.EbsManagerSurvival.GetComponent<EbsManager>().Collection.Prefabs[1];
         menu.Items = new[] { new UISelectionMenuItem { Prefab = furnace } };
         return menu;
     }
 
-    // Job 3 (fill): I opens the list; a click makes the piece the one to place and closes it.
+    // I opens the list; a click makes the piece the one to place and closes it.
     [Fact]
     public void SelectionMenuClickMakesThePieceTheOneToPlace()
     {
-        World w = Build();
-        UISelectionMenu menu = SelectionMenu(w);
-        Give(w.Inventory, Rock, 20);
+        World world = Build();
+        UISelectionMenu menu = SelectionMenu(world);
+        Give(world.Inventory, Rock, 20);
 
-        Tap(w.Menu.ShowBuildMenu);
-        Tap(w.Menu.showsurvivalbuild);
+        Tap(world.Menu.ShowBuildMenu);
+        Tap(world.Menu.showsurvivalbuild);
         PlayerLoop.Tick(0.02f);
         Assert.False(menu.Panel.activeSelf);
         Press(KeyCode.I);
@@ -460,33 +460,33 @@ public class BuildingTests : GameTest
         furnaceEntry.Handle.onClick.Invoke();
         Assert.False(menu.Panel.activeSelf);
         Press(KeyCode.E);
-        Assert.Equal("Selected Prefab : Furnace", w.Survival.TextControlSelectedPrefab.text);
+        Assert.Equal("Selected Prefab : Furnace", world.Survival.TextControlSelectedPrefab.text);
         Press(KeyCode.Mouse0);
         Assert.Equal(1, Placed("Furnace"));
-        Assert.Equal(0, w.Inventory.CountItem(Rock));
+        Assert.Equal(0, world.Inventory.CountItem(Rock));
     }
 
-    // Job 3 (mend): a piece picked in the list while placing showed the old piece's name and cost,
-    // and validate charged by them.
+    // A piece picked in the list while placing shows its own name and cost, and validate charges
+    // by them.
     [Fact]
     public void SelectionMenuClickWhilePlacingShowsThePieceAndValidateTakesItsCost()
     {
-        World w = Build();
-        UISelectionMenu menu = SelectionMenu(w);
-        Give(w.Inventory, Rock, 20);
-        Open(w, w.Menu.showsurvivalbuild);
-        Assert.Equal("Selected Prefab : LongLeafBed", w.Survival.TextControlSelectedPrefab.text);
+        World world = Build();
+        UISelectionMenu menu = SelectionMenu(world);
+        Give(world.Inventory, Rock, 20);
+        Open(world, world.Menu.showsurvivalbuild);
+        Assert.Equal("Selected Prefab : LongLeafBed", world.Survival.TextControlSelectedPrefab.text);
 
         Press(KeyCode.I);
         menu.Content.GetChild(0).GetComponent<UISelectionMenuSlot>().Handle.onClick.Invoke();
-        Assert.Equal("Selected Prefab : Furnace", w.Survival.TextControlSelectedPrefab.text);
-        Assert.Equal("20 x Rocks", w.Survival.Resources.text);
+        Assert.Equal("Selected Prefab : Furnace", world.Survival.TextControlSelectedPrefab.text);
+        Assert.Equal("20 x Rocks", world.Survival.Resources.text);
         Press(KeyCode.Mouse0);
         Assert.Equal(1, Placed("Furnace"));
-        Assert.Equal(0, w.Inventory.CountItem(Rock));
+        Assert.Equal(0, world.Inventory.CountItem(Rock));
     }
 
-    // Job 4: each piece's mission check reports its mission when the piece is placed.
+    // Each piece's mission check reports its mission when the piece is placed.
     [Theory]
     [InlineData(typeof(MissionCheckFoundationPlaced), "BuildFoundation", 9)]
     [InlineData(typeof(MissionCheckStorageCratePlaced), "BuildStorageCrate", 10)]
@@ -518,7 +518,7 @@ public class BuildingTests : GameTest
         Assert.Equal(250, PlayerPrefs.GetInt(CraftingMissions.COINS));
     }
 
-    // Job 4: a mission done in an earlier run is not reported (nor paid) again.
+    // A mission done in an earlier run is not reported (nor paid) again.
     [Fact]
     public void MissionDoneEarlierIsNotReportedAgain()
     {
@@ -537,7 +537,7 @@ public class BuildingTests : GameTest
         Assert.Equal(0, PlayerPrefs.GetInt(CraftingMissions.COINS));
     }
 
-    // Job 4: DestroyBuilderScripts turns the placed piece into scenery that R cannot remove.
+    // DestroyBuilderScripts turns the placed piece into scenery that R cannot remove.
     [Fact]
     public void PieceMadeSceneryCannotBeRemoved()
     {
@@ -588,7 +588,7 @@ public class BuildingTests : GameTest
         Clear();
     }
 
-    // Job 5: the pieces placed in one run are there again in the next, where they were.
+    // The pieces placed in one run are there again in the next, where they were.
     [Fact]
     public void PlacedPiecesAreThereAgainInTheNextRun()
     {
@@ -602,7 +602,7 @@ public class BuildingTests : GameTest
         Assert.True(Quaternion.Angle(Quaternion.Euler(0f, 90f, 0f), wall.rotation) < 0.1f);
     }
 
-    // Job 5: on the network host each loaded piece becomes a network entity, placed once.
+    // On the network host each loaded piece becomes a network entity, placed once.
     [Fact]
     public void NetworkHostRecordsEachLoadedPieceWithoutPlacingItTwice()
     {
@@ -616,7 +616,7 @@ public class BuildingTests : GameTest
         Assert.True(Vector3.Distance(new Vector3(1.6f, 0f, 0f), entity.Position) < 0.01f);
     }
 
-    // Job 6: the terrain helpers keep the grass layers and put them back when the game quits.
+    // The terrain helpers keep the grass layers and put them back when the game quits.
     [Fact]
     public void TerrainGrassCutInPlayIsRestoredOnQuit()
     {
@@ -655,7 +655,7 @@ public class BuildingTests : GameTest
                 Assert.Equal(1, cell);
     }
 
-    // Job 6: while a preview exists the areas show as see-through spheres, green where building
+    // While a preview exists the areas show as see-through spheres, green where building
     // is allowed, red where not; they have no collider, so the piece still lands on the ground.
     [Fact]
     public void AreasShowWhileAPreviewExists()
