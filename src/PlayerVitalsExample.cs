@@ -409,10 +409,9 @@ public class PlayerVitalsExample: MonoBehaviour {
 
 	public void damageplayer ()
 	{
-		// The && binds tighter than ||, so each half checks shelter and fire on its own. Harm applies
-		// to the unsheltered player with no fire when it is cold, or when the minute counter is 58 or
-		// higher.
-		if (uniStormSystemScript.temperature <= 50 && isSheltered == false && isAtFire == false || uniStormSystemScript.minuteCounter >= 58 && isSheltered == false && isAtFire == false)
+		// Harm applies to the unsheltered player with no fire when it is cold, or when the minute
+		// counter is 58 or higher.
+		if ((uniStormSystemScript.temperature <= 50 || uniStormSystemScript.minuteCounter >= 58) && isSheltered == false && isAtFire == false)
 		{
 			AdvancedPlayerMobile.GetComponent<PlayerHealth1>().Freezing();
 			AdvancedPlayerMobile.GetComponent<PlayerHealth1>().CheckPlayerCondiotion();
